@@ -5,6 +5,7 @@ using System.Web;
 using System.Text;
 using System.IO;
 using NLua;
+using SelvaVel;
 
 public class GeneralRoom : Room
 {
@@ -498,7 +499,7 @@ public class GeneralRoom : Room
                 }
                 else if (log_command.Contains("_GSRoom_Package_Lua_"))
                 {
-                    string path = System.IO.Directory.GetCurrentDirectory() + "\\Lua";
+                    string path = System.IO.Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "lua";
                     TeaEncryptorDll.TeaEncryptor.TeaEncryptAllLuaFiles(path, ".lua", "<lua-encryption-key>", null);
                     ZipUtility zip = new ZipUtility();
                     zip.GetAllDirectories(path);
@@ -507,7 +508,7 @@ public class GeneralRoom : Room
                     foreach (string pname in zip.files)
                     {
                         byte[] buffer = File.ReadAllBytes(pname);
-                        string keyname = pname.Substring(pname.IndexOf("\\Lua\\") + 5);
+                        string keyname = pname.Substring(pname.IndexOf(Path.DirectorySeparatorChar + "lua" + Path.DirectorySeparatorChar) + 5);
                         ht.Add(keyname.ToLower(), buffer);
                     }
 

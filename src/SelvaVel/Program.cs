@@ -8,15 +8,36 @@ namespace SelvaVel
 
         public static int Main(string[] args)
         {
+            NewGameService game = Start();
+            Shell.LogSuc_Debug(LogType.Log_Other, 0, "GameSvr started");
+            game.Run();
+            Shell.LogInfo_Debug(LogType.Log_Other, 0, "GameSvr stopped");
+            return 0;
+        }
+
+        /// <summary>
+        /// Loads the config (and the files DB when lua_encrypted), builds the game service and joins
+        /// the gate's game side, the hall with its room, the users' manager and the HttpHandler to it.
+        /// </summary>
+        public static NewGameService Start()
+        {
             GameSystemManagerConfig.LoadConfig(ConfigFile);
             if (GameSystemManagerConfig.LuaEncrypted)
                 Common.LoadFilesDB();
 
             NewGameService game = new NewGameService(NewGameService.GAME_SVR_ID);
-            Shell.LogSuc_Debug(LogType.Log_Other, 0, "GameSvr started");
-            game.Run();
-            Shell.LogInfo_Debug(LogType.Log_Other, 0, "GameSvr stopped");
-            return 0;
+            NewGameMgr.Instance.Init();
+            GSScriptMgr.Instance.Init();
+            GSGate.Instance.Init();
+            GSHall.Instance.Init();
+            HttpHandler http = new HttpHandler();
+            http.InitHttpHandler();
+            NewGameMgr.Instance.m_http_handler = http;
+
+            game.OnUpdate += GSGate.Instance.Update;
+            game.OnUpdate += GSHall.Instance.Update;
+            game.OnUpdate += NewGameMgr.Instance.Update;
+            return game;
         }
 
         /// <summary>

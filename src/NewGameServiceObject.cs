@@ -1,0 +1,44 @@
+using System;
+
+/// <summary>
+/// A ServiceObject of the game service's UpdateLoop that hooks typed event handlers, posts events
+/// to its service and sends S0 messages to the room's users of a team.
+/// </summary>
+public class NewGameServiceObject : ServiceObject
+{
+    protected NewGameService m_service;
+
+    public NewGameServiceObject()
+    {
+        m_service = NewGameService.CurrInstance;
+        m_service.m_updateLoop.RegisterGameObject(this);
+    }
+
+    public void AddEvent<T>(int id, Action<T> handler) where T : BaseEvent
+    {
+        m_service.AddEvent(id, handler, false);
+    }
+
+    public void RemoveEvent<T>(int id, Action<T> handler) where T : BaseEvent
+    {
+        m_service.RemoveEvent(id, handler);
+    }
+
+    public void PostEvent(int id, BaseEvent ev)
+    {
+        m_service.PostEvent(-1, ev);
+    }
+
+    /// <summary>
+    /// S0 clients sit in the team of their user_id.
+    /// </summary>
+    public void PostProto(int protoID, object proto, int team)
+    {
+        foreach (User u in Room.CurrInstance.GetUser_ByTeamID((sbyte)team))
+            NewGameMgr.Instance.SendS0Proto(u, protoID, proto);
+    }
+
+    public virtual void OnDestroy()
+    {
+    }
+}
