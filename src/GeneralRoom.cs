@@ -45,7 +45,7 @@ public class GeneralRoom : Room
                 {
                     ToGameSvr_SetTeamEvent toGameSvr_SetTeamEvent = new ToGameSvr_SetTeamEvent();
                     toGameSvr_SetTeamEvent.resultID = (en_result_code.OK == en_result_code.OK ? 1 : 0);
-                    toGameSvr_SetTeamEvent.teamID = ((en_result_code.OK == en_result_code.OK) ? ((int)u.m_data.m_team_id) : -1);
+                    toGameSvr_SetTeamEvent.teamID = ((en_result_code.OK == en_result_code.OK) ? (u.m_data.m_team_id) : (sbyte)-1);
                     toGameSvr_SetTeamEvent.user = u;
                     NewGameService.CurrInstance.PostEvent(-1, toGameSvr_SetTeamEvent);
                 }

@@ -253,7 +253,7 @@ public class User : Role
                 e.room_teams_count = 100;
                 e.room_teams_player_max = Common.g_team_player_num;
                 e.room_players_count = Room.CurrInstance.m_users.GetCountOfCurr();
-                Room.CurrInstance.m_users.Loop((k, uu) =>
+                Room.CurrInstance.m_users.Loop((int k, User uu) =>
                 {
                     e.players_uid.Add(uu.m_data.m_uid);
                     e.players_tid.Add(uu.m_data.m_tid);
