@@ -338,7 +338,8 @@ public static class RobotProtoIDConvertor
         {
             // Slot 15 is kept out of the reverse map. A server id of 15 still converts to its
             // robot number in GetRobotCmdID, but that number never converts back to 15.
-            if (i == 15)
+            // Unassigned slots hold 0, which would otherwise map robot number 0 to the last empty slot.
+            if (i == 15 || m_arr[i] == 0)
                 continue;
             //对方机器人端协议号对应服务端所需协议号
             m_dic[m_arr[i]] = i;
