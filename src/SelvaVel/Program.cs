@@ -13,8 +13,13 @@ namespace SelvaVel
                 Common.LoadFilesDB();
 
             NewGameService game = new NewGameService(NewGameService.GAME_SVR_ID);
+            GateService gate = new GateService();
+            gate.Start();
+            System.Threading.Thread gateThread = new System.Threading.Thread(gate.Run);
+            gateThread.Start();
             Shell.LogSuc_Debug(LogType.Log_Other, 0, "GameSvr started");
             game.Run();
+            gateThread.Join();
             Shell.LogInfo_Debug(LogType.Log_Other, 0, "GameSvr stopped");
             return 0;
         }

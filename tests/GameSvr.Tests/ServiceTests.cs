@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using Xunit;
 
+[Collection("Services")]
 public class ServiceTests
 {
     [Fact]
