@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 
 namespace SelvaVel
 {
@@ -9,8 +10,13 @@ namespace SelvaVel
         public static int Main(string[] args)
         {
             NewGameService game = Start();
+            GateService gate = new GateService();
+            gate.Start();
+            Thread gateThread = new Thread(gate.Run);
+            gateThread.Start();
             Shell.LogSuc_Debug(LogType.Log_Other, 0, "GameSvr started");
             game.Run();
+            gateThread.Join();
             Shell.LogInfo_Debug(LogType.Log_Other, 0, "GameSvr stopped");
             return 0;
         }
