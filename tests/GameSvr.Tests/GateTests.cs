@@ -19,7 +19,10 @@ public class GateTests : IDisposable
 
     public GateTests()
     {
-        m_game = new NewGameService(NewGameService.GAME_SVR_ID);
+        m_game = TestServer.Game;
+        while (m_game.m_eventLoop.GetEvent() != null)
+        {
+        }
         m_gate = new GateService(IPAddress.Loopback, 0, 0);
         m_gate.Start();
         m_gateThread = new Thread(m_gate.Run);

@@ -8,14 +8,16 @@ public class ServiceTests
     [Fact]
     public void ServiceRunsItsLoopUntilPostExitEvent()
     {
-        NewGameService svc = new NewGameService(NewGameService.GAME_SVR_ID);
+        NewGameService svc = TestServer.Game;
         int updates = 0;
-        svc.OnUpdate += () => updates++;
+        Action count = () => updates++;
+        svc.OnUpdate += count;
         Thread t = new Thread(svc.Run);
         t.Start();
         Thread.Sleep(100);
         SelvaVel.Program.PostExitEvent();
         Assert.True(t.Join(5000));
+        svc.OnUpdate -= count;
         Assert.True(updates > 0);
     }
 }
