@@ -3,6 +3,7 @@ using System.Reflection.Emit;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Web.UI.WebControls;
+using Client.Tcp;
 
 //客户端登录应答
 public class ClientLoginResult

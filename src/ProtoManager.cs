@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using NLua;
 using System.Linq.Expressions;
+using Pelsano2022_SentryRubyCSharp.ProtoBase.S1Proto2022Define.ProtoServerSet;
 
 //socket 协议管理类
 //支持多种通讯协议

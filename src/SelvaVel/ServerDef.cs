@@ -1,11 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Net.Sockets;
-using UMC.Proto;
-using UMC.Proto.Attr;
-using UMC.Net;
-using UMC.Data;
 using Client.Tcp;
-using Client.Udp;
 using NLua;
 
 namespace SelvaVel

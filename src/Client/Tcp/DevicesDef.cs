@@ -1,6 +1,4 @@
 using System.Runtime.InteropServices;
-using UMC.Proto;
-using UMC.Proto.Attr;
 
 namespace Client.Tcp
 {
