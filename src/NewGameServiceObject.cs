@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// A ServiceObject of the game service's UpdateLoop that hooks typed event handlers, posts events
+/// A ServiceObject of the game service's UpdateLoop that hooks event handlers, posts events
 /// to its service and sends S0 messages to the room's users of a team.
 /// </summary>
 public class NewGameServiceObject : ServiceObject
@@ -14,12 +14,12 @@ public class NewGameServiceObject : ServiceObject
         m_service.m_updateLoop.RegisterGameObject(this);
     }
 
-    public void AddEvent<T>(int id, Action<T> handler) where T : BaseEvent
+    public void AddEvent(int id, Delegate handler)
     {
         m_service.AddEvent(id, handler, false);
     }
 
-    public void RemoveEvent<T>(int id, Action<T> handler) where T : BaseEvent
+    public void RemoveEvent(int id, Delegate handler)
     {
         m_service.RemoveEvent(id, handler);
     }
