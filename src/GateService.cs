@@ -38,9 +38,11 @@ public class GateService : NewGameService
     private static int s_lastSession = 0;
 
     // S0 bodies decoded to a struct, by protoid.
-    // TODO: typeof(ClientLoginReq) / typeof(ClientHeartBeatData) once ProtoEnumDefine.cs (issue 4)
-    // compiles; until then the lookup finds nothing and the bodies stay byte[].
-    public static Dictionary<int, Type> s_s0BodyTypes = new Dictionary<int, Type>();
+    public static Dictionary<int, Type> s_s0BodyTypes = new Dictionary<int, Type>
+    {
+        { S0ProtoDef.LoginClientReq, typeof(ClientLoginReq) },
+        { S0ProtoDef.ClientHeartBeat, typeof(ClientHeartBeatData) },
+    };
 
     public IPAddress m_listenIp;
     public int m_s1Port;
@@ -51,19 +53,6 @@ public class GateService : NewGameService
 
     private MultithreadEventLoopGroup m_bossGroup;
     private MultithreadEventLoopGroup m_workerGroup;
-
-    static GateService()
-    {
-        AddS0BodyType(S0ProtoDef.LoginClientReq, "ClientLoginReq");
-        AddS0BodyType(S0ProtoDef.ClientHeartBeat, "ClientHeartBeatData");
-    }
-
-    static void AddS0BodyType(int protoid, string typeName)
-    {
-        Type t = typeof(GateService).Assembly.GetType(typeName);
-        if (t != null)
-            s_s0BodyTypes[protoid] = t;
-    }
 
     /// <summary>
     /// Port 0 picks a free port (see m_s1Listener / m_s0Listener.LocalAddress after Start).
@@ -135,8 +124,8 @@ public class GateService : NewGameService
         }
         else if (ev.s0cheader != null)
         {
-            byte[] head = StructToBytes(ev.s0cheader);
-            byte[] body = (ev.s0cbodyflag == 0 || ev.s0cbody == null) ? new byte[0] : StructToBytes(ev.s0cbody);
+            byte[] head = ProtoManager.StructToBytes(ev.s0cheader);
+            byte[] body = (ev.s0cbodyflag == 0 || ev.s0cbody == null) ? new byte[0] : ProtoManager.StructToBytes(ev.s0cbody);
             bytes = new byte[head.Length + body.Length];
             Buffer.BlockCopy(head, 0, bytes, 0, head.Length);
             Buffer.BlockCopy(body, 0, bytes, head.Length, body.Length);
@@ -173,31 +162,6 @@ public class GateService : NewGameService
                 m_bossGroup.ShutdownGracefullyAsync(TimeSpan.Zero, TimeSpan.FromSeconds(1)),
                 m_workerGroup.ShutdownGracefullyAsync(TimeSpan.Zero, TimeSpan.FromSeconds(1)) }, 3000);
         Shell.LogInfo_Debug(LogType.Log_Other, 0, "gate listeners closed");
-    }
-
-    // TODO: ProtoManager.StructToBytes / BytesToStruct once ProtoManager.cs (issue 4) compiles.
-    static byte[] StructToBytes(object o)
-    {
-        if (o is byte[])
-            return (byte[])o;
-        byte[] bytes = new byte[Marshal.SizeOf(o)];
-        IntPtr p = Marshal.AllocHGlobal(bytes.Length);
-        Marshal.StructureToPtr(o, p, false);
-        Marshal.Copy(p, bytes, 0, bytes.Length);
-        Marshal.FreeHGlobal(p);
-        return bytes;
-    }
-
-    static object BytesToStruct(byte[] bytes, int startIndex, Type type)
-    {
-        int size = Marshal.SizeOf(type);
-        if (size > bytes.Length - startIndex)
-            return null;
-        IntPtr p = Marshal.AllocHGlobal(size);
-        Marshal.Copy(bytes, startIndex, p, size);
-        object o = Marshal.PtrToStructure(p, type);
-        Marshal.FreeHGlobal(p);
-        return o;
     }
 
     /// <summary>
@@ -251,12 +215,12 @@ public class GateService : NewGameService
             ev.network_session = m_session;
             if (m_s0)
             {
-                ProtoClientHeader h = (ProtoClientHeader)BytesToStruct(bytes, 0, typeof(ProtoClientHeader));
+                ProtoClientHeader h = (ProtoClientHeader)ProtoManager.BytesToStruct(bytes, 0, typeof(ProtoClientHeader));
                 int hsize = Marshal.SizeOf(typeof(ProtoClientHeader));
                 object body = null;
                 Type t;
                 if (s_s0BodyTypes.TryGetValue(h.protoid, out t))
-                    body = BytesToStruct(bytes, hsize, t);
+                    body = ProtoManager.BytesToStruct(bytes, hsize, t);
                 if (body == null)
                 {
                     byte[] raw = new byte[bytes.Length - hsize];
