@@ -201,8 +201,19 @@ public class HttpHandler : NewGameServiceObject
         }
     }
 
+    private int m_OBClientIndex = 0;
+
     private void PostOBSys(IMessage obPackage, string _path, int requestType)
     {
+        if (GameSystemManagerConfig.PSUrl == "")
+        {
+            return;
+        }
+        var content = new StringContent(JsonEncode(obPackage), Encoding.UTF8, "application/json");
+        // The three clients take the posts in turn.
+        HttpClient client = m_httpOBClient[m_OBClientIndex];
+        m_OBClientIndex = (m_OBClientIndex + 1) % m_httpOBClient.Length;
+        client.PostAsync(GameSystemManagerConfig.PSUrl + _path, content).ContinueWith(m_OBPostFunc[requestType], new CancellationTokenSource(10000).Token);
     }
 
     private void OnOBHttpResponseMessage(Task<HttpResponseMessage> task)
