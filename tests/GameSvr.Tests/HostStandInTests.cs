@@ -1,78 +1,137 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
-using System.Runtime.InteropServices;
-using System.Threading;
+using NLua;
 using Xunit;
 
-// The host-bound room jobs against the stand-ins in stubs/ (issue 8).
-public class HostStandInTests
+/// <summary>
+/// The host-bound room jobs of the started program against the stand-ins in stubs/ (issue 8), with
+/// the console log captured and the room script swapped for one that records its events.
+/// </summary>
+public class HostStandInTests : IDisposable
 {
-    // Used until SelvaVel.PerfettoWrapper (ServerDef.cs) is in the build; same library name.
-    [DllImport("PerfettoWrapper.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-    static extern void StartTracingSession(string traceName);
-    [DllImport("PerfettoWrapper.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-    static extern void StopTracingSession(string traceName);
-    [DllImport("PerfettoWrapper.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-    static extern void EVENT_BEGIN(string eventName);
-    [DllImport("PerfettoWrapper.dll", CallingConvention = CallingConvention.Cdecl)]
-    static extern void EVENT_END();
+    const string ResetFile = "c:\\rmdata\\AdapterNeedReset.txt";
 
-    static void Perfetto(string name, params object[] args)
+    StringWriter m_log = new StringWriter();
+    TextWriter m_stdout = Console.Out;
+    List<Process> m_started = new List<Process>();
+    string m_dir = Path.Combine(Path.GetTempPath(), "HostStandIn_" + Guid.NewGuid().ToString("N"));
+
+    public HostStandInTests()
     {
-        Type t = typeof(Common).Assembly.GetType("SelvaVel.PerfettoWrapper") ?? typeof(HostStandInTests);
-        t.GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+        TestServer.Run(0.01);
+        Console.SetOut(m_log);
+        string script = Path.GetTempFileName();
+        File.WriteAllText(script,
+            "rec_ids = {}\n" +
+            "function Room_ProcessEvent(id, data)\n" +
+            "  rec_ids[#rec_ids + 1] = id\n" +
+            "  if id == 10012 then rec_sid = data.arg1 end\n" +
+            "end\n");
+        Assert.True(Room.CurrInstance.m_rooom.LoadScript(script, true));
+        File.Delete(script);
+    }
+
+    public void Dispose()
+    {
+        Room.CurrInstance.m_rooom.LoadScript(string.Format("lua\\{0}\\Main.lua", Common.g_curr_match), false);
+        Console.SetOut(m_stdout);
+        foreach (Process p in m_started)
+        {
+            try { if (!p.HasExited) { p.Kill(); p.WaitForExit(); } } catch (InvalidOperationException) { }
+        }
+        File.Delete(ResetFile);
+        if (Directory.Exists(m_dir))
+            Directory.Delete(m_dir, true);
+    }
+
+    static void Gm(int session, string command, string pars)
+    {
+        TestServer.SendS1(session, S1ProtoDef.ID_S1ProtoGMCommandReq, new S1ProtoGMCommandReq { command = command, pars = pars });
+        TestServer.Run(0.1);
+    }
+
+    static List<int> ScriptEvents()
+    {
+        List<int> ids = new List<int>();
+        foreach (object v in ((LuaTable)Room.CurrInstance.m_rooom.m_lua["rec_ids"]).Values)
+            ids.Add(Convert.ToInt32(v));
+        return ids;
+    }
+
+    static bool RunUntil(Func<bool> done, double seconds)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!done() && watch.Elapsed.TotalSeconds < seconds)
+            TestServer.Run(0.1);
+        return done();
+    }
+
+    // User.ProcessGMCommandReq routes the S1 command _GSRoom_Perfetto_* to the match, not the room,
+    // so the room's event is posted here as that method posts it for the commands it routes there.
+    static void RoomGm(string command)
+    {
+        TestServer.Game.PostEvent(-1, new ToGameSvr_GMCommandEvent { svr_name = "GameSvr", obj_name = "Room", command = command, pars0 = "" });
+        TestServer.Run(0.1);
     }
 
     [Fact]
-    public void PerfettoStartThenStopLeavesTheSessionsTraceFile()
+    public void PerfettoStartThenEndLeavesTheTraceAndShowWinHidesThenShowsTheConsole()
     {
-        string file = Path.Combine(Directory.GetCurrentDirectory(), "HostStandIn.trace");
-        File.Delete(file);
-        Perfetto("StartTracingSession", "HostStandIn");
-        Perfetto("EVENT_BEGIN", "update");
-        Perfetto("EVENT_END");
-        Perfetto("StopTracingSession", "HostStandIn");
-        Assert.Equal(new[] { "start HostStandIn", "begin update", "end", "stop HostStandIn" }, File.ReadAllLines(file));
-        File.Delete(file);
-    }
+        File.Delete("wow.trace");
+        RoomGm("_GSRoom_Perfetto_Start");
+        RoomGm("_GSRoom_Perfetto_End");
+        Assert.Equal(new[] { "start wow", "stop wow" }, File.ReadAllLines("wow.trace"));
+        File.Delete("wow.trace");
 
-    [Fact]
-    public void ShowWindowHideThenShowFlipsTheConsoleWindowAndAnswersTheOldState()
-    {
+        // The stand-in's ShowWindow answers whether the window was visible; asking again with the
+        // command just given leaves its state as it is.
+        int session = TestServer.Connect();
         IntPtr h = Common.GetConsoleWindow();
-        Assert.NotEqual(IntPtr.Zero, h);
-        Common.ShowWindow(h, Common.SW_SHOW);
-        Assert.True(Common.ShowWindow(h, Common.SW_HIDE));
+        Gm(session, "_GSRoom_Show_Win_", "show=0");
         Assert.False(Common.ShowWindow(h, Common.SW_HIDE));
-        Assert.False(Common.ShowWindow(h, Common.SW_SHOW));
+        Gm(session, "_GSRoom_Show_Win_", "show=1");
         Assert.True(Common.ShowWindow(h, Common.SW_SHOW));
+        Assert.Equal(4, ScriptEvents().FindAll(id => id == (int)en_room_event.er_gm_command).Count);
+        Assert.DoesNotContain("exception", m_log.ToString());
     }
 
     [Fact]
-    public void KillProcessFindsAndEndsTheStandInAdapterByName()
+    public void AResetFileNamingTheAdapterFolderRestartsTheAdapterAndTellsTheRoomScript()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "HostStandIn_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        ProcessStartInfo si = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AdapterSvrS0.exe"));
-        si.UseShellExecute = false;
-        si.WorkingDirectory = dir;
-        Process p = Process.Start(si);
-        try
-        {
-            string log = Path.Combine(dir, "AdapterSvrS0.log");
-            for (int i = 0; i < 50 && !File.Exists(log); i++) Thread.Sleep(100);
-            Assert.Equal("AdapterSvrS0 started, pid " + p.Id, File.ReadAllText(log).Trim());
-            Assert.True(Common.IsExistProcess("AdapterSvrS0"));
-            Common.KillProcess("AdapterSvrS0");
-            Assert.True(p.HasExited);
-            Assert.False(Common.IsExistProcess("AdapterSvrS0"));
-        }
-        finally
-        {
-            if (!p.HasExited) p.Kill();
-            Directory.Delete(dir, true);
-        }
+        Directory.CreateDirectory(m_dir);
+        string exe = Path.Combine(m_dir, "AdapterSvrS0.exe");
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AdapterSvrS0.exe"), exe);
+        string log = Path.Combine(m_dir, "AdapterSvrS0.log");
+        Process old = Process.Start(new ProcessStartInfo(exe) { UseShellExecute = false, WorkingDirectory = m_dir });
+        m_started.Add(old);
+        Assert.True(RunUntil(() => File.Exists(log), 5));
+        Assert.Equal(e_Room_StateType.ers_Wait, Room.CurrInstance.m_curState);
+
+        File.WriteAllText(ResetFile, "7*" + m_dir);
+        bool restarted = RunUntil(() => File.ReadAllLines(log).Length == 2, 6);
+        string[] lines = File.ReadAllLines(log);
+        int newPid = int.Parse(lines[lines.Length - 1].Split(' ')[3]);
+        if (newPid != old.Id)
+            m_started.Add(Process.GetProcessById(newPid));
+
+        Assert.True(restarted);
+        Assert.Equal("AdapterSvrS0 started, pid " + old.Id, lines[0]);
+        Assert.True(old.HasExited);
+        Assert.NotEqual(old.Id, newPid);
+        Assert.False(m_started[1].HasExited);
+        Assert.Contains(10012, ScriptEvents());
+        Assert.Equal("7", (string)Room.CurrInstance.m_rooom.m_lua["rec_sid"]);
+        Assert.False(File.Exists(ResetFile));
+    }
+
+    [Fact]
+    public void AResetFileWithoutAStarIsDroppedWithItsExceptionLogged()
+    {
+        File.WriteAllText(ResetFile, "7");
+        Assert.True(RunUntil(() => !File.Exists(ResetFile), 3));
+        Assert.Contains("check adapter state exception", m_log.ToString());
+        Assert.DoesNotContain(10012, ScriptEvents());
     }
 }
