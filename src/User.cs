@@ -1385,6 +1385,11 @@ public class User : Role
                 svr_name = "GameSvr";
                 obj_name = "Room";
             }
+            else if (gmReq.command.Contains("_GSRoom_Perfetto_"))
+            {
+                svr_name = "GameSvr";
+                obj_name = "Room";
+            }
             else
             {
                 svr_name = "GameSvr";

@@ -68,26 +68,18 @@ public class HostStandInTests : IDisposable
         return done();
     }
 
-    // User.ProcessGMCommandReq routes the S1 command _GSRoom_Perfetto_* to the match, not the room,
-    // so the room's event is posted here as that method posts it for the commands it routes there.
-    static void RoomGm(string command)
-    {
-        TestServer.Game.PostEvent(-1, new ToGameSvr_GMCommandEvent { svr_name = "GameSvr", obj_name = "Room", command = command, pars0 = "" });
-        TestServer.Run(0.1);
-    }
-
     [Fact]
     public void PerfettoStartThenEndLeavesTheTraceAndShowWinHidesThenShowsTheConsole()
     {
         File.Delete("wow.trace");
-        RoomGm("_GSRoom_Perfetto_Start");
-        RoomGm("_GSRoom_Perfetto_End");
+        int session = TestServer.Connect();
+        Gm(session, "_GSRoom_Perfetto_Start", "");
+        Gm(session, "_GSRoom_Perfetto_End", "");
         Assert.Equal(new[] { "start wow", "stop wow" }, File.ReadAllLines("wow.trace"));
         File.Delete("wow.trace");
 
         // The stand-in's ShowWindow answers whether the window was visible; asking again with the
         // command just given leaves its state as it is.
-        int session = TestServer.Connect();
         IntPtr h = Common.GetConsoleWindow();
         Gm(session, "_GSRoom_Show_Win_", "show=0");
         Assert.False(Common.ShowWindow(h, Common.SW_HIDE));
