@@ -1408,7 +1408,7 @@ public class User : Role
             foreach (String kv in strs)
             {
                 String[] s = kv.Split('=');
-                pars1.Add(s[0], s[1]);
+                pars1.Add(s[0], s.Length > 1 ? s[1] : "");
             }
 
             S1ProtoGMCommandAck gmAck = new S1ProtoGMCommandAck();

@@ -44,6 +44,23 @@ public static class TestServer
         } while (watch.Elapsed.TotalSeconds < seconds);
     }
 
+    /// <summary>
+    /// Runs the game loop until the condition holds or the time is up; tells whether it holds.
+    /// </summary>
+    public static bool RunUntil(Func<bool> condition, double maxSeconds = 3)
+    {
+        NewGameService game = Game;
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!condition())
+        {
+            if (watch.Elapsed.TotalSeconds > maxSeconds)
+                return false;
+            game.RunOnce();
+            Thread.Sleep(5);
+        }
+        return true;
+    }
+
     public static int Connect()
     {
         ToGameSvr_AddSessionEvent ev = new ToGameSvr_AddSessionEvent();
@@ -107,6 +124,23 @@ public static class TestServer
             T msg = new T();
             msg.UnPack(header, new ByteBuffer((byte[])send.s1cbody));
             found.Add(msg);
+        }
+        return found;
+    }
+
+    /// <summary>
+    /// The S0 messages of one id sent to one session, their marshaled bodies read back.
+    /// </summary>
+    public static List<T> S0Sent<T>(List<BaseEvent> events, int session, int protoID) where T : class
+    {
+        List<T> found = new List<T>();
+        foreach (BaseEvent e in events)
+        {
+            ToGateSvr_SendProtoEvent send = e as ToGateSvr_SendProtoEvent;
+            ProtoClientHeader header = send == null ? null : send.s0cheader as ProtoClientHeader;
+            if (header == null || send.network_session != session || header.protoid != protoID)
+                continue;
+            found.Add((T)ProtoManager.BytesToStruct((byte[])send.s0cbody, 0, typeof(T)));
         }
         return found;
     }
