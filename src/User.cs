@@ -1248,6 +1248,8 @@ public class User : Role
                 return;
             }
 
+            Common.g_svr_name = setSvrInfoReq.svr_name;
+
             S1ProtoSetSvrInfoAck setSvrInfoAck = new S1ProtoSetSvrInfoAck();
             setSvrInfoAck.resultID = 1;
 

@@ -429,6 +429,7 @@ public class ServerCoreTests : CoreTestBase
         Assert.Equal(1, Sent<S1ProtoSetTokenAck>(sent, s, S1ProtoDef.ID_S1ProtoSetTokenAck).Single().resultID);
         Assert.Equal("t5-token", Common.g_token_for_gm);
         Assert.Equal(1, Sent<S1ProtoSetSvrInfoAck>(sent, s, S1ProtoDef.ID_S1ProtoSetSvrInfoAck).Single().resultID);
+        Assert.Equal("t5-server", Common.g_svr_name);
         Assert.Equal(new[] { 1, 0 }, Sent<S1ProtoUserStateAck>(sent, s, S1ProtoDef.ID_S1ProtoUserStateAck).Select(a => a.online));
     }
 
