@@ -28,6 +28,8 @@ using DotNetty.Transport.Channels.Sockets;
 ///   s0cbodyflag is 0 or s0cbody is null, the body: a byte[] as is, any other object marshaled
 ///   (ProtoManager.StructToBytes).
 /// - The headers are written as given: the sender sets dataLen / datalen to the body's length.
+/// - A frame goes only to a connection of its own protocol (S1 port / S0 port): the room broadcasts
+///   S1 messages to its S0 users too, and those would break the S0 client's framing; they are skipped.
 /// ToGateSvr_RemoveSessionEvent closes that session's connection (a RemoveSession follows as above).
 /// An unknown session is logged and skipped.
 /// </summary>
@@ -50,6 +52,7 @@ public class GateService : NewGameService
     public IChannel m_s1Listener;
     public IChannel m_s0Listener;
     public ConcurrentDictionary<int, IChannel> m_sessions = new ConcurrentDictionary<int, IChannel>();
+    public ConcurrentDictionary<int, bool> m_s0Sessions = new ConcurrentDictionary<int, bool>();  // true: an S0 connection
 
     private MultithreadEventLoopGroup m_bossGroup;
     private MultithreadEventLoopGroup m_workerGroup;
@@ -113,9 +116,13 @@ public class GateService : NewGameService
             Shell.LogWarning_Debug(LogType.Log_Other, 0, "gate send: unknown session {0}, skipped", ev.network_session);
             return;
         }
+        bool s0Conn;
+        m_s0Sessions.TryGetValue(ev.network_session, out s0Conn);
         byte[] bytes;
         if (ev.s1cheader != null)
         {
+            if (s0Conn)
+                return;
             ByteBuffer buf = new ByteBuffer();
             ((S1ProtoHeader)ev.s1cheader).Pack(buf);
             if (ev.s1cbody != null)
@@ -124,6 +131,8 @@ public class GateService : NewGameService
         }
         else if (ev.s0cheader != null)
         {
+            if (!s0Conn)
+                return;
             byte[] head = ProtoManager.StructToBytes(ev.s0cheader);
             byte[] body = (ev.s0cbodyflag == 0 || ev.s0cbody == null) ? new byte[0] : ProtoManager.StructToBytes(ev.s0cbody);
             bytes = new byte[head.Length + body.Length];
@@ -183,6 +192,7 @@ public class GateService : NewGameService
         public override void ChannelActive(IChannelHandlerContext ctx)
         {
             m_session = NewSession();
+            m_gate.m_s0Sessions[m_session] = m_s0;
             m_gate.m_sessions[m_session] = ctx.Channel;
             ToGameSvr_AddSessionEvent ev = new ToGameSvr_AddSessionEvent();
             ev.network_session = m_session;
@@ -196,6 +206,8 @@ public class GateService : NewGameService
             IChannel ch;
             if (m_session != 0 && m_gate.m_sessions.TryRemove(m_session, out ch))
             {
+                bool s0;
+                m_gate.m_s0Sessions.TryRemove(m_session, out s0);
                 ToGameSvr_RemoveSessionEvent ev = new ToGameSvr_RemoveSessionEvent();
                 ev.network_session = m_session;
                 m_gate.PostEvent(GAME_SVR_ID, ev);
