@@ -383,6 +383,7 @@ public class Common
                 if (fi.Length > (1024 * filesize))
                 {
                     flag -= 10;
+                    if (flag < 0) return false;   // libgdiplus clamps the quality to 0, so the recursion had no end
                     return CompressImage(sFile, dFile, flag, filesize, dWidth, dHeight);
                 }
             }
