@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Net;
-using System.Runtime.InteropServices;
 using System.Threading;
 using DotNetty.Buffers;
 using DotNetty.Codecs;
@@ -52,7 +51,6 @@ public class GateService : NewGameService
     public IChannel m_s1Listener;
     public IChannel m_s0Listener;
     public ConcurrentDictionary<int, IChannel> m_sessions = new ConcurrentDictionary<int, IChannel>();
-    public ConcurrentDictionary<int, bool> m_s0Sessions = new ConcurrentDictionary<int, bool>();  // true: an S0 connection
 
     private MultithreadEventLoopGroup m_bossGroup;
     private MultithreadEventLoopGroup m_workerGroup;
@@ -116,8 +114,7 @@ public class GateService : NewGameService
             Shell.LogWarning_Debug(LogType.Log_Other, 0, "gate send: unknown session {0}, skipped", ev.network_session);
             return;
         }
-        bool s0Conn;
-        m_s0Sessions.TryGetValue(ev.network_session, out s0Conn);
+        bool s0Conn = ch.Parent == m_s0Listener;
         byte[] bytes;
         if (ev.s1cheader != null)
         {
@@ -192,7 +189,6 @@ public class GateService : NewGameService
         public override void ChannelActive(IChannelHandlerContext ctx)
         {
             m_session = NewSession();
-            m_gate.m_s0Sessions[m_session] = m_s0;
             m_gate.m_sessions[m_session] = ctx.Channel;
             ToGameSvr_AddSessionEvent ev = new ToGameSvr_AddSessionEvent();
             ev.network_session = m_session;
@@ -206,8 +202,6 @@ public class GateService : NewGameService
             IChannel ch;
             if (m_session != 0 && m_gate.m_sessions.TryRemove(m_session, out ch))
             {
-                bool s0;
-                m_gate.m_s0Sessions.TryRemove(m_session, out s0);
                 ToGameSvr_RemoveSessionEvent ev = new ToGameSvr_RemoveSessionEvent();
                 ev.network_session = m_session;
                 m_gate.PostEvent(GAME_SVR_ID, ev);
@@ -228,7 +222,7 @@ public class GateService : NewGameService
             if (m_s0)
             {
                 ProtoClientHeader h = (ProtoClientHeader)ProtoManager.BytesToStruct(bytes, 0, typeof(ProtoClientHeader));
-                int hsize = Marshal.SizeOf(typeof(ProtoClientHeader));
+                int hsize = ProtoManager.GetPCHeaderLen();
                 object body = null;
                 Type t;
                 if (s_s0BodyTypes.TryGetValue(h.protoid, out t))
@@ -248,7 +242,6 @@ public class GateService : NewGameService
                 ev.s1cheader = new S1ProtoHeader().UnPack(buf);
                 ev.s1cbody = buf.ReadBytes(bytes.Length - S1ProtoHeader.HEADER_SIZE);
             }
-            Interlocked.Increment(ref Common.g_recv_packets_count);
             m_gate.PostEvent(GAME_SVR_ID, ev);
         }
 

@@ -138,7 +138,7 @@ public class NewGameMgr
     /// </summary>
     public void SendS0Proto(User u, int protoID, object proto, byte bodyflag = 1)
     {
-        byte[] bytes = proto as byte[] ?? ProtoManager.StructToBytes(proto);
+        byte[] bytes = ProtoManager.StructToBytes(proto);
         ProtoClientHeader header = new ProtoClientHeader();
         header.protoid = (ushort)protoID;
         header.datalen = (ushort)bytes.Length;
