@@ -5,7 +5,8 @@ using System.Threading;
 
 /// <summary>
 /// A service: an EventLoop of its own and a loop that processes the queued events, updates what is
-/// registered with it, then sleeps Common.g_sleep_factor microseconds, until a ToAll_Exit_Event.
+/// registered with it, then sleeps Common.g_sleep_factor microseconds (at least 1 ms), until a
+/// ToAll_Exit_Event.
 /// Services are found by id: 0 is the gate, GAME_SVR_ID the game service.
 /// </summary>
 public class NewGameService
@@ -131,7 +132,7 @@ public class NewGameService
         {
             RunOnce();
             if (m_running)
-                Thread.Sleep(TimeSpan.FromTicks(Common.g_sleep_factor * 10L));
+                Thread.Sleep(Math.Max(1, Common.g_sleep_factor / 1000));
         }
         OnStop();
     }

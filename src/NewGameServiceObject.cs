@@ -2,7 +2,7 @@ using System;
 
 /// <summary>
 /// A ServiceObject of the game service's UpdateLoop that hooks event handlers, posts events
-/// to its service and sends S0 messages to the room's users of a team.
+/// to its service and sends S0 messages to the users of a team in the room or the match.
 /// </summary>
 public class NewGameServiceObject : ServiceObject
 {
@@ -34,8 +34,12 @@ public class NewGameServiceObject : ServiceObject
     /// </summary>
     public void PostProto(int protoID, object proto, int team)
     {
-        foreach (User u in Room.CurrInstance.GetUser_ByTeamID((sbyte)team))
-            NewGameMgr.Instance.SendS0Proto(u, protoID, proto);
+        foreach (User u in new System.Collections.Generic.List<User>(NewGameMgr.Instance.m_users.Values))
+        {
+            e_Role_Location at = u.m_data.m_curr_location;
+            if (u.m_data.m_team_id == team && (at == e_Role_Location.ecl_Room || at == e_Role_Location.ecl_Match))
+                NewGameMgr.Instance.SendS0Proto(u, protoID, proto);
+        }
     }
 
     public virtual void OnDestroy()

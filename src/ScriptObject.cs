@@ -6,7 +6,8 @@ using NLua;
 
 /// <summary>
 /// One Lua state running one script. The Room_ and Scene_ calls call the script's global function
-/// of that name, and are skipped when the script does not define it.
+/// of that name, and are skipped when the script does not define it; only Room_Check lets an error
+/// in it reach the caller.
 /// </summary>
 public class ScriptObject
 {
@@ -66,11 +67,7 @@ public class ScriptObject
     {
         try
         {
-            LuaFunction f = m_lua.GetFunction(name);
-            if (f == null)
-                return null;
-            object[] ret = f.Call(args);
-            return (ret != null && ret.Length > 0) ? ret[0] : null;
+            return CallOrThrow(name, args);
         }
         catch (Exception ex)
         {
@@ -79,9 +76,21 @@ public class ScriptObject
         }
     }
 
+    /// <summary>
+    /// The function's first result, or null when the script lacks it; an error in it is thrown.
+    /// </summary>
+    object CallOrThrow(string name, params object[] args)
+    {
+        LuaFunction f = m_lua.GetFunction(name);
+        if (f == null)
+            return null;
+        object[] ret = f.Call(args);
+        return (ret != null && ret.Length > 0) ? ret[0] : null;
+    }
+
     public void Room_Init() { Call("Room_Init"); }
     public void Room_Update() { Call("Room_Update"); }
-    public object Room_Check() { return Call("Room_Check"); }
+    public object Room_Check() { return CallOrThrow("Room_Check"); }
     public void Room_Release() { Call("Room_Release"); }
     public void Room_ProcessEvent(int id, object data) { Call("Room_ProcessEvent", id, data); }
     public void Room_ProcessPaacket(object pkt) { Call("Room_ProcessPacket", pkt); }
@@ -94,8 +103,8 @@ public class ScriptObject
 }
 
 /// <summary>
-/// Hands packets and the ToScript_ events to the running match's script; drops them with a log line
-/// while no match runs.
+/// Hands packets and the ToScript_ events to the running match's script, dropping them with a log
+/// line while no match runs, and the schedule (ScheduleRev) to the room script.
 /// </summary>
 public class GSScriptMgr
 {
@@ -118,7 +127,7 @@ public class GSScriptMgr
     }
 
     /// <summary>
-    /// Hooks the ToScript_ events once per service.
+    /// Hooks the ToScript_ events and ScheduleRev once per service.
     /// </summary>
     public void Init()
     {
@@ -130,6 +139,7 @@ public class GSScriptMgr
         m_service.AddEvent(EventDef.ToScript_GMCommand, new Action<ToScript_GMCommand_Event>(ToScene), false);
         m_service.AddEvent(EventDef.ToScript_CreatePlayer, new Action<ToScript_CreatePlayer_Event>(ToScene), false);
         m_service.AddEvent(EventDef.ToScript_Common, new Action<ToScript_Common_Event>(ToScene), false);
+        m_service.AddEvent(EventDef.ScheduleRev, new Action<ScheduleEvent>(ev => Room.CurrInstance.ProcessEvent_Room(EventDef.ScheduleRev, ev)), false);
     }
 
     private ScriptObject SceneScript(string what, int id)

@@ -17,7 +17,7 @@ using Xunit;
 /// The started program's HttpHandler against an HTTP listener of the test's own on 127.0.0.1, with
 /// the URLs and the token loaded from a temp config.
 /// </summary>
-public class HttpHandlerTests : IDisposable
+public class HttpHandlerTests : CoreTestBase
 {
     class Hit
     {
@@ -43,16 +43,13 @@ public class HttpHandlerTests : IDisposable
     volatile string m_reply = "{\"status\":0}";
     volatile byte[] m_file;
     HttpHandler m_http;
-    NewGameService m_gate;
     LogCapture m_log = new LogCapture();
     TextWriter m_stdout = Console.Out;
     string m_config = Path.GetTempFileName();
 
     public HttpHandlerTests()
     {
-        TestServer.Run(0.01);
         m_http = NewGameMgr.Instance.m_http_handler;
-        m_gate = TestServer.NewGateSink();
         m_url = "http://127.0.0.1:" + FreePort();
         m_listener.Prefixes.Add(m_url + "/");
         m_listener.Start();
@@ -61,12 +58,13 @@ public class HttpHandlerTests : IDisposable
         LoadConfig(m_url, m_url, "tok7");
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         Console.SetOut(m_stdout);
         LoadConfig("", "", "");
         m_listener.Close();
         File.Delete(m_config);
+        base.Dispose();
     }
 
     static int FreePort()
@@ -183,9 +181,9 @@ public class HttpHandlerTests : IDisposable
     /// <summary>
     /// An S0 client logged in with user_id = team sits in that team of the room.
     /// </summary>
-    static int LoginS0(string account, int team)
+    int LoginS0(string account, int team)
     {
-        int session = TestServer.Connect();
+        int session = Connect();
         ClientLoginReq req = new ClientLoginReq();
         req.client_name = new byte[16];
         Encoding.UTF8.GetBytes(account).CopyTo(req.client_name, 0);
@@ -224,10 +222,14 @@ public class HttpHandlerTests : IDisposable
     }
 
     [Fact]
-    public void FailedUploadSendsOneResult0NotifyToTheS0ClientsOfTeam60()
+    public void FailedUploadSendsOneResult0NotifyToTheS0ClientsOfTeam60InTheMatch()
     {
+        // The default server name "S0Server" makes the start command only check the room script.
+        Common.g_svr_name = "GameSvr";
         int inTeam = LoginS0("team60client", 60);
         int otherTeam = LoginS0("team61client", 61);
+        Gm(Connect(), "_GSRoom_Start_Game_");
+        Assert.True(TestServer.RunUntil(() => UserOf(inTeam).m_data.m_curr_location == e_Role_Location.ecl_Match));
         TestServer.Drain(m_gate);
 
         // a nonzero status, a failed request, an unreadable reply
@@ -248,51 +250,39 @@ public class HttpHandlerTests : IDisposable
             Assert.Equal(new byte[] { 0 }, notifies[0]);
             Assert.Empty(UploadNotifies(events, otherTeam));
         }
-
-        NewGameMgr.Instance.KickUser(inTeam, false);
-        NewGameMgr.Instance.KickUser(otherTeam, false);
-        TestServer.Run(0.1);
     }
 
     [Fact]
-    public void ScheduleGetPostsTheParsedScheduleAndAFailedOnePostsFalse()
+    public void ScheduleGetHandsTheParsedScheduleToTheRoomScriptAndAFailedOneFalse()
     {
-        List<ScheduleEvent> got = new List<ScheduleEvent>();
-        Action<ScheduleEvent> onSchedule = ev => got.Add(ev);
-        TestServer.Game.AddEvent(EventDef.ScheduleRev, onSchedule, false);
-        try
-        {
-            m_reply = "{\"status\":0,\"gameId\":3,\"round\":2,\"totalRound\":3,\"redScore\":1,\"blueScore\":2," +
-                "\"redTeam\":{\"id\":0,\"name\":\"Red\",\"collegeName\":\"RC\"},\"blueTeam\":{\"id\":1,\"name\":\"Blue\"}}";
-            GetSchedule();
-            Hit hit = NextHit();
-            Assert.Equal("GET", hit.Method);
-            Assert.Equal("/schedule", hit.Path);
-            Assert.True(RunUntil(() => got.Count == 1));
-            Assert.True(got[0].success);
-            Assert.Equal(3, got[0].scheduleData.GameId);
-            Assert.Equal(3, got[0].scheduleData.TotalRound);
-            Assert.Equal(2, got[0].scheduleData.BlueScore);
-            Assert.Equal("RC", got[0].scheduleData.RedTeam.CollegeName);
-            Assert.Equal("Blue", got[0].scheduleData.BlueTeam.Name);
+        LuaRecorder rec = Record(Room.CurrInstance.m_rooom);
+        Func<List<ScheduleEvent>> got = () => rec.Of<ScheduleEvent>(EventDef.ScheduleRev);
+        m_reply = "{\"status\":0,\"gameId\":3,\"round\":2,\"totalRound\":3,\"redScore\":1,\"blueScore\":2," +
+            "\"redTeam\":{\"id\":0,\"name\":\"Red\",\"collegeName\":\"RC\"},\"blueTeam\":{\"id\":1,\"name\":\"Blue\"}}";
+        GetSchedule();
+        Hit hit = NextHit();
+        Assert.Equal("GET", hit.Method);
+        Assert.Equal("/schedule", hit.Path);
+        Assert.True(RunUntil(() => got().Count == 1));
+        Assert.True(got()[0].success);
+        Assert.Equal(3, got()[0].scheduleData.GameId);
+        Assert.Equal(3, got()[0].scheduleData.TotalRound);
+        Assert.Equal(2, got()[0].scheduleData.BlueScore);
+        Assert.Equal("RC", got()[0].scheduleData.RedTeam.CollegeName);
+        Assert.Equal("Blue", got()[0].scheduleData.BlueTeam.Name);
 
-            // a 404, a nonzero status, an unreadable reply
-            string[] replies = { "{\"status\":0}", "{\"status\":2}", "<html>" };
-            int[] codes = { 404, 200, 200 };
-            for (int i = 0; i < replies.Length; i++)
-            {
-                m_reply = replies[i];
-                m_code = codes[i];
-                GetSchedule();
-                NextHit();
-                Assert.True(RunUntil(() => got.Count == i + 2), replies[i]);
-                Assert.False(got[i + 1].success);
-                Assert.Null(got[i + 1].scheduleData);
-            }
-        }
-        finally
+        // a 404, a nonzero status, an unreadable reply
+        string[] replies = { "{\"status\":0}", "{\"status\":2}", "<html>" };
+        int[] codes = { 404, 200, 200 };
+        for (int i = 0; i < replies.Length; i++)
         {
-            TestServer.Game.RemoveEvent(EventDef.ScheduleRev, onSchedule);
+            m_reply = replies[i];
+            m_code = codes[i];
+            GetSchedule();
+            NextHit();
+            Assert.True(RunUntil(() => got().Count == i + 2), replies[i]);
+            Assert.False(got()[i + 1].success);
+            Assert.Null(got()[i + 1].scheduleData);
         }
     }
 
@@ -311,18 +301,15 @@ public class HttpHandlerTests : IDisposable
     [Fact]
     public void EmptyUrlsSendNothing()
     {
-        List<ScheduleEvent> got = new List<ScheduleEvent>();
-        Action<ScheduleEvent> onSchedule = ev => got.Add(ev);
-        TestServer.Game.AddEvent(EventDef.ScheduleRev, onSchedule, false);
+        LuaRecorder rec = Record(Room.CurrInstance.m_rooom);
         LoadConfig("", "", "tok7");
         PostResult(10);
         GetSchedule();
         PostOB(10);
         TestServer.Run(0.5);
-        TestServer.Game.RemoveEvent(EventDef.ScheduleRev, onSchedule);
 
         Assert.Empty(m_hits);
-        Assert.Empty(got);
+        Assert.Empty(rec.Of<ScheduleEvent>(EventDef.ScheduleRev));
     }
 
     [Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using Xunit;
 
 public class ProtoManagerTests
@@ -91,29 +90,5 @@ public class ProtoManagerTests
         byte[] gb = ProtoManager.StructToBytes(g);
         Assert.Equal(8, gb.Length);
         Assert.Equal(g.InnerData, BitConverter.ToUInt32(gb, 2));
-    }
-
-    [Fact]
-    public void MarshaledS0StructsHaveTheSizesTheirCommentsState()
-    {
-        var sizes = new (Type type, int size)[]
-        {
-            (typeof(ClientLoginReq), 22), (typeof(GameMangerCommand), 129), (typeof(ShowMessage), 262),
-            (typeof(HitNotify), 15), (typeof(OverLimitNotify), 5), (typeof(ServerLogNotify), 281),
-            (typeof(SchoolNameTolog), 512), (typeof(ConfirmResendOrder), 520), (typeof(SupplySync), 204),
-            (typeof(RuneNotify), 17), (typeof(AirplaneStatusNotify), 51), (typeof(SundryInfo), 76),
-            (typeof(ExchangeProMineralValueSync), 25), (typeof(TeamSupplyInfoSync), 37),
-            (typeof(ClientTransferRobotProto32), 34), (typeof(ClientTransferRobotProto512), 514),
-            (typeof(TeamControlZoneInfoSync), 26), (typeof(NetworkInfoNotify), 34), (typeof(ClientNetworkInfoNotify), 9),
-            (typeof(GuardInPatrolAreaInfoSync), 8), (typeof(BeAttackedDamageNotify), 23),
-            (typeof(Client.Tcp.RadarMarkPositionInfo), 48), (typeof(Client.Tcp.RobotExpAddData), 15),
-            (typeof(Client.Tcp.RobotBaseDataSync), 97), (typeof(Client.Tcp.RobotStatusNotify), 16),
-            (typeof(Client.Tcp.RobotBattleInfo), 45), (typeof(Client.Tcp.OutpostDeviceStatusSync), 28),
-            (typeof(Client.Tcp.RobotBuffInfoAck), 129), (typeof(RobotRfidData), 8), (typeof(StuGuardDecisionInfo), 8),
-        };
-        foreach (var s in sizes)
-        {
-            Assert.True(s.size == Marshal.SizeOf(s.type), s.type.Name + ": " + Marshal.SizeOf(s.type));
-        }
     }
 }

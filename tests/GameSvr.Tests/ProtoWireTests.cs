@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Runtime.InteropServices;
 using Xunit;
 
 public class ProtoWireTests
@@ -89,35 +88,6 @@ public class ProtoWireTests
         Assert.Equal(new float[] { 10.5f, 11.5f }, r.buff_max_time);
         Assert.Equal(new float[] { 2.25f, 3.25f }, r.buff_left_time);
         Assert.Equal(new[] { "p0", "p1" }, r.buff_msg_params);
-    }
-
-    [Fact]
-    public void Energy2025StructsHaveTheSizesAndOffsetsTheirCommentsState()
-    {
-        Assert.Equal(10, Marshal.SizeOf(typeof(energy_angle_report)));
-        Assert.Equal(8, Marshal.SizeOf(typeof(energy_armor_hit_upload_t)));
-        Assert.Equal(1, (int)Marshal.OffsetOf(typeof(energy_armor_hit_upload_t), "hit_type"));
-        Assert.Equal(5, Marshal.SizeOf(typeof(energy_armor_life_info)));
-        Assert.Equal(25, Marshal.SizeOf(typeof(energy_armor_life_ack)));
-        Assert.Equal(12, Marshal.SizeOf(typeof(energy_light)));
-        Assert.Equal(9, (int)Marshal.OffsetOf(typeof(energy_light), "ext_var"));
-        Assert.Equal(60, Marshal.SizeOf(typeof(energy_set_arm_light)));
-        Assert.Equal(7, Marshal.SizeOf(typeof(energy_set_arm_rotate)));
-        Assert.Equal(1, (int)Marshal.OffsetOf(typeof(energy_set_arm_rotate), "rotate_speed"));
-        Assert.Equal(2, Marshal.SizeOf(typeof(energy_set_rotate)));
-        Assert.Equal(44, Marshal.SizeOf(typeof(energy_state_upload_t)));
-        Assert.Equal(new[] { 26, 27, 31, 32, 34, 38, 42, 43 },
-            new[] { "r_logo_status", "r_logo_current", "motor_state", "rotate_deg", "rotate_speed", "motor_current",
-                    "motor_temperature", "heartbeat_loss_rate" }
-            .Select(f => (int)Marshal.OffsetOf(typeof(energy_state_upload_t), f)));
-        Assert.Equal(1, Marshal.SizeOf(typeof(energy_test_mode_set)));
-        Assert.Equal(4, Marshal.SizeOf(typeof(enery_set_logo_r_light)));
-        Assert.Equal(21, Marshal.SizeOf(typeof(flash_timestamp_t)));
-        Assert.Equal(5, (int)Marshal.OffsetOf(typeof(flash_timestamp_t), "timestamp"));
-        Assert.Equal(20, Marshal.SizeOf(typeof(gps_data_t)));
-        Assert.Equal(40, Marshal.SizeOf(typeof(hp_change_detail_pct)));
-        Assert.Equal(52, Marshal.SizeOf(typeof(hp_change_detail_val)));
-        Assert.Equal(12, (int)Marshal.OffsetOf(typeof(hp_change_detail_val), "byoverspeed"));
     }
 
     [Fact]

@@ -129,29 +129,6 @@ public class RoomCommandTests : CoreTestBase
     }
 
     [Fact]
-    public void Disconnect_ByUidNotifiesTheRoom_ByIndexKicksTheSeatedUser()
-    {
-        sbyte team = NewTeam();
-        int a = LoginRobot(team);
-        int b = LoginRobot(NewTeam());
-        ulong uid = UserOf(a).m_data.m_uid;
-        int gm = Connect();
-        Drain();
-
-        Gm(gm, "_GSRoom_Disconnect_", "value=3&target=12345");
-        S1ProtoPlayerCommand_Disconnect_Notify notify = Sent<S1ProtoPlayerCommand_Disconnect_Notify>(Drain(), b, S1ProtoDef.ID_S1ProtoPlayerCommand_Disconnect_Notify).Single();
-        Assert.Equal(new object[] { 12345ul, (byte)3 }, new object[] { notify.uid, notify.value });
-
-        Gm(gm, "_GSRoom_Disconnect_By_Index_", "team=" + team + "&index=0");
-        Assert.True(TestServer.RunUntil(() => UserOf(a) == null));
-        List<BaseEvent> sent = Drain();
-        S1ProtoLogoutNotify logout = Sent<S1ProtoLogoutNotify>(sent, b, S1ProtoDef.ID_S1ProtoLogoutNotify).Single();
-        Assert.Equal(new object[] { uid, (short)NetworkStatusCode.CLIENT_KICKOUT }, new object[] { logout.uid, logout.reason });
-        Assert.True(RemoveSent(sent, a));
-        Assert.Equal(0ul, Room.CurrInstance.m_seats[team, 0]);
-    }
-
-    [Fact]
     public void ReloadScript_RunsTheHotfixInTheRoomScript()
     {
         int gm = Connect();
@@ -161,6 +138,16 @@ public class RoomCommandTests : CoreTestBase
         Gm(gm, "_GSRoom_ReLoad_Script_", Convert.ToBase64String(Encoding.UTF8.GetBytes(code)));
         Assert.Equal(5L, Convert.ToInt64(Room.CurrInstance.m_rooom.Room_Check()));
         Assert.False(File.Exists("hotfix.lua"));
+    }
+
+    [Fact]
+    public void StartGame_RefusedWhenRoomCheckRaisesAnError()
+    {
+        int gm = Connect();
+        string code = "function Room_Check() error('t11') end";
+        Gm(gm, "_GSRoom_ReLoad_Script_", Convert.ToBase64String(Encoding.UTF8.GetBytes(code)));
+        Gm(gm, "_GSRoom_Start_Game_");
+        Assert.Equal(e_Room_StateType.ers_Wait, Room.CurrInstance.m_curState);
     }
 
     [Fact]

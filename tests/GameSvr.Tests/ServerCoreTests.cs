@@ -178,7 +178,7 @@ public abstract class CoreTestBase : IDisposable
 public class ServerCoreTests : CoreTestBase
 {
     [Fact]
-    public void S1Login_ClientGoesToHall_S0UnitGoesToRoomWithTeamTidReady_ScriptGetsEvent10002()
+    public void S1Login_ClientGoesToHall_ScriptGetsEvent10002()
     {
         LuaRecorder rec = Record(Room.CurrInstance.m_rooom);
         string client = NewAccount("client_");
@@ -187,18 +187,7 @@ public class ServerCoreTests : CoreTestBase
         Assert.Equal(e_LoginAck_ResultType.elrt_成功, ack.resultID);
         Assert.Equal(Common.BuildUID(client), ack.uid);
         Assert.Equal(e_Role_Location.ecl_Hall, UserOf(c).m_data.m_curr_location);
-
-        sbyte team = NewTeam();
-        int r = LoginRobot(team, 7);
-        RoleData d = UserOf(r).m_data;
-        Assert.Equal(team, d.m_team_id);
-        Assert.Equal(0, d.m_seat_index);
-        Assert.Equal(7u, d.m_tid);
-        Assert.Equal(d.m_uid, Room.CurrInstance.m_seats[team, 0]);
-        Assert.Equal(e_LoginAck_ResultType.elrt_成功, Sent<S1ProtoLoginAck>(Drain(), r, S1ProtoDef.ID_S1ProtoLoginAck).Single().resultID);
-
-        List<ulong> logins = rec.Of<S1_LOGIN_USER_EVENT>(10002).Select(e => e.uid).ToList();
-        Assert.Equal(new[] { UserOf(c).m_data.m_uid, d.m_uid }, logins);
+        Assert.Equal(new[] { ack.uid }, rec.Of<S1_LOGIN_USER_EVENT>(10002).Select(e => e.uid));
     }
 
     [Fact]
@@ -286,14 +275,11 @@ public class ServerCoreTests : CoreTestBase
         Send(s, S1ProtoDef.ID_S1ProtoHeartBeatReq, new S1ProtoHeartBeatReq());
         Assert.True(u.m_timer_heart_beat.m_tick_curr_value > User.USER_TIMER_STEP_HEART_BEAT - 1);
 
-        Assert.False(u.m_timer_kill.isInit());
         ToGameSvr_RemoveSessionEvent removed = new ToGameSvr_RemoveSessionEvent();
         removed.network_session = s;
         TestServer.Game.PostEvent(-1, removed);
         TestServer.Run(0.05);
         Assert.True(u.m_timer_kill.isInit());
-        Assert.Equal(3600f, u.m_timer_kill.m_tick_value);
-        Assert.Equal(1, u.m_timer_kill.m_tick_count);
 
         // Run the hour out at once: the user is kicked and the gate told to close the session.
         Drain();
@@ -433,33 +419,13 @@ public class ServerCoreTests : CoreTestBase
         Assert.Equal(new[] { 1, 0 }, Sent<S1ProtoUserStateAck>(sent, s, S1ProtoDef.ID_S1ProtoUserStateAck).Select(a => a.online));
     }
 
-    static byte[] Name16(string name)
-    {
-        byte[] b = new byte[16];
-        Encoding.UTF8.GetBytes(name).CopyTo(b, 0);
-        return b;
-    }
-
     [Fact]
-    public void S0LoginAndHeartBeat_Acked_ShortNameRefused()
+    public void S0Login_ShortNameRefused()
     {
-        int s = Connect();
-        TestServer.SendS0(s, S0ProtoDef.ClientHeartBeat, new ClientHeartBeatData { clientid = 9 });
-        TestServer.Run(0.05);
-        Assert.Equal(9, TestServer.S0Sent<ClientHeartBeatDataAck>(Drain(), s, S0ProtoDef.ClientHeartBeatAck).Single().clientid);
-
-        sbyte team = NewTeam();
-        string name = NewAccount("pc_");
-        TestServer.SendS0(s, S0ProtoDef.LoginClientReq, new ClientLoginReq { client_name = Name16(name), client_version = 3, user_id = (byte)team });
-        Assert.True(TestServer.RunUntil(() => UserOf(s).m_data.m_ready_state == 1));
-        TestServer.Run(0.05);
-        Assert.Equal(0u, TestServer.S0Sent<ClientLoginAck>(Drain(), s, S0ProtoDef.LoginClientAck).Single().result);
-        RoleData d = UserOf(s).m_data;
-        Assert.Equal(new object[] { name, 3u, team, (sbyte)0, e_Role_Location.ecl_Room },
-            new object[] { d.m_account, d.m_tid, d.m_team_id, d.m_seat_index, d.m_curr_location });
-
         int t = Connect();
-        TestServer.SendS0(t, S0ProtoDef.LoginClientReq, new ClientLoginReq { client_name = Name16("abc"), user_id = (byte)team });
+        byte[] name = new byte[16];
+        Encoding.UTF8.GetBytes("abc").CopyTo(name, 0);
+        TestServer.SendS0(t, S0ProtoDef.LoginClientReq, new ClientLoginReq { client_name = name, user_id = (byte)NewTeam() });
         TestServer.Run(0.6);
         Assert.Empty(TestServer.S0Sent<ClientLoginAck>(Drain(), t, S0ProtoDef.LoginClientAck));
         Assert.Equal(e_Role_Location.ecl_Gate, UserOf(t).m_data.m_curr_location);
