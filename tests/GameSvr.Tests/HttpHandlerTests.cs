@@ -130,18 +130,6 @@ public class HttpHandlerTests : CoreTestBase
         return hit;
     }
 
-    static bool RunUntil(Func<bool> done)
-    {
-        Stopwatch w = Stopwatch.StartNew();
-        while (!done())
-        {
-            if (w.ElapsedMilliseconds > 5000)
-                return false;
-            TestServer.Run(0.02);
-        }
-        return true;
-    }
-
     static OB.GameResultRequest Result(int gameId)
     {
         OB.GameResultRequest request = new OB.GameResultRequest();
@@ -218,7 +206,7 @@ public class HttpHandlerTests : CoreTestBase
         Assert.StartsWith("application/json", hit.ContentType);
         OB.GameResultRequest sent = JsonParser.Default.Parse<OB.GameResultRequest>(hit.Body);
         Assert.Equal(Result(7), sent);
-        Assert.True(RunUntil(() => m_log.Text.Contains("比赛结果上传赛事系统成功")));
+        Assert.True(TestServer.RunUntil(() => m_log.Text.Contains("比赛结果上传赛事系统成功"), 5));
     }
 
     [Fact]
@@ -242,7 +230,7 @@ public class HttpHandlerTests : CoreTestBase
             PostResult(8);
             NextHit();
             List<BaseEvent> events = new List<BaseEvent>();
-            Assert.True(RunUntil(() => { events.AddRange(TestServer.Drain(m_gate)); return UploadNotifies(events, inTeam).Count > 0; }), replies[i]);
+            Assert.True(TestServer.RunUntil(() => { events.AddRange(TestServer.Drain(m_gate)); return UploadNotifies(events, inTeam).Count > 0; }, 5), replies[i]);
             TestServer.Run(0.2);
             events.AddRange(TestServer.Drain(m_gate));
             List<byte[]> notifies = UploadNotifies(events, inTeam);
@@ -263,7 +251,7 @@ public class HttpHandlerTests : CoreTestBase
         Hit hit = NextHit();
         Assert.Equal("GET", hit.Method);
         Assert.Equal("/schedule", hit.Path);
-        Assert.True(RunUntil(() => got().Count == 1));
+        Assert.True(TestServer.RunUntil(() => got().Count == 1, 5));
         Assert.True(got()[0].success);
         Assert.Equal(3, got()[0].scheduleData.GameId);
         Assert.Equal(3, got()[0].scheduleData.TotalRound);
@@ -280,7 +268,7 @@ public class HttpHandlerTests : CoreTestBase
             m_code = codes[i];
             GetSchedule();
             NextHit();
-            Assert.True(RunUntil(() => got().Count == i + 2), replies[i]);
+            Assert.True(TestServer.RunUntil(() => got().Count == i + 2, 5), replies[i]);
             Assert.False(got()[i + 1].success);
             Assert.Null(got()[i + 1].scheduleData);
         }
