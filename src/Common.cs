@@ -93,7 +93,7 @@ public class Common
     public static DateTime TimeStampToDateTime(long timeStamp)
     {
         DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)); // 当地时区
-        TimeSpan toNow = new TimeSpan(timeStamp);
+        TimeSpan toNow = TimeSpan.FromSeconds(timeStamp);
         startTime.Add(toNow);
         return startTime.Add(toNow);
     }
@@ -112,7 +112,7 @@ public class Common
     {
         try
         {
-            using (TcpClient client = new TcpClient())
+            using (UdpClient client = new UdpClient())
             {
                 // 连接到一个外部地址，不实际发送数据
                 client.Connect("203.0.113.10", 443);
@@ -210,7 +210,7 @@ public class Common
         int randomIndex = 0;
         for (int i = 0; i < sources.Count; i++)
         {
-            randomIndex = r.Next(0, sources.Count - 1);
+            randomIndex = r.Next(0, sources.Count);
             if (randomIndex != i)
             {
                 T val = sources[i];

@@ -73,13 +73,7 @@ public class EventLoop
     {
         // Adding the same handler twice makes it run twice per event; handlers run in the order
         // they were added.
-        if (!m_funs.ContainsKey(id))
-        {
-            m_funs[id] = del;
-            return;
-        }
-
-        m_funs[id] = System.Delegate.Combine(m_funs[id], del);
+        m_funs.AddOrUpdate(id, del, (k, old) => System.Delegate.Combine(old, del));
     }
     //对事件取消挂钩子
     public void RemoveEvent(int id, Delegate del)

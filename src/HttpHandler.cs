@@ -542,7 +542,7 @@ public class HttpHandler : NewGameServiceObject
     {
         try
         {
-            WebClient webclient = new WebClient();
+            using WebClient webclient = new WebClient();
             webclient.DownloadProgressChanged += WCDownloadProgressChanged;
 
             // The thread ids are logged to show whether the code resumes on a different thread

@@ -541,7 +541,7 @@ public class EnergyRune_State
     public const byte Energy_Small_Cooling = 5;
     public const byte Energy_Stop_Between = 6;
     public const byte Energy_Big_Available = 7;
-    public const byte Energy_Big_Activating = 9;
+    public const byte Energy_Big_Activating = 8;
     public const byte Energy_Big_Achieved = 9;
     public const byte Energy_Big_Cooling = 10;
 }

@@ -430,7 +430,8 @@ public abstract class Room : BaseObject
             {
                 return -122;
             }
-            if (teamid != 99 && teamid != 98)
+            // A user already in the team only moves within it, so the team's count does not grow.
+            if (teamid != 99 && teamid != 98 && u.m_data.m_team_id != teamid)
             {
                 if (GetUserCountByTeam(teamid) >= Common.g_team_player_num)
                 {

@@ -547,6 +547,7 @@ public class User : Role
         }
         catch (Exception ex)
         {
+            ret = e_LoginAck_ResultType.elrt_未知错误;
             String str = String.Format("Process S1Login exception {0}", ex.Message);
             Shell.LogError_Debug(LogType.Log_Other, 0, str);
             Common._Trace(str);
@@ -707,6 +708,12 @@ public class User : Role
             if (logoutReq.account.Length < 6)
             {
                 ret = -3;
+                return;
+            }
+
+            if (logoutReq.account != m_data.m_account)
+            {
+                ret = -2;
                 return;
             }
 
@@ -1282,6 +1289,11 @@ public class User : Role
         Int32 ret = 1;
         try
         {
+            if (m_data.m_login_time == -1)
+            {
+                ret = -1;
+                return;
+            }
 
             String svr_name = null;
             String obj_name = null;
@@ -1415,7 +1427,7 @@ public class User : Role
             foreach (String kv in strs)
             {
                 String[] s = kv.Split('=');
-                pars1.Add(s[0], s.Length > 1 ? s[1] : "");
+                pars1[s[0]] = s.Length > 1 ? s[1] : "";
             }
 
             S1ProtoGMCommandAck gmAck = new S1ProtoGMCommandAck();

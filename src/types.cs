@@ -789,6 +789,7 @@ public class StuRobotCurrentHP
 
 
 //场地buff及debuff状态数据
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
 public class StuICRA_Buff_Debuff_Zone_Status
 {
     public enum ZoneStatus

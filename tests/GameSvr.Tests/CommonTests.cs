@@ -49,6 +49,12 @@ public class CommonTests : IDisposable
     }
 
     [Fact]
+    public void TimeStampToDateTime_ReadsUnixSeconds()
+    {
+        Assert.Equal(new DateTime(1970, 1, 2, 0, 0, 5), Common.TimeStampToDateTime(86405).ToUniversalTime());
+    }
+
+    [Fact]
     public void DDOSCheck_BlocksAKeyWithinTheLimit_WithoutRenewingItsTime()
     {
         Dictionary<long, long> ddos = new Dictionary<long, long>();

@@ -264,12 +264,16 @@ public class GateEndToEndTests : IDisposable
         Assert.Equal(new object[] { 3600f, 1L }, new object[] { lu.m_timer_kill.m_tick_value, lu.m_timer_kill.m_tick_count });
         Assert.Same(lu, OnlyUser(leaving));
 
-        // GM commands from another client: by uid only notifies; by team and index kicks.
+        // GM commands from another client: none before its login; by uid only notifies; by team
+        // and index kicks.
         string account = NewAccount("s0unit_robot_");
         ulong uid = Common.BuildUID(account);
         Conn robot = LoginRobot(account, 4, 1);
         sbyte seat = Assert.Single(robot.S1<S1ProtoSetTeamAck>(S1ProtoDef.ID_S1ProtoSetTeamAck)).seatIndex;
         Conn gm = Open(false);
+        gm.Send(S1Frame(S1ProtoDef.ID_S1ProtoGMCommandReq, new S1ProtoGMCommandReq { command = "_GSRoom_Disconnect_By_Index_", pars = "team=4&index=" + seat }));
+        gm.Send(S1Frame(S1ProtoDef.ID_S1ProtoLoginReq, new S1ProtoLoginReq { account = NewAccount("client_"), password = "pw", hash = 1 }));
+        Pump(() => gm.S1<S1ProtoLoginAck>(S1ProtoDef.ID_S1ProtoLoginAck).Count > 0);
         gm.Send(S1Frame(S1ProtoDef.ID_S1ProtoGMCommandReq, new S1ProtoGMCommandReq { command = "_GSRoom_Disconnect_", pars = "target=" + uid + "&value=1" }));
         Pump(() => robot.S1<S1ProtoPlayerCommand_Disconnect_Notify>(S1ProtoDef.ID_S1ProtoPlayerCommand_Disconnect_Notify).Exists(n => n.uid == uid && n.value == 1));
         Assert.False(robot.m_closed);

@@ -73,6 +73,7 @@ public class HostStandInTests : IDisposable
     {
         File.Delete("wow.trace");
         int session = TestServer.Connect();
+        TestServer.SendS1(session, S1ProtoDef.ID_S1ProtoLoginReq, new S1ProtoLoginReq { account = "client_host_standin", hash = 1 });
         Gm(session, "_GSRoom_Perfetto_Start", "");
         Gm(session, "_GSRoom_Perfetto_End", "");
         Assert.Equal(new[] { "start wow", "stop wow" }, File.ReadAllLines("wow.trace"));
@@ -87,6 +88,7 @@ public class HostStandInTests : IDisposable
         Assert.True(Common.ShowWindow(h, Common.SW_SHOW));
         Assert.Equal(4, ScriptEvents().FindAll(id => id == (int)en_room_event.er_gm_command).Count);
         Assert.DoesNotContain("exception", m_log.ToString());
+        NewGameMgr.Instance.KickUser(session, false);
     }
 
     [Fact]

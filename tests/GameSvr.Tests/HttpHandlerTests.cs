@@ -216,7 +216,7 @@ public class HttpHandlerTests : CoreTestBase
         Common.g_svr_name = "GameSvr";
         int inTeam = LoginS0("team60client", 60);
         int otherTeam = LoginS0("team61client", 61);
-        Gm(Connect(), "_GSRoom_Start_Game_");
+        Gm(LoginClient(), "_GSRoom_Start_Game_");
         Assert.True(TestServer.RunUntil(() => UserOf(inTeam).m_data.m_curr_location == e_Role_Location.ecl_Match));
         TestServer.Drain(m_gate);
 

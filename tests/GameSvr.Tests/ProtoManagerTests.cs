@@ -90,5 +90,11 @@ public class ProtoManagerTests
         byte[] gb = ProtoManager.StructToBytes(g);
         Assert.Equal(8, gb.Length);
         Assert.Equal(g.InnerData, BitConverter.ToUInt32(gb, 2));
+
+        // types.cs: the zone status, two zones a byte.
+        var z = new StuICRA_Buff_Debuff_Zone_Status { cmd = 0x0305, F2Status = 1, F2StatusInfo = 6 };
+        byte[] zb = ProtoManager.StructToBytes(z);
+        Assert.Equal(new byte[] { 0x05, 0x03, 1 << 4 | 6 << 5, 0, 0 }, zb);
+        Assert.Equal(6, ((StuICRA_Buff_Debuff_Zone_Status)ProtoManager.BytesToStruct(zb, 0, typeof(StuICRA_Buff_Debuff_Zone_Status))).F2StatusInfo);
     }
 }

@@ -17,7 +17,7 @@ public class RoomCommandTests : CoreTestBase
     {
         LuaRecorder rec = Record(Room.CurrInstance.m_rooom);
         int a = LoginRobot(NewTeam());
-        int gm = Connect();
+        int gm = LoginClient();
         Drain();
 
         Gm(gm, "_set_team_player_num_", "val=2");
@@ -42,7 +42,7 @@ public class RoomCommandTests : CoreTestBase
     [Fact]
     public void WaitAndCountDown123_SetStateAndTicks_NonPositiveTickRefused()
     {
-        int gm = Connect();
+        int gm = LoginClient();
         Room room = Room.CurrInstance;
         Gm(gm, "_GSRoom_CountDown_1_", "tick=30");
         Assert.Equal(new object[] { e_Room_StateType.ers_CountDown1, 30L, 30L }, new object[] { room.m_curState, room.m_timer_state.m_tick_count, Common.Room_CountDown_1 });
@@ -60,7 +60,7 @@ public class RoomCommandTests : CoreTestBase
     public void CountDownSet_PausesTheCountdownWithOnceASecondNotifies_Resumes_RefusedInCountDown3()
     {
         int a = LoginRobot(NewTeam());
-        int gm = Connect();
+        int gm = LoginClient();
         Room room = Room.CurrInstance;
         Gm(gm, "_GSRoom_CountDown_1_", "tick=30");
         LuaRecorder rec = Record(room.m_rooom);
@@ -91,7 +91,7 @@ public class RoomCommandTests : CoreTestBase
         // The default server name "S0Server" makes the start command only check the room script.
         Common.g_svr_name = "GameSvr";
         int a = LoginRobot(NewTeam());
-        int gm = Connect();
+        int gm = LoginClient();
         User u = UserOf(a);
 
         Gm(gm, "_GSRoom_Start_Game_");
@@ -122,7 +122,7 @@ public class RoomCommandTests : CoreTestBase
     public void AutoBattle_JumpsToCountDown3()
     {
         Common.Room_CountDown_3 = 30;
-        int gm = Connect();
+        int gm = LoginClient();
         Gm(gm, "_GSRoom_Auto_Battle_", "time=0&loop=1");
         Assert.True(TestServer.RunUntil(() => Room.CurrInstance.m_curState == e_Room_StateType.ers_CountDown3));
         Assert.Equal(30, Room.CurrInstance.m_timer_state.m_tick_count);
@@ -131,7 +131,7 @@ public class RoomCommandTests : CoreTestBase
     [Fact]
     public void ReloadScript_RunsTheHotfixInTheRoomScript()
     {
-        int gm = Connect();
+        int gm = LoginClient();
         // 39 bytes: base64 without '=' padding, a pars with no "k=v" pair.
         string code = "function Room_Check() return 5 end --t5";
         Assert.Equal(0, Encoding.UTF8.GetByteCount(code) % 3);
@@ -143,7 +143,7 @@ public class RoomCommandTests : CoreTestBase
     [Fact]
     public void StartGame_RefusedWhenRoomCheckRaisesAnError()
     {
-        int gm = Connect();
+        int gm = LoginClient();
         string code = "function Room_Check() error('t11') end";
         Gm(gm, "_GSRoom_ReLoad_Script_", Convert.ToBase64String(Encoding.UTF8.GetBytes(code)));
         Gm(gm, "_GSRoom_Start_Game_");
@@ -164,7 +164,7 @@ public class RoomCommandTests : CoreTestBase
         {
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "Main.lua"), "t5_packaged = 5\n");
-            int gm = Connect();
+            int gm = LoginClient();
             Gm(gm, "_GSRoom_Package_Lua_");
             Assert.True(File.Exists("DataFile.dat"));
             Directory.Delete(dir, true);
@@ -209,7 +209,7 @@ public class RoomCommandTests : CoreTestBase
         string pars = "filename={0}&data=" + Uri.EscapeDataString(Convert.ToBase64String(data));
         try
         {
-            int gm = Connect();
+            int gm = LoginClient();
             Gm(gm, "_GSRoom_Upload_Exception_Info", string.Format(pars, "t5_dump.txt"));
             Gm(gm, "_GSRoom_Upload_Exception_Info", string.Format(pars, "../t5_escaped.txt"));
             Assert.Equal(data, File.ReadAllBytes(file));
@@ -227,7 +227,7 @@ public class RoomCommandTests : CoreTestBase
     [Fact]
     public void GlobalCommands_SetWifiInfo_AndTestWritesTheJsonOfTwoMessages()
     {
-        int gm = Connect();
+        int gm = LoginClient();
         Gm(gm, "_set_wifi_info_", "wifi_name=t5-net&wifi_password=t5-secret");
         Assert.Equal(new[] { "t5-net", "t5-secret" }, new[] { Common.g_wifi_name, Common.g_wifi_password });
 

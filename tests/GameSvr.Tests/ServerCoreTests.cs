@@ -246,7 +246,7 @@ public class ServerCoreTests : CoreTestBase
     }
 
     [Fact]
-    public void Logout_AcksNotifiesStandsUpAndClosesTheSession_NotBeforeLogin()
+    public void Logout_AcksNotifiesStandsUpAndClosesTheSession_NotBeforeLoginNorForAnotherAccount()
     {
         int s = Connect();
         Send(s, S1ProtoDef.ID_S1ProtoLogoutReq, new S1ProtoLogoutReq { account = NewAccount("client_") });
@@ -255,7 +255,10 @@ public class ServerCoreTests : CoreTestBase
         string account = NewAccount("s0unit_robot_");
         int r = LoginRobot(NewTeam(), 1, account);
         ulong uid = UserOf(r).m_data.m_uid;
-        Drain();
+        int c = LoginClient();
+        Send(c, S1ProtoDef.ID_S1ProtoLogoutReq, new S1ProtoLogoutReq { account = account });
+        TestServer.Run(0.3);
+        Assert.Empty(Sent<S1ProtoLogoutAck>(Drain(), c, S1ProtoDef.ID_S1ProtoLogoutAck));
         Send(r, S1ProtoDef.ID_S1ProtoLogoutReq, new S1ProtoLogoutReq { account = account });
         List<BaseEvent> sent = Drain();
         Assert.Equal(1, Sent<S1ProtoLogoutAck>(sent, r, S1ProtoDef.ID_S1ProtoLogoutAck).Single().resultID);
@@ -344,12 +347,17 @@ public class ServerCoreTests : CoreTestBase
         Send(b, S1ProtoDef.ID_S1ProtoSetTeamReq, new S1ProtoSetTeamReq { teamID = other, seatIndex = 2 });
         Common.g_team_player_num = 1;
         Send(b, S1ProtoDef.ID_S1ProtoSetTeamReq, new S1ProtoSetTeamReq { teamID = other, seatIndex = -1 });
+        Send(a, S1ProtoDef.ID_S1ProtoSetTeamReq, new S1ProtoSetTeamReq { teamID = other, seatIndex = 3 });
         Common.g_team_player_num = 4;
         Common.g_lock_seat = 1;
         Send(b, S1ProtoDef.ID_S1ProtoSetTeamReq, new S1ProtoSetTeamReq { teamID = other, seatIndex = -1 });
         Common.g_lock_seat = 0;
         Send(b, S1ProtoDef.ID_S1ProtoSetTeamReq, new S1ProtoSetTeamReq { teamID = 100, seatIndex = -1 });
-        Assert.Equal(new[] { -15, -13, -11, -3 }, Sent<S1ProtoSetTeamAck>(Drain(), b, S1ProtoDef.ID_S1ProtoSetTeamAck).Select(x => x.resultID));
+        sent = Drain();
+        Assert.Equal(new[] { -15, -13, -11, -3 }, Sent<S1ProtoSetTeamAck>(sent, b, S1ProtoDef.ID_S1ProtoSetTeamAck).Select(x => x.resultID));
+        // The only user of the full team moves to another of its seats.
+        ack = Sent<S1ProtoSetTeamAck>(sent, a, S1ProtoDef.ID_S1ProtoSetTeamAck).Single();
+        Assert.Equal(new object[] { 1, (sbyte)3 }, new object[] { ack.resultID, ack.seatIndex });
         Assert.NotEqual(other, UserOf(b).m_data.m_team_id);
     }
 
@@ -435,7 +443,7 @@ public class ServerCoreTests : CoreTestBase
     public void Room_CountDown1To2To3_ThenPostsTheStartCommand()
     {
         int a = LoginRobot(NewTeam());
-        int gm = Connect();
+        int gm = LoginClient();
         LuaRecorder rec = Record(Room.CurrInstance.m_rooom);
         Common.Room_CountDown_1 = 2;
         Common.Room_CountDown_2 = 1;

@@ -38,8 +38,8 @@ namespace Pelsano2022_SentryRubyCSharp.ProtoBase.S1Proto2022Define.ProtoServerSe
 
         public override int GetSize()
         {
-            // 2 for Cmd, 1 for the length byte and 30 data bytes: 33 bytes.
-            return sizeof(ushort) + sizeof(byte) * (30 + 1); // Listlen 也要占一个字节
+            // 2 for Cmd, 1 for the length byte and ListLen data bytes.
+            return sizeof(ushort) + sizeof(byte) * (ListLen + 1); // Listlen 也要占一个字节
         }
     }
 }
