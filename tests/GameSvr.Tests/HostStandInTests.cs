@@ -9,7 +9,7 @@ using Xunit;
 /// The host-bound room jobs of the started program against the stand-ins in stubs/ (issue 8), with
 /// the console log captured and the room script swapped for one that records its events.
 /// </summary>
-public class HostStandInTests : IDisposable
+public class HostStandInTests : CoreTestBase
 {
     const string ResetFile = "c:\\rmdata\\AdapterNeedReset.txt";
 
@@ -20,7 +20,6 @@ public class HostStandInTests : IDisposable
 
     public HostStandInTests()
     {
-        TestServer.Run(0.01);
         Console.SetOut(m_log);
         string script = Path.GetTempFileName();
         File.WriteAllText(script,
@@ -33,9 +32,8 @@ public class HostStandInTests : IDisposable
         File.Delete(script);
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        Room.CurrInstance.m_rooom.LoadScript(string.Format("lua\\{0}\\Main.lua", Common.g_curr_match), false);
         Console.SetOut(m_stdout);
         foreach (Process p in m_started)
         {
@@ -44,12 +42,7 @@ public class HostStandInTests : IDisposable
         File.Delete(ResetFile);
         if (Directory.Exists(m_dir))
             Directory.Delete(m_dir, true);
-    }
-
-    static void Gm(int session, string command, string pars)
-    {
-        TestServer.SendS1(session, S1ProtoDef.ID_S1ProtoGMCommandReq, new S1ProtoGMCommandReq { command = command, pars = pars });
-        TestServer.Run(0.1);
+        base.Dispose();
     }
 
     static List<int> ScriptEvents()
@@ -60,20 +53,11 @@ public class HostStandInTests : IDisposable
         return ids;
     }
 
-    static bool RunUntil(Func<bool> done, double seconds)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done() && watch.Elapsed.TotalSeconds < seconds)
-            TestServer.Run(0.1);
-        return done();
-    }
-
     [Fact]
     public void PerfettoStartThenEndLeavesTheTraceAndShowWinHidesThenShowsTheConsole()
     {
         File.Delete("wow.trace");
-        int session = TestServer.Connect();
-        TestServer.SendS1(session, S1ProtoDef.ID_S1ProtoLoginReq, new S1ProtoLoginReq { account = "client_host_standin", hash = 1 });
+        int session = LoginClient();
         Gm(session, "_GSRoom_Perfetto_Start", "");
         Gm(session, "_GSRoom_Perfetto_End", "");
         Assert.Equal(new[] { "start wow", "stop wow" }, File.ReadAllLines("wow.trace"));
@@ -88,7 +72,6 @@ public class HostStandInTests : IDisposable
         Assert.True(Common.ShowWindow(h, Common.SW_SHOW));
         Assert.Equal(4, ScriptEvents().FindAll(id => id == (int)en_room_event.er_gm_command).Count);
         Assert.DoesNotContain("exception", m_log.ToString());
-        NewGameMgr.Instance.KickUser(session, false);
     }
 
     [Fact]
@@ -100,11 +83,11 @@ public class HostStandInTests : IDisposable
         string log = Path.Combine(m_dir, "AdapterSvrS0.log");
         Process old = Process.Start(new ProcessStartInfo(exe) { UseShellExecute = false, WorkingDirectory = m_dir });
         m_started.Add(old);
-        Assert.True(RunUntil(() => File.Exists(log), 5));
+        Assert.True(TestServer.RunUntil(() => File.Exists(log), 5));
         Assert.Equal(e_Room_StateType.ers_Wait, Room.CurrInstance.m_curState);
 
         File.WriteAllText(ResetFile, "7*" + m_dir);
-        bool restarted = RunUntil(() => File.ReadAllLines(log).Length == 2, 6);
+        bool restarted = TestServer.RunUntil(() => File.ReadAllLines(log).Length == 2, 6);
         string[] lines = File.ReadAllLines(log);
         int newPid = int.Parse(lines[lines.Length - 1].Split(' ')[3]);
         if (newPid != old.Id)
@@ -124,7 +107,7 @@ public class HostStandInTests : IDisposable
     public void AResetFileWithoutAStarIsDroppedWithItsExceptionLogged()
     {
         File.WriteAllText(ResetFile, "7");
-        Assert.True(RunUntil(() => !File.Exists(ResetFile), 3));
+        Assert.True(TestServer.RunUntil(() => !File.Exists(ResetFile), 3));
         Assert.Contains("check adapter state exception", m_log.ToString());
         Assert.DoesNotContain(10012, ScriptEvents());
     }
