@@ -19,7 +19,7 @@ public class DetectAttacker
     {
         // Absolute gap, so the order of the two timestamps does not matter; e.g. 1500 ms apart
         // gives 1.5 s.
-        float shotSpaceTime = (float)(Math.Max(dmgResult.timeStamp, atkResult.src.timeStamp) - Math.Min(dmgResult.timeStamp, atkResult.src.timeStamp));
+        float shotSpaceTime = Math.Max(dmgResult.timeStamp, atkResult.src.timeStamp) - Math.Min(dmgResult.timeStamp, atkResult.src.timeStamp);
         shotSpaceTime = (shotSpaceTime * 0.001f);//毫秒转秒    
 
         float retGunYaw = (float)(atkResult.src.gunYaw * Math.PI / 180);

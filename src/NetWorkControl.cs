@@ -7,7 +7,7 @@ public class EnergyRuneRFIDNotifyEvent : BaseEvent
 {
     public bool bEmpty;
     public int teamId;
-    public EnergyRuneRFIDNotifyEvent() : base((int)EventDef.EnergyRuneRFIDNotify)
+    public EnergyRuneRFIDNotifyEvent() : base(EventDef.EnergyRuneRFIDNotify)
     {
 
     }
@@ -23,39 +23,39 @@ public class RobotLoginReqEvent : BaseEvent
     public byte robotType;
     public uint robotIdentifier;
     public uint robotVersion;
-    public RobotLoginReqEvent(int _userid) : base((int)EventDef.RobotLoginReq, _userid)
+    public RobotLoginReqEvent(int _userid) : base(EventDef.RobotLoginReq, _userid)
     {
 
     }
 }
 public class RobotLoginCompleteEvent : BaseEvent
 {
-    public RobotLoginCompleteEvent(int _userid) : base((int)EventDef.RobotLoginComplete, _userid)
+    public RobotLoginCompleteEvent(int _userid) : base(EventDef.RobotLoginComplete, _userid)
     {
     }
 }
 public class RobotLoginInitEvent : BaseEvent
 {
     public int type;
-    public RobotLoginInitEvent(int _userid) : base((int)EventDef.RobotLoginInit, _userid)
+    public RobotLoginInitEvent(int _userid) : base(EventDef.RobotLoginInit, _userid)
     {
     }
 }
 public class ClientLoginInitEvent : BaseEvent
 {
-    public ClientLoginInitEvent(int _userid) : base((int)EventDef.ClientLoginInit, _userid)
+    public ClientLoginInitEvent(int _userid) : base(EventDef.ClientLoginInit, _userid)
     {
     }
 }
 public class RemoveRobotSessionEvent : BaseEvent
 {
-    public RemoveRobotSessionEvent(int _userid) : base((int)EventDef.RemoveRobotSession, _userid)
+    public RemoveRobotSessionEvent(int _userid) : base(EventDef.RemoveRobotSession, _userid)
     {
     }
 }
 public class RemoveSessionEvent : BaseEvent
 {
-    public RemoveSessionEvent(int _userid) : base((int)EventDef.RemoveSession, _userid)
+    public RemoveSessionEvent(int _userid) : base(EventDef.RemoveSession, _userid)
     {
     }
 }
@@ -67,25 +67,25 @@ public class ClientLoginReqEvent : BaseEvent
     /// The DotNetty channel the client connected on, kept so a handler can reply on it or close it.
     /// </summary>
     public DotNetty.Transport.Channels.IChannel channel;
-    public ClientLoginReqEvent(int _userid) : base((int)EventDef.ClientLoginReq, _userid)
+    public ClientLoginReqEvent(int _userid) : base(EventDef.ClientLoginReq, _userid)
     {
     }
 }
 public class ClientLoginCompleteEvent : BaseEvent
 {
-    public ClientLoginCompleteEvent(int _userid) : base((int)EventDef.ClientLoginComplete, _userid)
+    public ClientLoginCompleteEvent(int _userid) : base(EventDef.ClientLoginComplete, _userid)
     {
     }
 }
 public class RobotsHitValReqEvent : BaseEvent
 {
-    public RobotsHitValReqEvent(int _userid) : base((int)EventDef.RobotsHitValReq, _userid)
+    public RobotsHitValReqEvent(int _userid) : base(EventDef.RobotsHitValReq, _userid)
     {
     }
 }
 public class RobotsHitValAckEvent : BaseEvent
 {
-    public RobotsHitValAckEvent(int _userid) : base((int)EventDef.RobotsHitValAck, _userid)
+    public RobotsHitValAckEvent(int _userid) : base(EventDef.RobotsHitValAck, _userid)
     {
     }
     public float[] EachOneBeHitedVals;
@@ -94,7 +94,7 @@ public class RobotsHitValAckEvent : BaseEvent
 }
 public class ClearRecordEvent : BaseEvent
 {
-    public ClearRecordEvent(int _userid) : base((int)EventDef.ClearRecordReq, _userid)
+    public ClearRecordEvent(int _userid) : base(EventDef.ClearRecordReq, _userid)
     {
     }
 }
@@ -108,14 +108,14 @@ public class RobotDeathKillerNotifyEvent : BaseEvent
     /// Not initialised here, so it is null until a sender assigns a list.
     /// </summary>
     public List<int> assistId;
-    public RobotDeathKillerNotifyEvent(int _userid) : base((int)EventDef.RobotMurdererNotify, _userid)
+    public RobotDeathKillerNotifyEvent(int _userid) : base(EventDef.RobotMurdererNotify, _userid)
     {
     }
 }
 
 public class ClientStatusNotifyEvent : BaseEvent
 {
-    public ClientStatusNotifyEvent(int _userid) : base((int)EventDef.ClientStatusNotify, _userid)
+    public ClientStatusNotifyEvent(int _userid) : base(EventDef.ClientStatusNotify, _userid)
     {
     }
     public int clientID;
@@ -124,7 +124,7 @@ public class ClientStatusNotifyEvent : BaseEvent
 
 public class RobotLoginFailEvent : BaseEvent
 {
-    public RobotLoginFailEvent(int _userid) : base((int)EventDef.RobotLoginFail, _userid)
+    public RobotLoginFailEvent(int _userid) : base(EventDef.RobotLoginFail, _userid)
     {
     }
     /// <summary>
@@ -140,14 +140,14 @@ public class RobotLoginFailEvent : BaseEvent
 /// </summary>
 public class QuitThreadEvent : BaseEvent
 {
-    public QuitThreadEvent() : base((int)EventDef.QuitThread)
+    public QuitThreadEvent() : base(EventDef.QuitThread)
     {
     }
 }
 
 public class OBEvent : BaseEvent
 {
-    public OBEvent() : base((int)EventDef.OBEventPostReq)
+    public OBEvent() : base(EventDef.OBEventPostReq)
     {
     }
 
@@ -162,7 +162,7 @@ public class OBEvent : BaseEvent
 }
 public class GameSystemPostEvent : BaseEvent
 {
-    public GameSystemPostEvent() : base((int)EventDef.GameSystermPostEventReq)
+    public GameSystemPostEvent() : base(EventDef.GameSystermPostEventReq)
     {
     }
 
@@ -176,7 +176,7 @@ public class GameSystemPostEvent : BaseEvent
 /// </summary>
 public class GameSystemGetEvent : BaseEvent
 {
-    public GameSystemGetEvent() : base((int)EventDef.GameSystermGetEventReq)
+    public GameSystemGetEvent() : base(EventDef.GameSystermGetEventReq)
     {
     }
     //请求路径
@@ -186,7 +186,7 @@ public class GameSystemGetEvent : BaseEvent
 
 public class PreheatEndNotifyEvent : BaseEvent
 {
-    public PreheatEndNotifyEvent() : base((int)EventDef.PreheatEndNotify)
+    public PreheatEndNotifyEvent() : base(EventDef.PreheatEndNotify)
     {
     }
 }

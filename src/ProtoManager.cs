@@ -308,7 +308,7 @@ public class ProtoManager
         // There is no promotion for uint, so bits shifted past bit 31 are lost and the inverted
         // mask already has 32 bits. For bitLen 2 and bitIndex 30, the mask is 0xC0000000 before
         // inversion and 0x3FFFFFFF after.
-        sign = (UInt32)~(sign << bitIndex);
+        sign = ~(sign << bitIndex);
         // Clears the field and ORs in setValue. Worked example: srcValue 0, setValue 3, bitIndex
         // 30, bitLen 2 gives 0xC0000000. setValue must fit in bitLen bits, because its higher bits
         // are ORed in as they are.

@@ -9,7 +9,7 @@ public class S1BattleProtoTeamInfoNotify : S1ProtoBase
     /// </summary>
     public override void Pack(ByteBuffer buffer)
     {
-        buffer.WriteInt((int)dataLen);
+        buffer.WriteInt(dataLen);
         buffer.WriteString(data, dataLen);
     }
 

@@ -444,7 +444,7 @@ public class User : Role
             }
 
             //踢出其他同源登录
-            m_data.m_mark = (UInt32)loginReq.hash;
+            m_data.m_mark = loginReq.hash;
             Shell.LogInfo_Debug(LogType.Log_Other, 0, "login hash = {0} location: {1} account:{2}", loginReq.hash, m_data.m_curr_location, loginReq.account);
             List<User> users = NewGameMgr.Instance.FindUser_ByAccount(loginReq.account);
             foreach (User item in users)
@@ -501,7 +501,7 @@ public class User : Role
                     NewGameMgr.Instance.AddTimer(-1, 0.1f, 1, (timerID, callcount) =>
                     {
                         S1ProtoSetTeamReq setTeamReq = new S1ProtoSetTeamReq();
-                        setTeamReq.teamID = (SByte)loginReq.teamid;
+                        setTeamReq.teamID = loginReq.teamid;
                         setTeamReq.seatIndex = -1;
                         ProcessSetTeam(null, null, setTeamReq);
                         return 1;
@@ -543,7 +543,7 @@ public class User : Role
             }
 
             Room.CurrInstance.ProcessEvent_Room(10002, 
-                new S1_LOGIN_USER_EVENT((UInt64)m_data.m_uid, (UInt32)m_data.m_tid, (SByte)m_data.m_team_id, Common.CSharpStr_to_LuaStr(m_data.m_nickname)));
+                new S1_LOGIN_USER_EVENT(m_data.m_uid, m_data.m_tid, m_data.m_team_id, Common.CSharpStr_to_LuaStr(m_data.m_nickname)));
         }
         catch (Exception ex)
         {
@@ -663,7 +663,7 @@ public class User : Role
             e1.user = pUser;
             NewGameService.CurrInstance.PostEvent(-1, e1);
 
-            Room.CurrInstance.ProcessEvent_Room(10007, new S1_RELOGIN_USER_EVENT((UInt64)pUser.m_data.m_uid));
+            Room.CurrInstance.ProcessEvent_Room(10007, new S1_RELOGIN_USER_EVENT(pUser.m_data.m_uid));
         }
         catch (Exception ex)
         {
@@ -992,7 +992,7 @@ public class User : Role
             e1.user = this;
             NewGameService.CurrInstance.PostEvent(-1, e1);
 
-            Room.CurrInstance.ProcessEvent_Room(10004, new S1_SETTEAM_USER_EVENT((UInt64)m_data.m_uid, m_data.m_team_id));
+            Room.CurrInstance.ProcessEvent_Room(10004, new S1_SETTEAM_USER_EVENT(m_data.m_uid, m_data.m_team_id));
 
             Shell.LogSuc_Debug(LogType.Log_Other, 0, m_data.m_account + " Set Team " + setTeamReq.teamID + " Success");
         }
@@ -1091,7 +1091,7 @@ public class User : Role
             e1.user = this;
             NewGameService.CurrInstance.PostEvent(-1, e1);
 
-            Room.CurrInstance.ProcessEvent_Room(10005, new S1_SETTID_USER_EVENT((UInt64)m_data.m_uid, (UInt32)m_data.m_tid));
+            Room.CurrInstance.ProcessEvent_Room(10005, new S1_SETTID_USER_EVENT(m_data.m_uid, m_data.m_tid));
 
             Shell.LogSuc_Debug(LogType.Log_Other, 0, m_data.m_account + " Set Tid " + setTidReq.tid + " Success");
         }
@@ -1184,7 +1184,7 @@ public class User : Role
             NewGameService.CurrInstance.PostEvent(-1, e1);
 
             Room.CurrInstance.ProcessEvent_Room(10006,
-                new S1_SETREADY_USER_EVENT((UInt64)m_data.m_uid, (UInt32)m_data.m_tid, (SByte)m_data.m_team_id, Common.CSharpStr_to_LuaStr(m_data.m_nickname), (Int32)m_data.m_ready_state));
+                new S1_SETREADY_USER_EVENT(m_data.m_uid, m_data.m_tid, m_data.m_team_id, Common.CSharpStr_to_LuaStr(m_data.m_nickname), m_data.m_ready_state));
 
             Shell.LogSuc_Debug(LogType.Log_Other, 0, m_data.m_account + " Set Ready " + setReadyReq.state + " Success");
         }
