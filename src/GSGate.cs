@@ -102,7 +102,7 @@ public class GSGate
         {
             return;
         }
-        u.m_timer_kill.Init(3600.0f, 1);
+        u.m_timer_kill.Init(User.USER_TIMER_STEP_KILL, 1);
         Shell.LogInfo_Debug(LogType.Log_Other, 0, "ToGameSvr_OnRemoveSession session: {0}", ev.network_session);
     }
 

@@ -214,7 +214,7 @@ public class GeneralRoom : Room
                 {
                     m_oldState = m_curState;
                     m_curState = e_Room_StateType.ers_Wait;
-                    m_timer_state.Init(1, Common.Room_Wait);
+                    m_timer_state.Init(ROOM_TIMER_STATE, Common.Room_Wait);
                     m_timer_pause.Release();
                 }
                 else if (log_command.Contains("_GSRoom_CountDown_1_"))
@@ -235,7 +235,7 @@ public class GeneralRoom : Room
 
                     m_oldState = m_curState;
                     m_curState = e_Room_StateType.ers_CountDown1;
-                    m_timer_state.Init(1, Common.Room_CountDown_1);
+                    m_timer_state.Init(ROOM_TIMER_STATE, Common.Room_CountDown_1);
                     m_timer_pause.Release();
                 }
                 else if (log_command.Contains("_GSRoom_CountDown_2_"))
@@ -256,7 +256,7 @@ public class GeneralRoom : Room
 
                     m_oldState = m_curState;
                     m_curState = e_Room_StateType.ers_CountDown2;
-                    m_timer_state.Init(1, Common.Room_CountDown_2);
+                    m_timer_state.Init(ROOM_TIMER_STATE, Common.Room_CountDown_2);
                     m_timer_pause.Release();
                 }
                 else if (log_command.Contains("_GSRoom_CountDown_3_"))
@@ -277,7 +277,7 @@ public class GeneralRoom : Room
 
                     m_oldState = m_curState;
                     m_curState = e_Room_StateType.ers_CountDown3;
-                    m_timer_state.Init(1, Common.Room_CountDown_3);
+                    m_timer_state.Init(ROOM_TIMER_STATE, Common.Room_CountDown_3);
                     m_timer_pause.Release();
                 }
                 else if (log_command.Contains("_GSRoom_CountDown_Set_"))
@@ -292,7 +292,7 @@ public class GeneralRoom : Room
                         if (maplist["pause"] == "1")
                         {
                             m_timer_state.SetPause(true);
-                            m_timer_pause.Init(1, -1);
+                            m_timer_pause.Init(ROOM_TIMER_PAUSE, -1);
                         }
                         else
                         {
@@ -322,7 +322,7 @@ public class GeneralRoom : Room
                             Release();
                             m_oldState = m_curState;
                             m_curState = e_Room_StateType.ers_Wait;
-                            m_timer_state.Init(1, Common.Room_Wait);
+                            m_timer_state.Init(ROOM_TIMER_STATE, Common.Room_Wait);
                             m_timer_pause.Release();
                             continue;
                         }
@@ -356,7 +356,7 @@ public class GeneralRoom : Room
 
                     m_oldState = m_curState;
                     m_curState = e_Room_StateType.ers_Playing;
-                    m_timer_state.Init(1, Common.Room_Battle);
+                    m_timer_state.Init(ROOM_TIMER_STATE, Common.Room_Battle);
                     m_timer_pause.Release();
                 }
                 else if (log_command.Contains("_GSRoom_End_Game_"))
@@ -382,7 +382,7 @@ public class GeneralRoom : Room
 
                     m_oldState = m_curState;
                     m_curState = e_Room_StateType.ers_Wait;
-                    m_timer_state.Init(1, Common.Room_Wait);
+                    m_timer_state.Init(ROOM_TIMER_STATE, Common.Room_Wait);
                     m_timer_pause.Release();
 
                     NewGameMgr.Instance.AddTimer(-1, 1.0f, 1, new Func<int, long, int>((int timerID, long callcount) =>
@@ -395,11 +395,11 @@ public class GeneralRoom : Room
                 {
                     if (int.Parse(maplist["show"]) == 1)
                     {
-                        Common.ShowWindow(Common.GetConsoleWindow(), 5);
+                        Common.ShowWindow(Common.GetConsoleWindow(), Common.SW_SHOW);
                     }
                     else
                     {
-                        Common.ShowWindow(Common.GetConsoleWindow(), 0);
+                        Common.ShowWindow(Common.GetConsoleWindow(), Common.SW_HIDE);
                     }
                 }
                 else if (log_command.Contains("_GSRoom_Exit_App_"))

@@ -377,7 +377,7 @@ public class ServerLogNotify
     //    IDL_MESSAGE_LOG_STATE_END  = 2 
     //IDL_MESSAGE_LOG_NORMAL    = 3,
     //IDL_MESSAGE_LOG_WARING    = 4,
-    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = size)]
     public byte[] log;//打印的内容
 
 };

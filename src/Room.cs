@@ -591,7 +591,7 @@ public abstract class Room : BaseObject
             if (timer_event == "Init")
             {
                 ScriptArgs4<int, long, int , String> param = new ScriptArgs4<int, long, int , String>((int)m_curState, timer.m_tick_count, 1, "room");
-                int event_id = 10009;
+                int event_id = (int)e_Script_Event.Event_Room_InOutState;
                 if (m_rooom != null)
                 {
                     m_rooom.Room_ProcessEvent(event_id, param);
@@ -600,7 +600,7 @@ public abstract class Room : BaseObject
             else if (timer_event == "Tick")
             {
                 ScriptArgs2<int, long> param = new ScriptArgs2<int, long>((int)m_curState, timer.m_tick_count);
-                int event_id = 10008;
+                int event_id = (int)e_Script_Event.Event_Room_TimeStep;
                 if (m_rooom != null)
                 {
                     m_rooom.Room_ProcessEvent(event_id, param);
@@ -611,7 +611,7 @@ public abstract class Room : BaseObject
                 if (m_timer_state.m_tick_count == 0)
                 {
                     ScriptArgs4<int, long, int, String> param = new ScriptArgs4<int, long, int, String>((int)m_oldState, timer.m_tick_count, 0, "room");
-                    int event_id = 10009;
+                    int event_id = (int)e_Script_Event.Event_Room_InOutState;
                     if (m_rooom != null)
                     {
                         m_rooom.Room_ProcessEvent(event_id, param);
@@ -637,7 +637,7 @@ public abstract class Room : BaseObject
             if (timer_event == "Init")
             {
                 ScriptPair<int,int> param = new ScriptPair<int, int>((int)m_curState, 1);
-                int event_id = 10010;
+                int event_id = (int)e_Script_Event.Event_Room_PauseState;
                 if (m_rooom != null)
                 {
                     m_rooom.Room_ProcessEvent(event_id, param);
@@ -646,7 +646,7 @@ public abstract class Room : BaseObject
             else if (timer_event == "Release")
             {
                 ScriptPair<int, int> param = new ScriptPair<int, int>((int)m_curState, 0);
-                int event_id = 10010;
+                int event_id = (int)e_Script_Event.Event_Room_PauseState;
                 if (m_rooom != null)
                 {
                     m_rooom.Room_ProcessEvent(event_id, param);
@@ -724,7 +724,7 @@ public abstract class Room : BaseObject
             ScriptArgs1<string> rmv = new ScriptArgs1<string>(adapter_sid);
             // Event 10012 lets the script close the helper's session first. The kill and restart
             // follow 2 s later.
-            CurrInstance.ProcessEvent_Room(10012, rmv);
+            CurrInstance.ProcessEvent_Room((int)e_Script_Event.Event_Room_AdapterSvrRestart, rmv);
 
             //2秒之后拉起新的
             NewGameMgr.Instance.AddTimer(-1, 2.0f, 1, (int timerID, long callcount) =>

@@ -12,14 +12,14 @@ public class S1BattleProto2023ClientChangeTokenCMD : S1ProtoBase
     override public void Pack(ByteBuffer buffer)
     {
         buffer.WriteUShort(len);
-        buffer.WriteString(this.newToken, 256);
+        buffer.WriteString(this.newToken, S1ProtoStrLen.TOKEN);
 
     }
 
     override public S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         this.len = buffer.ReadUShort();
-        this.newToken = buffer.ReadString(256);
+        this.newToken = buffer.ReadString(S1ProtoStrLen.TOKEN);
         return this;
     }
 

@@ -12,14 +12,14 @@ public class S1BattleProto2023ClientGameSystemInfoNotify : S1ProtoBase
     override public void Pack(ByteBuffer buffer)
     {
         buffer.WriteUShort(this.tokenLen);
-        buffer.WriteString(this.curMatchToken, 256);
+        buffer.WriteString(this.curMatchToken, S1ProtoStrLen.TOKEN);
 
     }
 
     override public S1ProtoBase UnPack(S1ProtoHeader header, ByteBuffer buffer)
     {
         this.tokenLen = buffer.ReadUShort();
-        this.curMatchToken = buffer.ReadString(256);
+        this.curMatchToken = buffer.ReadString(S1ProtoStrLen.TOKEN);
         return this;
     }
 

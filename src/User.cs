@@ -542,7 +542,7 @@ public class User : Role
                 });
             }
 
-            Room.CurrInstance.ProcessEvent_Room(10002, 
+            Room.CurrInstance.ProcessEvent_Room((int)e_Script_Event.Event_Hall_Login, 
                 new S1_LOGIN_USER_EVENT(m_data.m_uid, m_data.m_tid, m_data.m_team_id, Common.CSharpStr_to_LuaStr(m_data.m_nickname)));
         }
         catch (Exception ex)
@@ -640,9 +640,9 @@ public class User : Role
                     NewGameService.CurrInstance.PostEvent(-1, evt);
                 }
 
-                ToGateSvr_RemoveSessionEvent e11 = new ToGateSvr_RemoveSessionEvent();
-                e11.network_session = user_network_session;
-                NewGameService.CurrInstance.PostEvent(0, e11);
+                ToGateSvr_RemoveSessionEvent ev = new ToGateSvr_RemoveSessionEvent();
+                ev.network_session = user_network_session;
+                NewGameService.CurrInstance.PostEvent(NewGameService.GATE_SVR_ID, ev);
             }
 
             pUser.m_timer_kill.Release();
@@ -663,7 +663,7 @@ public class User : Role
             e1.user = pUser;
             NewGameService.CurrInstance.PostEvent(-1, e1);
 
-            Room.CurrInstance.ProcessEvent_Room(10007, new S1_RELOGIN_USER_EVENT(pUser.m_data.m_uid));
+            Room.CurrInstance.ProcessEvent_Room((int)e_Script_Event.Event_Room_ReLogin, new S1_RELOGIN_USER_EVENT(pUser.m_data.m_uid));
         }
         catch (Exception ex)
         {
@@ -992,7 +992,7 @@ public class User : Role
             e1.user = this;
             NewGameService.CurrInstance.PostEvent(-1, e1);
 
-            Room.CurrInstance.ProcessEvent_Room(10004, new S1_SETTEAM_USER_EVENT(m_data.m_uid, m_data.m_team_id));
+            Room.CurrInstance.ProcessEvent_Room((int)e_Script_Event.Event_Room_SetTeam, new S1_SETTEAM_USER_EVENT(m_data.m_uid, m_data.m_team_id));
 
             Shell.LogSuc_Debug(LogType.Log_Other, 0, m_data.m_account + " Set Team " + setTeamReq.teamID + " Success");
         }
@@ -1091,7 +1091,7 @@ public class User : Role
             e1.user = this;
             NewGameService.CurrInstance.PostEvent(-1, e1);
 
-            Room.CurrInstance.ProcessEvent_Room(10005, new S1_SETTID_USER_EVENT(m_data.m_uid, m_data.m_tid));
+            Room.CurrInstance.ProcessEvent_Room((int)e_Script_Event.Event_Room_SetTid, new S1_SETTID_USER_EVENT(m_data.m_uid, m_data.m_tid));
 
             Shell.LogSuc_Debug(LogType.Log_Other, 0, m_data.m_account + " Set Tid " + setTidReq.tid + " Success");
         }
@@ -1183,7 +1183,7 @@ public class User : Role
             e1.user = this;
             NewGameService.CurrInstance.PostEvent(-1, e1);
 
-            Room.CurrInstance.ProcessEvent_Room(10006,
+            Room.CurrInstance.ProcessEvent_Room((int)e_Script_Event.Event_Room_SetReady,
                 new S1_SETREADY_USER_EVENT(m_data.m_uid, m_data.m_tid, m_data.m_team_id, Common.CSharpStr_to_LuaStr(m_data.m_nickname), m_data.m_ready_state));
 
             Shell.LogSuc_Debug(LogType.Log_Other, 0, m_data.m_account + " Set Ready " + setReadyReq.state + " Success");
