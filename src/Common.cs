@@ -66,8 +66,7 @@ public class Common
 
     public static ulong BuildUID(object o)
     {
-        ulong val = (ulong)o.GetHashCode() + (ulong)5000000000;
-        return val;
+        return (ulong)o.GetHashCode() + (ulong)5000000000;
     }
 
     public static long GetCurrTimeStamp(int type = 0)

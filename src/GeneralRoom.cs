@@ -44,8 +44,8 @@ public class GeneralRoom : Room
 
                 {
                     ToGameSvr_SetTeamEvent toGameSvr_SetTeamEvent = new ToGameSvr_SetTeamEvent();
-                    toGameSvr_SetTeamEvent.resultID = (en_result_code.OK == en_result_code.OK ? 1 : 0);
-                    toGameSvr_SetTeamEvent.teamID = ((en_result_code.OK == en_result_code.OK) ? (u.m_data.m_team_id) : (sbyte)-1);
+                    toGameSvr_SetTeamEvent.resultID = 1;
+                    toGameSvr_SetTeamEvent.teamID = u.m_data.m_team_id;
                     toGameSvr_SetTeamEvent.user = u;
                     NewGameService.CurrInstance.PostEvent(-1, toGameSvr_SetTeamEvent);
                 }
@@ -115,8 +115,7 @@ public class GeneralRoom : Room
 
             if (u.m_data.m_team_id == -1 && u.m_data.m_seat_index == -1)
             {
-                sbyte id = 99;
-                SitDown(u, id, -1);
+                SitDown(u, 99, -1);
             }
         }
         catch (Exception e)

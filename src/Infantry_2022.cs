@@ -654,10 +654,9 @@ public class S1BattleProto2022SiloDevStatusSyncData : S1ProtoBase
         SiloDevStatusSyncDataListLen = buffer.ReadInt();
         for (int i = 0; i < SiloDevStatusSyncDataListLen; i++)
         {
-            S1BattleProto2022SiloDevStatus s1p = new S1BattleProto2022SiloDevStatus();
             // Each record is read into a new instance, so records share no lists or fields. The
             // nested UnPack returns itself, which makes the cast hold.
-            this.SiloDevStatusDataList.Add((S1BattleProto2022SiloDevStatus)s1p.UnPack(header, buffer));
+            this.SiloDevStatusDataList.Add((S1BattleProto2022SiloDevStatus)new S1BattleProto2022SiloDevStatus().UnPack(header, buffer));
         }
         return this;
     }

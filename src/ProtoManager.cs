@@ -234,8 +234,6 @@ public class ProtoManager
             throw new System.Exception("GetBitValueFromUInt16: Error");
         }
 
-        UInt16 banduint = srcValue;
-
         if (bitIndex + bitLen >16)
         {
             return 0;
@@ -251,7 +249,7 @@ public class ProtoManager
         // bits 4 to 11. The left shift runs on int after promotion, so the & 0xffff is what throws
         // away the bits pushed above bit 15. Without it, 0xABCD0 >> 8 would give 0xABC and bring
         // those bits back down.
-        return System.Convert.ToUInt16(((banduint << moveright) & 0xffff) >> (moveright + bitIndex));
+        return System.Convert.ToUInt16(((srcValue << moveright) & 0xffff) >> (moveright + bitIndex));
     }
     public static void SetBitValueFromUInt16(ref UInt16 srcValue, UInt16 setValue, byte bitIndex, byte bitLen)
     {
@@ -281,8 +279,6 @@ public class ProtoManager
             throw new System.Exception("GetBitValueFromUInt32: Error");
         }
 
-        UInt32 banduint = srcValue;
-
         if (bitIndex + bitLen > 32)
         {
             return 0;
@@ -296,7 +292,7 @@ public class ProtoManager
         // << 16 is 0x56780000, because a uint shift drops whatever passes bit 31, and >> 24 yields
         // 0x56, which is bits 8 to 15. Unlike the 16-bit version, no widening to a larger type
         // happens, so the left shift alone clears the bits above the field.
-        return System.Convert.ToUInt32(((banduint << moveright) & 0xffffffff) >> (moveright + bitIndex));
+        return ((srcValue << moveright) & 0xffffffff) >> (moveright + bitIndex);
     }
     public static void SetBitValueFromUInt32(ref UInt32 srcValue, UInt32 setValue, byte bitIndex, byte bitLen)
     {

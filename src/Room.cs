@@ -717,7 +717,7 @@ public abstract class Room : BaseObject
             var startInfo = new ProcessStartInfo();
             startInfo.CreateNoWindow = false;   //是否窗口
             startInfo.UseShellExecute = true;
-            startInfo.FileName = string.Format("AdapterSvrS0.exe");
+            startInfo.FileName = "AdapterSvrS0.exe";
             startInfo.WindowStyle = ProcessWindowStyle.Hidden;  //隐藏窗口
 
             //通知网络层关闭

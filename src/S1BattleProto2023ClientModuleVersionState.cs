@@ -31,8 +31,7 @@ public class S1BattleProto2023ClientModuleVersionState : S1ProtoBase
         this.moduleNumMax = buffer.ReadByte();
         for (int idx = 0;  idx < this.moduleNumMax;  idx += 1)
         {
-            var tmp_ModuleVersion = new S1BattleProto2023ClientModuleVersionData();
-            this.ModuleVersion.Add((S1BattleProto2023ClientModuleVersionData)tmp_ModuleVersion.UnPack(header, buffer));
+            this.ModuleVersion.Add((S1BattleProto2023ClientModuleVersionData)new S1BattleProto2023ClientModuleVersionData().UnPack(header, buffer));
         }
         return this;
     }

@@ -28,8 +28,7 @@ public class S1BattleProto2023ClientPenaltyTableInfos : S1ProtoBase
         this.infosLen = buffer.ReadByte();
         for (int idx = 0;  idx < this.infosLen;  idx += 1)
         {
-            var tmp_infos = new S1BattleProto2023ClientPenaltyInfo();
-            this.infos.Add((S1BattleProto2023ClientPenaltyInfo)tmp_infos.UnPack(header, buffer));
+            this.infos.Add((S1BattleProto2023ClientPenaltyInfo)new S1BattleProto2023ClientPenaltyInfo().UnPack(header, buffer));
         }
         return this;
     }

@@ -31,8 +31,7 @@ public class S1BattleProto2023ClientSNCodeState : S1ProtoBase
         this.moduleNumMax = buffer.ReadByte();
         for (int idx = 0;  idx < this.moduleNumMax;  idx += 1)
         {
-            var tmp_SNCode = new S1BattleProto2023ClientSNCodeData();
-            this.SNCode.Add((S1BattleProto2023ClientSNCodeData)tmp_SNCode.UnPack(header, buffer));
+            this.SNCode.Add((S1BattleProto2023ClientSNCodeData)new S1BattleProto2023ClientSNCodeData().UnPack(header, buffer));
         }
         return this;
     }

@@ -25,8 +25,7 @@ public class S1BattleProto2023ClientServerRobotsBattleInfoSync : S1ProtoBase
         this.RobotsNum = buffer.ReadByte();
         for (int idx = 0;  idx < this.RobotsNum;  idx += 1)
         {
-            var tmp_RobotsBattleInfoSyncDatas = new S1BattleProto2023ClientRobotBattleInfo();
-            this.RobotsBattleInfoSyncDatas.Add((S1BattleProto2023ClientRobotBattleInfo)tmp_RobotsBattleInfoSyncDatas.UnPack(header, buffer));
+            this.RobotsBattleInfoSyncDatas.Add((S1BattleProto2023ClientRobotBattleInfo)new S1BattleProto2023ClientRobotBattleInfo().UnPack(header, buffer));
         }
         return this;
     }
