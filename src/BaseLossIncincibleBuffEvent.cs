@@ -1,9 +1,9 @@
 public class BaseLossIncincibleBuffEvent : BaseEvent
 {
     public int teamID;
-    public BaseLossIncincibleBuffEvent(int id) : base(EventDef.BaseLossIncincibleBuff)
+    public BaseLossIncincibleBuffEvent(int teamID) : base(EventDef.BaseLossIncincibleBuff)
     {
         // The team id can only be given through this constructor.
-        this.teamID = id;
+        this.teamID = teamID;
     }
 }

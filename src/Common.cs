@@ -305,13 +305,13 @@ public class Common
     /// </summary>
     /// <param name="sFile">源图片地址如：D：／DownLoad／小叮当.jpg</param>
     /// <param name="dFile">生成图片地址如：D：／DownLoad／哆啦A梦.jpg</param>
-    /// <param name="flag">压缩质量1-100</param>
+    /// <param name="quality">压缩质量1-100</param>
     /// <param name="filesize">生成图片的最大大小(KB)</param>
     /// <param name="dWidth">生成的图片宽度</param>
     /// <param name="dHeight">生成的图片高度</param>
     /// <example>Common.CompressImage("C:/A.jpg", "D:/A.jpg", 90, 300, 100);</example>
     /// <returns>是否成功</returns>
-    public static bool CompressImage(string sFile, string dFile, int flag = 90, int filesize = 256, int dWidth = 128, int dHeight = 128)
+    public static bool CompressImage(string sFile, string dFile, int quality = 90, int filesize = 256, int dWidth = 128, int dHeight = 128)
     {
         System.Drawing.Image iSource = null;
         Bitmap ob = null;
@@ -359,7 +359,7 @@ public class Common
             //以下代码为保存图片时，设置压缩质量  
             ep = new EncoderParameters();
             long[] qy = new long[1];
-            qy[0] = flag;
+            qy[0] = quality;
             eParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, qy);
             ep.Param[0] = eParam;
 
@@ -381,9 +381,9 @@ public class Common
                 // 如果压缩后的图片还大于 filesize KB。那么就再运行一次
                 if (fi.Length > (1024 * filesize))
                 {
-                    flag -= 10;
-                    if (flag < 0) return false;   // libgdiplus clamps the quality to 0, so the recursion had no end
-                    return CompressImage(sFile, dFile, flag, filesize, dWidth, dHeight);
+                    quality -= 10;
+                    if (quality < 0) return false;   // libgdiplus clamps the quality to 0, so the recursion had no end
+                    return CompressImage(sFile, dFile, quality, filesize, dWidth, dHeight);
                 }
             }
             else

@@ -114,8 +114,8 @@ public class DetectAttacker
 
         // Dividing both sides by the same factor keeps their ratio, and so the angle, while
         // keeping the squares small.
-        float underflowMargin = 1000000f;
-        while (Math.Max(tmpX, tmpY) > underflowMargin)
+        float overflowLimit = 1000000f;
+        while (Math.Max(tmpX, tmpY) > overflowLimit)
         {
             tmpX /= 10;
             tmpY /= 10;

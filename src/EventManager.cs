@@ -121,9 +121,9 @@ public class EventLoop
                 if (ret.id == (int)ServerEvent.ToGame_AddSession)
                 {
                     ToGameSvr_AddSessionEvent tmp_ev = ret as ToGameSvr_AddSessionEvent;
-                    string disp_removesession = string.Format("ToGameSvr_AddSessionEvent abandon, svrid:{0} count:{1} evid:{2} session:{3}"
+                    string disp_addsession = string.Format("ToGameSvr_AddSessionEvent abandon, svrid:{0} count:{1} evid:{2} session:{3}"
                         , m_SvrID, GetEventCount(), tmp_ev.id, tmp_ev.network_session);
-                    Shell.LogError_Debug(LogType.Log_Other, 0, disp_removesession);
+                    Shell.LogError_Debug(LogType.Log_Other, 0, disp_addsession);
                 }
                 else if (ret.id == (int)ServerEvent.ToGame_RemoveSession)
                 {
@@ -162,9 +162,9 @@ public class EventLoop
                 if (ret.id == (int)ServerEvent.ToGame_AddSession)
                 {
                     ToGameSvr_AddSessionEvent tmp_ev = ret as ToGameSvr_AddSessionEvent;
-                    string disp_removesession = string.Format("ToGameSvr_AddSessionEvent abandon, svrid:{0} count:{1} evid:{2} session:{3}"
+                    string disp_addsession = string.Format("ToGameSvr_AddSessionEvent abandon, svrid:{0} count:{1} evid:{2} session:{3}"
                         , m_SvrID, GetEventCount(), tmp_ev.id, tmp_ev.network_session);
-                    Shell.LogError_Debug(LogType.Log_Other, 0, disp_removesession);
+                    Shell.LogError_Debug(LogType.Log_Other, 0, disp_addsession);
                 }
                 else if (ret.id == (int)ServerEvent.ToGame_RemoveSession)
                 {
@@ -183,9 +183,9 @@ public class EventLoop
                 if (ret.id == (int)ServerEvent.ToGame_AddSession)
                 {
                     ToGameSvr_AddSessionEvent tmp_ev = ret as ToGameSvr_AddSessionEvent;
-                    string disp_removesession = string.Format("ToGameSvr_AddSessionEvent abandon, svrid:{0} count:{1} evid:{2} session:{3}"
+                    string disp_addsession = string.Format("ToGameSvr_AddSessionEvent abandon, svrid:{0} count:{1} evid:{2} session:{3}"
                         , m_SvrID, GetEventCount(), tmp_ev.id, tmp_ev.network_session);
-                    Shell.LogError_Debug(LogType.Log_Other, 0, disp_removesession);
+                    Shell.LogError_Debug(LogType.Log_Other, 0, disp_addsession);
                 }
                 else if (ret.id == (int)ServerEvent.ToGame_RemoveSession)
                 {

@@ -119,9 +119,9 @@ public class GSHall
     {
         if (type == e_Object_Action.eoa_remove_after)
         {
-            ToGameSvr_LeaveHallEvent ev_Enter = new ToGameSvr_LeaveHallEvent();
-            ev_Enter.user = u;
-            NewGameService.CurrInstance.PostEvent(-1, ev_Enter);
+            ToGameSvr_LeaveHallEvent ev_Leave = new ToGameSvr_LeaveHallEvent();
+            ev_Leave.user = u;
+            NewGameService.CurrInstance.PostEvent(-1, ev_Leave);
         }
     }
 }
