@@ -318,7 +318,7 @@ public class ProtoManager
     {
         // IDs are tested one after another and each branch returns, so the first matching test
         // wins. No ID is handled by more than one of the literal tests below.
-        if (protoID == 10058)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientsRobotStatusNotify)
         {
              S1BattleProto2022ClientRobotStatusNotify struct0_0 = new S1BattleProto2022ClientRobotStatusNotify();
                 // Scalar-only branch: each key absent from body packs as 0. DeathSubState and
@@ -341,7 +341,7 @@ public class ProtoManager
             struct0_0.Pack(readBuffer0);
             return readBuffer0;
         }
-        if (protoID == 10059)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientsRobotModuleErrorInfo)
         {
              S1BattleProto2022ClientsRobotModuleErrorInfo struct0_1 = new S1BattleProto2022ClientsRobotModuleErrorInfo();
                 // Scalar-only branch. Keys are matched exactly, so each leading underscore in a
@@ -408,7 +408,7 @@ public class ProtoManager
             struct0_1.Pack(readBuffer1);
             return readBuffer1;
         }
-        if (protoID == 10113)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientTalentDataNotify)
         {
              S1BattleProto2022ClientTalentDataNotify struct0_2 = new S1BattleProto2022ClientTalentDataNotify();
                 struct0_2.robotid = (byte)Convert.ToDouble(body["robotid"]); 
@@ -473,7 +473,7 @@ public class ProtoManager
             struct0_2.Pack(readBuffer2);
             return readBuffer2;
         }
-        if (protoID == 10167)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuSupplyStatus)
         {
              S1BattleProto2022StuSupplyStatus struct0_3 = new S1BattleProto2022StuSupplyStatus();
                 // Cmd is filled from the script like any other member; nothing here derives it
@@ -487,7 +487,7 @@ public class ProtoManager
             struct0_3.Pack(readBuffer3);
             return readBuffer3;
         }
-        if (protoID == 10199)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientExceptionRobotDataNotify)
         {
              S1BattleProto2022ClientExceptionRobotDataNotify struct0_4 = new S1BattleProto2022ClientExceptionRobotDataNotify();
                     LuaTable robotCapErrorList0_5 = (LuaTable)body["robotCapErrorList"];
@@ -523,7 +523,7 @@ public class ProtoManager
             struct0_4.Pack(readBuffer4);
             return readBuffer4;
         }
-        if (protoID == 10162)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuGameStatus)
         {
              S1BattleProto2022StuGameStatus struct0_5 = new S1BattleProto2022StuGameStatus();
                 // As in 10167, cmd is read from the table rather than set from protoID.
@@ -539,7 +539,7 @@ public class ProtoManager
             struct0_5.Pack(readBuffer5);
             return readBuffer5;
         }
-        if (protoID == 10166)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuEnvStatus)
         {
              S1BattleProto2022StuEnvStatus struct0_6 = new S1BattleProto2022StuEnvStatus();
                 struct0_6.cmd = (ushort)Convert.ToDouble(body["cmd"]); 
@@ -560,7 +560,7 @@ public class ProtoManager
             struct0_6.Pack(readBuffer6);
             return readBuffer6;
         }
-        if (protoID == 10164)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuRobotCurrentHP)
         {
              S1BattleProto2022StuRobotCurrentHP struct0_7 = new S1BattleProto2022StuRobotCurrentHP();
                 struct0_7.cmd = (ushort)Convert.ToDouble(body["cmd"]); 
@@ -576,7 +576,7 @@ public class ProtoManager
             struct0_7.Pack(readBuffer7);
             return readBuffer7;
         }
-        if (protoID == 10174)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuRFIDStatus)
         {
              S1BattleProto2022StuRFIDStatus struct0_8 = new S1BattleProto2022StuRFIDStatus();
                 struct0_8.Cmd = (ushort)Convert.ToDouble(body["Cmd"]); 
@@ -609,7 +609,7 @@ public class ProtoManager
             struct0_8.Pack(readBuffer8);
             return readBuffer8;
         }
-        if (protoID == 10177)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuClientSendCMD)
         {
              S1BattleProto2022StuClientSendCMD struct0_9 = new S1BattleProto2022StuClientSendCMD();
                 struct0_9.Cmd = (ushort)Convert.ToDouble(body["Cmd"]); 
@@ -624,7 +624,7 @@ public class ProtoManager
             struct0_9.Pack(readBuffer9);
             return readBuffer9;
         }
-        if (protoID == 10281)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientFortressGainPointInfo)
         {
              S1BattleProto2022ClientFortressGainPointInfo struct0_10 = new S1BattleProto2022ClientFortressGainPointInfo();
                 struct0_10.RedFortAreaBulletNum = (int)Convert.ToDouble(body["RedFortAreaBulletNum"]); 
@@ -640,7 +640,7 @@ public class ProtoManager
             struct0_10.Pack(readBuffer10);
             return readBuffer10;
         }
-        if (protoID == 10056)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientsServerSync)
         {
              S1BattleProto2022ClientsServerSync struct0_11 = new S1BattleProto2022ClientsServerSync();
                 // Float members are narrowed from double, and a float holds whole numbers exactly
@@ -800,7 +800,7 @@ public class ProtoManager
             struct0_11.Pack(readBuffer11);
             return readBuffer11;
         }
-        if (protoID == 10134)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientSHIELDDATA)
         {
              S1BattleProto2022ClientSHIELDDATA struct0_12 = new S1BattleProto2022ClientSHIELDDATA();
                 struct0_12.redHasShield = (byte)Convert.ToDouble(body["redHasShield"]); 
@@ -812,7 +812,7 @@ public class ProtoManager
             struct0_12.Pack(readBuffer12);
             return readBuffer12;
         }
-        if (protoID == 10013)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProtoBuffAddNotify)
         {
              S1BattleProtoBuffAddNotify struct0_13 = new S1BattleProtoBuffAddNotify();
                 // player_uid and buff_uid are ulong but pass through a double. Ids above 2^53
@@ -833,7 +833,7 @@ public class ProtoManager
             struct0_13.Pack(readBuffer13);
             return readBuffer13;
         }
-        if (protoID == 10015)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProtoBuffModifyNotify)
         {
              S1BattleProtoBuffModifyNotify struct0_14 = new S1BattleProtoBuffModifyNotify();
                 // Same 2^53 limit as in 10013 for player_uid and buff_uid, which are carried
@@ -851,7 +851,7 @@ public class ProtoManager
             struct0_14.Pack(readBuffer14);
             return readBuffer14;
         }
-        if (protoID == 10014)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProtoBuffDelNotify)
         {
              S1BattleProtoBuffDelNotify struct0_15 = new S1BattleProtoBuffDelNotify();
                 // Same 2^53 limit for both ulong ids as in 10013.
@@ -861,7 +861,7 @@ public class ProtoManager
             struct0_15.Pack(readBuffer15);
             return readBuffer15;
         }
-        if (protoID == 10109)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientAirplaneStatusInfo)
         {
              S1BattleProto2022AirplaneStatusNotify struct0_16 = new S1BattleProto2022AirplaneStatusNotify();
                 struct0_16.robotid = (byte)Convert.ToDouble(body["robotid"]); 
@@ -890,7 +890,7 @@ public class ProtoManager
             struct0_16.Pack(readBuffer16);
             return readBuffer16;
         }
-        if (protoID == 10278)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022HeroDeployModeInfoNotify)
         {
              S1BattleProto2022HeroDeployModeInfoNotify struct0_17 = new S1BattleProto2022HeroDeployModeInfoNotify();
                 struct0_17.robotid = (byte)Convert.ToDouble(body["robotid"]); 
@@ -904,7 +904,7 @@ public class ProtoManager
             struct0_17.Pack(readBuffer17);
             return readBuffer17;
         }
-        if (protoID == 10310)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022GuardSpecialMechanismInfoNotify)
         {
              S1BattleProto2022GuardSpecialMechanismInfoNotify struct0_18 = new S1BattleProto2022GuardSpecialMechanismInfoNotify();
                 struct0_18.robotid = (byte)Convert.ToDouble(body["robotid"]); 
@@ -918,7 +918,7 @@ public class ProtoManager
             struct0_18.Pack(readBuffer18);
             return readBuffer18;
         }
-        if (protoID == 10215)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientServerRobotsBattleInfoSync)
         {
              S1BattleProto2023ClientServerRobotsBattleInfoSync struct0_19 = new S1BattleProto2023ClientServerRobotsBattleInfoSync();
                     LuaTable RobotsBattleInfoSyncDatas0_20 = (LuaTable)body["RobotsBattleInfoSyncDatas"];
@@ -967,7 +967,7 @@ public class ProtoManager
             struct0_19.Pack(readBuffer19);
             return readBuffer19;
         }
-        if (protoID == 10216)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientTeamSupplyInfoSync)
         {
              S1BattleProto2023ClientTeamSupplyInfoSync struct0_20 = new S1BattleProto2023ClientTeamSupplyInfoSync();
                 struct0_20.Teamid = (byte)Convert.ToDouble(body["Teamid"]); 
@@ -987,7 +987,7 @@ public class ProtoManager
             struct0_20.Pack(readBuffer20);
             return readBuffer20;
         }
-        if (protoID == 10225)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientTeamControlZoneInfoSync)
         {
              S1BattleProto2023ClientTeamControlZoneInfoSync struct0_21 = new S1BattleProto2023ClientTeamControlZoneInfoSync();
                 struct0_21.IsEffective = (byte)Convert.ToDouble(body["IsEffective"]); 
@@ -1002,7 +1002,7 @@ public class ProtoManager
             struct0_21.Pack(readBuffer21);
             return readBuffer21;
         }
-        if (protoID == 10181)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientRaderInfoToClient)
         {
              S1BattleProto2022ClientRaderInfoToClient struct0_22 = new S1BattleProto2022ClientRaderInfoToClient();
                 struct0_22.TargetRobotId = (ushort)Convert.ToDouble(body["TargetRobotId"]); 
@@ -1017,7 +1017,7 @@ public class ProtoManager
             struct0_22.Pack(readBuffer22);
             return readBuffer22;
         }
-        if (protoID == 10208)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientExchangeProStateNotify)
         {
              S1BattleProto2022ClientExchangeProStateNotify struct0_23 = new S1BattleProto2022ClientExchangeProStateNotify();
                 struct0_23.robot_id = (byte)Convert.ToDouble(body["robot_id"]); 
@@ -1044,7 +1044,7 @@ public class ProtoManager
             struct0_23.Pack(readBuffer23);
             return readBuffer23;
         }
-        if (protoID == 10311)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClienTechCoreStateNotify)
         {
              S1BattleProto2022ClienTechCoreStateNotify struct0_24 = new S1BattleProto2022ClienTechCoreStateNotify();
                 struct0_24.robot_id = (byte)Convert.ToDouble(body["robot_id"]); 
@@ -1094,7 +1094,7 @@ public class ProtoManager
             struct0_24.Pack(readBuffer24);
             return readBuffer24;
         }
-        if (protoID == 10231)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientHitRuneInfoSync)
         {
              S1BattleProto2022ClientHitRuneInfoSync struct0_25 = new S1BattleProto2022ClientHitRuneInfoSync();
                 struct0_25.TeamId = (byte)Convert.ToDouble(body["TeamId"]); 
@@ -1119,7 +1119,7 @@ public class ProtoManager
             struct0_25.Pack(readBuffer25);
             return readBuffer25;
         }
-        if (protoID == 10203)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientServerMapSync)
         {
              S1BattleProto2022ClientServerMapSync struct0_26 = new S1BattleProto2022ClientServerMapSync();
                     LuaTable robotidList0_27 = (LuaTable)body["robotidList"];
@@ -1145,7 +1145,7 @@ public class ProtoManager
             struct0_26.Pack(readBuffer26);
             return readBuffer26;
         }
-        if (protoID == 10148)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientBaseRobotDevStatusSyncData)
         {
              S1BattleProto2022ClientBaseRobotDevStatusSyncData struct0_27 = new S1BattleProto2022ClientBaseRobotDevStatusSyncData();
                 // BaseRobotDevStatusListLen comes from the script, not from the list filled below.
@@ -1207,7 +1207,7 @@ public class ProtoManager
             struct0_27.Pack(readBuffer27);
             return readBuffer27;
         }
-        if (protoID == 10146)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022GripperStateNotify)
         {
              S1BattleProto2022GripperStateNotify struct0_28 = new S1BattleProto2022GripperStateNotify();
                 struct0_28.IsConnect = (byte)Convert.ToDouble(body["IsConnect"]); 
@@ -1237,7 +1237,7 @@ public class ProtoManager
             struct0_28.Pack(readBuffer28);
             return readBuffer28;
         }
-        if (protoID == 10158)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientMineralInfoSync)
         {
              S1BattleProto2022ClientMineralInfoSync struct0_29 = new S1BattleProto2022ClientMineralInfoSync();
                 struct0_29.IsRedConnect = (byte)Convert.ToDouble(body["IsRedConnect"]); 
@@ -1264,7 +1264,7 @@ public class ProtoManager
             struct0_29.Pack(readBuffer29);
             return readBuffer29;
         }
-        if (protoID == 10161)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientFlycatStatusSync)
         {
              S1BattleProto2022ClientFlycatStatusSync struct0_30 = new S1BattleProto2022ClientFlycatStatusSync();
                 struct0_30.team_id = (byte)Convert.ToDouble(body["team_id"]); 
@@ -1284,7 +1284,7 @@ public class ProtoManager
             struct0_30.Pack(readBuffer30);
             return readBuffer30;
         }
-        if (protoID == 10157)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientOutpostDeviceStatusSync)
         {
              S1BattleProto2022ClientOutpostDeviceStatusSync struct0_31 = new S1BattleProto2022ClientOutpostDeviceStatusSync();
                 struct0_31.robot_id = (byte)Convert.ToDouble(body["robot_id"]); 
@@ -1310,7 +1310,7 @@ public class ProtoManager
             struct0_31.Pack(readBuffer31);
             return readBuffer31;
         }
-        if (protoID == 10126)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientSupplySync)
         {
              S1BattleProto2022ClientSupplySync struct0_32 = new S1BattleProto2022ClientSupplySync();
                 struct0_32.SupplyId = (int)Convert.ToDouble(body["SupplyId"]); 
@@ -1343,7 +1343,7 @@ public class ProtoManager
             struct0_32.Pack(readBuffer32);
             return readBuffer32;
         }
-        if (protoID == 10132)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022SiloDevStatusSyncData)
         {
              S1BattleProto2022SiloDevStatusSyncData struct0_33 = new S1BattleProto2022SiloDevStatusSyncData();
                 // SiloDevStatusSyncDataListLen comes from the script, separately from
@@ -1398,7 +1398,7 @@ public class ProtoManager
             struct0_33.Pack(readBuffer33);
             return readBuffer33;
         }
-        if (protoID == 10055)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientsServerBaseSync)
         {
              S1BattleProto2022ClientsServerBaseSync struct0_34 = new S1BattleProto2022ClientsServerBaseSync();
                 // RobotsSyncDatasLen comes from the script; it is not the count of
@@ -1445,7 +1445,7 @@ public class ProtoManager
             struct0_34.Pack(readBuffer34);
             return readBuffer34;
         }
-        if (protoID == 10226)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientGuardInPatrolInfoSync)
         {
              S1BattleProto2023ClientGuardInPatrolInfoSync struct0_35 = new S1BattleProto2023ClientGuardInPatrolInfoSync();
                 struct0_35.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
@@ -1457,7 +1457,7 @@ public class ProtoManager
             struct0_35.Pack(readBuffer35);
             return readBuffer35;
         }
-        if (protoID == 10236)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ExchangeProErrorInfoNotify)
         {
              S1BattleProto2023ExchangeProErrorInfoNotify struct0_36 = new S1BattleProto2023ExchangeProErrorInfoNotify();
                 struct0_36.TeamId = (byte)Convert.ToDouble(body["TeamId"]); 
@@ -1484,7 +1484,7 @@ public class ProtoManager
             struct0_36.Pack(readBuffer36);
             return readBuffer36;
         }
-        if (protoID == 10232)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientHitRuneNotifySync)
         {
              S1BattleProto2022ClientHitRuneNotifySync struct0_37 = new S1BattleProto2022ClientHitRuneNotifySync();
                 struct0_37.TeamId = (byte)Convert.ToDouble(body["TeamId"]); 
@@ -1496,7 +1496,7 @@ public class ProtoManager
             struct0_37.Pack(readBuffer37);
             return readBuffer37;
         }
-        if (protoID == 10140)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022EnergyStateChangeNotify)
         {
              S1BattleProto2022EnergyStateChangeNotify struct0_38 = new S1BattleProto2022EnergyStateChangeNotify();
                 struct0_38.runeId = (byte)Convert.ToDouble(body["runeId"]); 
@@ -1515,7 +1515,7 @@ public class ProtoManager
             struct0_38.Pack(readBuffer38);
             return readBuffer38;
         }
-        if (protoID == 10141)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022EnergyStateSync)
         {
              S1BattleProto2022EnergyStateSync struct0_39 = new S1BattleProto2022EnergyStateSync();
                 struct0_39.runeId = (byte)Convert.ToDouble(body["runeId"]); 
@@ -1561,7 +1561,7 @@ public class ProtoManager
             struct0_40.Pack(readBuffer40);
             return readBuffer40;
         }
-        if (protoID == 10071)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022RFIDNotify)
         {
              S1BattleProtoRFIDNotify struct0_41 = new S1BattleProtoRFIDNotify();
                 struct0_41.s0id = (byte)Convert.ToDouble(body["s0id"]); 
@@ -1578,7 +1578,7 @@ public class ProtoManager
             struct0_41.Pack(readBuffer41);
             return readBuffer41;
         }
-        if (protoID == 10241)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientBeAttackedDamageNotify)
         {
              S1BattleProto2023ClientBeAttackedDamageNotify struct0_42 = new S1BattleProto2023ClientBeAttackedDamageNotify();
                 struct0_42.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
@@ -1593,7 +1593,7 @@ public class ProtoManager
             struct0_42.Pack(readBuffer42);
             return readBuffer42;
         }
-        if (protoID == 10242)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientSeverAlertNotify)
         {
              S1BattleProto2022ClientSeverAlertNotify struct0_43 = new S1BattleProto2022ClientSeverAlertNotify();
                 struct0_43.yellowRateWarningCount = (int)Convert.ToDouble(body["yellowRateWarningCount"]); 
@@ -1610,7 +1610,7 @@ public class ProtoManager
             struct0_43.Pack(readBuffer43);
             return readBuffer43;
         }
-        if (protoID == 10168)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuWarning)
         {
              S1BattleProto2022StuWarning struct0_44 = new S1BattleProto2022StuWarning();
                 struct0_44.LastWarningLevel = (byte)Convert.ToDouble(body["LastWarningLevel"]); 
@@ -1620,7 +1620,7 @@ public class ProtoManager
             struct0_44.Pack(readBuffer44);
             return readBuffer44;
         }
-        if (protoID == 10243)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023EnergyAngleReport)
         {
              S1BattleProto2023EnergyAngleReport struct0_45 = new S1BattleProto2023EnergyAngleReport();
                 // UnixTimeMs is carried as a double. A millisecond Unix time stays far below 2^53,
@@ -1631,7 +1631,7 @@ public class ProtoManager
             struct0_45.Pack(readBuffer45);
             return readBuffer45;
         }
-        if (protoID == 10254)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ExchangeProMineralValueSync)
         {
              S1BattleProto2023ExchangeProMineralValueSync struct0_46 = new S1BattleProto2023ExchangeProMineralValueSync();
                 struct0_46.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
@@ -1649,7 +1649,7 @@ public class ProtoManager
             struct0_46.Pack(readBuffer46);
             return readBuffer46;
         }
-        if (protoID == 10264)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientInitRuleParms)
         {
              S1BattleProto2023ClientInitRuleParms struct0_47 = new S1BattleProto2023ClientInitRuleParms();
                     LuaTable GoldMineralCoins0_48 = (LuaTable)body["GoldMineralCoins"];
@@ -1685,7 +1685,7 @@ public class ProtoManager
             struct0_47.Pack(readBuffer47);
             return readBuffer47;
         }
-        if (protoID == 10282)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientRMUL2025Info)
         {
              S1BattleProto2022ClientRMUL2025Info struct0_48 = new S1BattleProto2022ClientRMUL2025Info();
                 struct0_48.occupiedTeam = (byte)Convert.ToDouble(body["occupiedTeam"]); 
@@ -1697,7 +1697,7 @@ public class ProtoManager
             struct0_48.Pack(readBuffer48);
             return readBuffer48;
         }
-        if (protoID == 10285)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022DartInfoToSiloEnv)
         {
              S1BattleProto2022DartInfoToSiloEnv struct0_49 = new S1BattleProto2022DartInfoToSiloEnv();
                 struct0_49.dart_robot_connected_state = (byte)Convert.ToDouble(body["dart_robot_connected_state"]); 
@@ -1705,7 +1705,7 @@ public class ProtoManager
             struct0_49.Pack(readBuffer49);
             return readBuffer49;
         }
-        if (protoID == 10318)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022Server2RadarRadioAllData)
         {
              S1BattleProto2022Server2RadarRadioAllData struct0_50 = new S1BattleProto2022Server2RadarRadioAllData();
                     // Each of the five nested tables must be present in body; indexing a missing
@@ -1791,7 +1791,7 @@ public class ProtoManager
             struct0_50.Pack(readBuffer50);
             return readBuffer50;
         }
-        if (protoID == 10298)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022AttackDetectInfo)
         {
              S1BattleProto2022AttackDetectInfo struct0_51 = new S1BattleProto2022AttackDetectInfo();
                 struct0_51.attacker = (byte)Convert.ToDouble(body["attacker"]); 
@@ -1822,7 +1822,7 @@ public class ProtoManager
             struct0_51.Pack(readBuffer51);
             return readBuffer51;
         }
-        if (protoID == 10299)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientSubProcessStatus)
         {
              S1BattleProto2023ClientSubProcessStatus struct0_52 = new S1BattleProto2023ClientSubProcessStatus();
                 struct0_52.clientid = (byte)Convert.ToDouble(body["clientid"]); 
@@ -1839,7 +1839,7 @@ public class ProtoManager
             struct0_52.Pack(readBuffer52);
             return readBuffer52;
         }
-        if (protoID == 10313)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022TechCoreSetLightEffect)
         {
              S1BattleProto2022TechCoreSetLightEffect struct0_53 = new S1BattleProto2022TechCoreSetLightEffect();
                     LuaTable LightCtrls0_60 = (LuaTable)body["LightCtrls"];
@@ -1873,7 +1873,7 @@ public class ProtoManager
             struct0_53.Pack(readBuffer53);
             return readBuffer53;
         }
-        if (protoID == 10312)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientTeamExtraInfo)
         {
              S1BattleProto2022ClientTeamExtraInfo struct0_54 = new S1BattleProto2022ClientTeamExtraInfo();
                 struct0_54.robotLevelLimit = (byte)Convert.ToDouble(body["robotLevelLimit"]); 
@@ -1892,7 +1892,7 @@ public class ProtoManager
             struct0_54.Pack(readBuffer54);
             return readBuffer54;
         }
-        if (protoID == 10319)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientRadarRadioStateNotify)
         {
              S1BattleProto2022ClientRadarRadioStateNotify struct0_55 = new S1BattleProto2022ClientRadarRadioStateNotify();
                 struct0_55.interference_level = (byte)Convert.ToDouble(body["interference_level"]); 
@@ -1911,7 +1911,7 @@ public class ProtoManager
             struct0_55.Pack(readBuffer55);
             return readBuffer55;
         }
-        if (protoID == 10322)
+        if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022CustomClientRadarMarkPositionInfo)
         {
              S1BattleProto2022CustomClientRadarMarkPositionInfo struct0_56 = new S1BattleProto2022CustomClientRadarMarkPositionInfo();
                 struct0_56.HeroPosX = (ushort)Convert.ToDouble(body["HeroPosX"]); 
