@@ -320,103 +320,103 @@ public class ProtoManager
         // wins. No ID is handled by more than one of the literal tests below.
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientsRobotStatusNotify)
         {
-             S1BattleProto2022ClientRobotStatusNotify struct0_0 = new S1BattleProto2022ClientRobotStatusNotify();
+             S1BattleProto2022ClientRobotStatusNotify proto = new S1BattleProto2022ClientRobotStatusNotify();
                 // Scalar-only branch: each key absent from body packs as 0. DeathSubState and
                 // RobotUserId are int members; the others here are bytes.
-                struct0_0.JoinState = (byte)Convert.ToDouble(body["JoinState"]); 
-                struct0_0.ConnState = (byte)Convert.ToDouble(body["ConnState"]); 
-                struct0_0.DeathSubState = (int)Convert.ToDouble(body["DeathSubState"]); 
-                struct0_0.ModuleOnline = (byte)Convert.ToDouble(body["ModuleOnline"]); 
-                struct0_0.IdConflict = (byte)Convert.ToDouble(body["IdConflict"]); 
-                struct0_0.SurvivalState = (byte)Convert.ToDouble(body["SurvivalState"]); 
-                struct0_0.BatteryLow = (byte)Convert.ToDouble(body["BatteryLow"]); 
-                struct0_0.WifiWeak = (byte)Convert.ToDouble(body["WifiWeak"]); 
-                struct0_0.RobotUserId = (int)Convert.ToDouble(body["RobotUserId"]); 
-                struct0_0.IsCanReliveByClient = (byte)Convert.ToDouble(body["IsCanReliveByClient"]); 
+                proto.JoinState = (byte)Convert.ToDouble(body["JoinState"]); 
+                proto.ConnState = (byte)Convert.ToDouble(body["ConnState"]); 
+                proto.DeathSubState = (int)Convert.ToDouble(body["DeathSubState"]); 
+                proto.ModuleOnline = (byte)Convert.ToDouble(body["ModuleOnline"]); 
+                proto.IdConflict = (byte)Convert.ToDouble(body["IdConflict"]); 
+                proto.SurvivalState = (byte)Convert.ToDouble(body["SurvivalState"]); 
+                proto.BatteryLow = (byte)Convert.ToDouble(body["BatteryLow"]); 
+                proto.WifiWeak = (byte)Convert.ToDouble(body["WifiWeak"]); 
+                proto.RobotUserId = (int)Convert.ToDouble(body["RobotUserId"]); 
+                proto.IsCanReliveByClient = (byte)Convert.ToDouble(body["IsCanReliveByClient"]); 
             // Each call creates a new ByteBuffer. The caller owns it, and this method keeps no
             // reference to it.
-            ByteBuffer readBuffer0 = new ByteBuffer();
+            ByteBuffer buffer = new ByteBuffer();
             // Pack runs only after every member has been assigned. The order of the assignments in
             // these branches therefore has no effect on the bytes produced.
-            struct0_0.Pack(readBuffer0);
-            return readBuffer0;
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientsRobotModuleErrorInfo)
         {
-             S1BattleProto2022ClientsRobotModuleErrorInfo struct0_1 = new S1BattleProto2022ClientsRobotModuleErrorInfo();
+             S1BattleProto2022ClientsRobotModuleErrorInfo proto = new S1BattleProto2022ClientsRobotModuleErrorInfo();
                 // Scalar-only branch. Keys are matched exactly, so each leading underscore in a
                 // key here must also appear in the script table.
-                struct0_1.bigshooterDetect = (byte)Convert.ToDouble(body["bigshooterDetect"]); 
-                struct0_1.camera = (byte)Convert.ToDouble(body["camera"]); 
-                struct0_1.capNum = (byte)Convert.ToDouble(body["capNum"]); 
-                struct0_1.powerNum = (byte)Convert.ToDouble(body["powerNum"]); 
-                struct0_1.strike6 = (byte)Convert.ToDouble(body["strike6"]); 
-                struct0_1.bigShooterDetectNum = (byte)Convert.ToDouble(body["bigShooterDetectNum"]); 
-                struct0_1.blood1 = (byte)Convert.ToDouble(body["blood1"]); 
-                struct0_1.bloodNum = (byte)Convert.ToDouble(body["bloodNum"]); 
-                struct0_1._armor7 = (byte)Convert.ToDouble(body["_armor7"]); 
-                struct0_1._armor3 = (byte)Convert.ToDouble(body["_armor3"]); 
-                struct0_1.uwbNum = (byte)Convert.ToDouble(body["uwbNum"]); 
-                struct0_1.strike0 = (byte)Convert.ToDouble(body["strike0"]); 
-                struct0_1.strike1 = (byte)Convert.ToDouble(body["strike1"]); 
-                struct0_1.strike3 = (byte)Convert.ToDouble(body["strike3"]); 
-                struct0_1.strike2 = (byte)Convert.ToDouble(body["strike2"]); 
-                struct0_1._rfid0 = (byte)Convert.ToDouble(body["_rfid0"]); 
-                struct0_1.blood2 = (byte)Convert.ToDouble(body["blood2"]); 
-                struct0_1.blood0 = (byte)Convert.ToDouble(body["blood0"]); 
-                struct0_1.strikeNum = (byte)Convert.ToDouble(body["strikeNum"]); 
-                struct0_1.laserDet = (byte)Convert.ToDouble(body["laserDet"]); 
-                struct0_1.laserDetNum = (byte)Convert.ToDouble(body["laserDetNum"]); 
-                struct0_1._blood0 = (byte)Convert.ToDouble(body["_blood0"]); 
-                struct0_1.robotId = (int)Convert.ToDouble(body["robotId"]); 
-                struct0_1._cap = (byte)Convert.ToDouble(body["_cap"]); 
-                struct0_1._armor9 = (byte)Convert.ToDouble(body["_armor9"]); 
-                struct0_1.power = (byte)Convert.ToDouble(body["power"]); 
-                struct0_1._armor8 = (byte)Convert.ToDouble(body["_armor8"]); 
-                struct0_1._armor6 = (byte)Convert.ToDouble(body["_armor6"]); 
-                struct0_1._armor5 = (byte)Convert.ToDouble(body["_armor5"]); 
-                struct0_1.strike9 = (byte)Convert.ToDouble(body["strike9"]); 
-                struct0_1.rfid1 = (byte)Convert.ToDouble(body["rfid1"]); 
-                struct0_1._armor4 = (byte)Convert.ToDouble(body["_armor4"]); 
-                struct0_1._armor2 = (byte)Convert.ToDouble(body["_armor2"]); 
-                struct0_1._armor1 = (byte)Convert.ToDouble(body["_armor1"]); 
-                struct0_1.ishasExShooter = (byte)Convert.ToDouble(body["ishasExShooter"]); 
-                struct0_1.rfidNum = (byte)Convert.ToDouble(body["rfidNum"]); 
-                struct0_1._uwb = (byte)Convert.ToDouble(body["_uwb"]); 
-                struct0_1._rfid1 = (byte)Convert.ToDouble(body["_rfid1"]); 
-                struct0_1._shooterDetect2 = (byte)Convert.ToDouble(body["_shooterDetect2"]); 
-                struct0_1._shooterDetect1 = (byte)Convert.ToDouble(body["_shooterDetect1"]); 
-                struct0_1.rfid0 = (byte)Convert.ToDouble(body["rfid0"]); 
-                struct0_1._shooterDetect0 = (byte)Convert.ToDouble(body["_shooterDetect0"]); 
-                struct0_1._blood1 = (byte)Convert.ToDouble(body["_blood1"]); 
-                struct0_1._camera = (byte)Convert.ToDouble(body["_camera"]); 
-                struct0_1.samllshooterDetect0 = (byte)Convert.ToDouble(body["samllshooterDetect0"]); 
-                struct0_1.cap = (byte)Convert.ToDouble(body["cap"]); 
-                struct0_1.strike5 = (byte)Convert.ToDouble(body["strike5"]); 
-                struct0_1._power = (byte)Convert.ToDouble(body["_power"]); 
-                struct0_1._armor0 = (byte)Convert.ToDouble(body["_armor0"]); 
-                struct0_1.strike4 = (byte)Convert.ToDouble(body["strike4"]); 
-                struct0_1.cameraNum = (byte)Convert.ToDouble(body["cameraNum"]); 
-                struct0_1.samllShooterDetectNum = (byte)Convert.ToDouble(body["samllShooterDetectNum"]); 
-                struct0_1.uwb = (byte)Convert.ToDouble(body["uwb"]); 
-                struct0_1.strike7 = (byte)Convert.ToDouble(body["strike7"]); 
-                struct0_1.strike8 = (byte)Convert.ToDouble(body["strike8"]); 
-                struct0_1.samllshooterDetect1 = (byte)Convert.ToDouble(body["samllshooterDetect1"]); 
-                struct0_1._mainController = (byte)Convert.ToDouble(body["_mainController"]); 
-                struct0_1._laserDet = (byte)Convert.ToDouble(body["_laserDet"]); 
-            ByteBuffer readBuffer1 = new ByteBuffer();
-            struct0_1.Pack(readBuffer1);
-            return readBuffer1;
+                proto.bigshooterDetect = (byte)Convert.ToDouble(body["bigshooterDetect"]); 
+                proto.camera = (byte)Convert.ToDouble(body["camera"]); 
+                proto.capNum = (byte)Convert.ToDouble(body["capNum"]); 
+                proto.powerNum = (byte)Convert.ToDouble(body["powerNum"]); 
+                proto.strike6 = (byte)Convert.ToDouble(body["strike6"]); 
+                proto.bigShooterDetectNum = (byte)Convert.ToDouble(body["bigShooterDetectNum"]); 
+                proto.blood1 = (byte)Convert.ToDouble(body["blood1"]); 
+                proto.bloodNum = (byte)Convert.ToDouble(body["bloodNum"]); 
+                proto._armor7 = (byte)Convert.ToDouble(body["_armor7"]); 
+                proto._armor3 = (byte)Convert.ToDouble(body["_armor3"]); 
+                proto.uwbNum = (byte)Convert.ToDouble(body["uwbNum"]); 
+                proto.strike0 = (byte)Convert.ToDouble(body["strike0"]); 
+                proto.strike1 = (byte)Convert.ToDouble(body["strike1"]); 
+                proto.strike3 = (byte)Convert.ToDouble(body["strike3"]); 
+                proto.strike2 = (byte)Convert.ToDouble(body["strike2"]); 
+                proto._rfid0 = (byte)Convert.ToDouble(body["_rfid0"]); 
+                proto.blood2 = (byte)Convert.ToDouble(body["blood2"]); 
+                proto.blood0 = (byte)Convert.ToDouble(body["blood0"]); 
+                proto.strikeNum = (byte)Convert.ToDouble(body["strikeNum"]); 
+                proto.laserDet = (byte)Convert.ToDouble(body["laserDet"]); 
+                proto.laserDetNum = (byte)Convert.ToDouble(body["laserDetNum"]); 
+                proto._blood0 = (byte)Convert.ToDouble(body["_blood0"]); 
+                proto.robotId = (int)Convert.ToDouble(body["robotId"]); 
+                proto._cap = (byte)Convert.ToDouble(body["_cap"]); 
+                proto._armor9 = (byte)Convert.ToDouble(body["_armor9"]); 
+                proto.power = (byte)Convert.ToDouble(body["power"]); 
+                proto._armor8 = (byte)Convert.ToDouble(body["_armor8"]); 
+                proto._armor6 = (byte)Convert.ToDouble(body["_armor6"]); 
+                proto._armor5 = (byte)Convert.ToDouble(body["_armor5"]); 
+                proto.strike9 = (byte)Convert.ToDouble(body["strike9"]); 
+                proto.rfid1 = (byte)Convert.ToDouble(body["rfid1"]); 
+                proto._armor4 = (byte)Convert.ToDouble(body["_armor4"]); 
+                proto._armor2 = (byte)Convert.ToDouble(body["_armor2"]); 
+                proto._armor1 = (byte)Convert.ToDouble(body["_armor1"]); 
+                proto.ishasExShooter = (byte)Convert.ToDouble(body["ishasExShooter"]); 
+                proto.rfidNum = (byte)Convert.ToDouble(body["rfidNum"]); 
+                proto._uwb = (byte)Convert.ToDouble(body["_uwb"]); 
+                proto._rfid1 = (byte)Convert.ToDouble(body["_rfid1"]); 
+                proto._shooterDetect2 = (byte)Convert.ToDouble(body["_shooterDetect2"]); 
+                proto._shooterDetect1 = (byte)Convert.ToDouble(body["_shooterDetect1"]); 
+                proto.rfid0 = (byte)Convert.ToDouble(body["rfid0"]); 
+                proto._shooterDetect0 = (byte)Convert.ToDouble(body["_shooterDetect0"]); 
+                proto._blood1 = (byte)Convert.ToDouble(body["_blood1"]); 
+                proto._camera = (byte)Convert.ToDouble(body["_camera"]); 
+                proto.samllshooterDetect0 = (byte)Convert.ToDouble(body["samllshooterDetect0"]); 
+                proto.cap = (byte)Convert.ToDouble(body["cap"]); 
+                proto.strike5 = (byte)Convert.ToDouble(body["strike5"]); 
+                proto._power = (byte)Convert.ToDouble(body["_power"]); 
+                proto._armor0 = (byte)Convert.ToDouble(body["_armor0"]); 
+                proto.strike4 = (byte)Convert.ToDouble(body["strike4"]); 
+                proto.cameraNum = (byte)Convert.ToDouble(body["cameraNum"]); 
+                proto.samllShooterDetectNum = (byte)Convert.ToDouble(body["samllShooterDetectNum"]); 
+                proto.uwb = (byte)Convert.ToDouble(body["uwb"]); 
+                proto.strike7 = (byte)Convert.ToDouble(body["strike7"]); 
+                proto.strike8 = (byte)Convert.ToDouble(body["strike8"]); 
+                proto.samllshooterDetect1 = (byte)Convert.ToDouble(body["samllshooterDetect1"]); 
+                proto._mainController = (byte)Convert.ToDouble(body["_mainController"]); 
+                proto._laserDet = (byte)Convert.ToDouble(body["_laserDet"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientTalentDataNotify)
         {
-             S1BattleProto2022ClientTalentDataNotify struct0_2 = new S1BattleProto2022ClientTalentDataNotify();
-                struct0_2.robotid = (byte)Convert.ToDouble(body["robotid"]); 
+             S1BattleProto2022ClientTalentDataNotify proto = new S1BattleProto2022ClientTalentDataNotify();
+                proto.robotid = (byte)Convert.ToDouble(body["robotid"]); 
                     // All seven tables must be present. A missing one reads as null, and the
                     // .Values access on it throws before anything is packed.
-                    LuaTable types0_3 = (LuaTable)body["types"];
-                    LuaTable levels0_4 = (LuaTable)body["levels"];
-                    LuaTable values1_5 = (LuaTable)body["values1"];
+                    LuaTable types = (LuaTable)body["types"];
+                    LuaTable levels = (LuaTable)body["levels"];
+                    LuaTable values1 = (LuaTable)body["values1"];
                     LuaTable values2_6 = (LuaTable)body["values2"];
                     LuaTable values3_7 = (LuaTable)body["values3"];
                     LuaTable values4_8 = (LuaTable)body["values4"];
@@ -426,1533 +426,1533 @@ public class ProtoManager
                     // all go into data[n], each filling its own member. data is written by index
                     // rather than appended to, so it must already have room for the longest list.
                     // A shorter list leaves that member of the later entries at its default.
-                    foreach (object idx in types0_3.Values)
+                    foreach (object item in types.Values)
                     {
                         // This is a direct string cast, so each entry of types must be a Lua
                         // string. A number there throws InvalidCastException instead of being
                         // converted.
-                        struct0_2.data[cnttypes++].性能类型 = (string)idx;
+                        proto.data[cnttypes++].性能类型 = (string)item;
                     }  
                 int cntlevels = 0;
-                foreach (object idx in levels0_4.Values)
+                foreach (object item in levels.Values)
                 {
                     // Levels and the five value lists fill int members. Fractions are truncated,
                     // so 2.8 becomes level 2.
-                    struct0_2.data[cntlevels++].性能等级 = (int)Convert.ToDouble(idx);
+                    proto.data[cntlevels++].性能等级 = (int)Convert.ToDouble(item);
                 }  
                 int cntvalues1 = 0;
-                foreach (object idx in values1_5.Values)
+                foreach (object item in values1.Values)
                 {
-                    struct0_2.data[cntvalues1++].血量上限 = (int)Convert.ToDouble(idx);
+                    proto.data[cntvalues1++].血量上限 = (int)Convert.ToDouble(item);
                 }  
                 int cntvalues2 = 0;
-                foreach (object idx in values2_6.Values)
+                foreach (object item in values2_6.Values)
                 {
-                    struct0_2.data[cntvalues2++].底盘功率上限 = (int)Convert.ToDouble(idx);
+                    proto.data[cntvalues2++].底盘功率上限 = (int)Convert.ToDouble(item);
                 }  
                 int cntvalues3 = 0;
-                foreach (object idx in values3_7.Values)
+                foreach (object item in values3_7.Values)
                 {
-                    struct0_2.data[cntvalues3++].枪口热量上限 = (int)Convert.ToDouble(idx);
+                    proto.data[cntvalues3++].枪口热量上限 = (int)Convert.ToDouble(item);
                 }  
                 int cntvalues4 = 0;
-                foreach (object idx in values4_8.Values)
+                foreach (object item in values4_8.Values)
                 {
-                    struct0_2.data[cntvalues4++].枪口热量每秒冷却值 = (int)Convert.ToDouble(idx);
+                    proto.data[cntvalues4++].枪口热量每秒冷却值 = (int)Convert.ToDouble(item);
                 }  
                 int cntvalues5 = 0;
-                foreach (object idx in values5_9.Values)
+                foreach (object item in values5_9.Values)
                 {
-                    struct0_2.data[cntvalues5++].射击初速度上限 = (int)Convert.ToDouble(idx);
+                    proto.data[cntvalues5++].射击初速度上限 = (int)Convert.ToDouble(item);
                 }  
-                struct0_2.isBalance = (byte)Convert.ToDouble(body["isBalance"]); 
-                struct0_2.isTempAutomaticCtrl = (byte)Convert.ToDouble(body["isTempAutomaticCtrl"]); 
-                struct0_2.canChangeManualCtrl = (byte)Convert.ToDouble(body["canChangeManualCtrl"]); 
-                struct0_2.ctrlType = (byte)Convert.ToDouble(body["ctrlType"]); 
-            ByteBuffer readBuffer2 = new ByteBuffer();
-            struct0_2.Pack(readBuffer2);
-            return readBuffer2;
+                proto.isBalance = (byte)Convert.ToDouble(body["isBalance"]); 
+                proto.isTempAutomaticCtrl = (byte)Convert.ToDouble(body["isTempAutomaticCtrl"]); 
+                proto.canChangeManualCtrl = (byte)Convert.ToDouble(body["canChangeManualCtrl"]); 
+                proto.ctrlType = (byte)Convert.ToDouble(body["ctrlType"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuSupplyStatus)
         {
-             S1BattleProto2022StuSupplyStatus struct0_3 = new S1BattleProto2022StuSupplyStatus();
+             S1BattleProto2022StuSupplyStatus proto = new S1BattleProto2022StuSupplyStatus();
                 // Cmd is filled from the script like any other member; nothing here derives it
                 // from protoID.
-                struct0_3.Cmd = (ushort)Convert.ToDouble(body["Cmd"]); 
-                struct0_3.SupplyEnvId = (byte)Convert.ToDouble(body["SupplyEnvId"]); 
-                struct0_3.SupplyRobotId = (byte)Convert.ToDouble(body["SupplyRobotId"]); 
-                struct0_3.SupplyEnvStatus = (byte)Convert.ToDouble(body["SupplyEnvStatus"]); 
-                struct0_3.BulletsNum = (byte)Convert.ToDouble(body["BulletsNum"]); 
-            ByteBuffer readBuffer3 = new ByteBuffer();
-            struct0_3.Pack(readBuffer3);
-            return readBuffer3;
+                proto.Cmd = (ushort)Convert.ToDouble(body["Cmd"]); 
+                proto.SupplyEnvId = (byte)Convert.ToDouble(body["SupplyEnvId"]); 
+                proto.SupplyRobotId = (byte)Convert.ToDouble(body["SupplyRobotId"]); 
+                proto.SupplyEnvStatus = (byte)Convert.ToDouble(body["SupplyEnvStatus"]); 
+                proto.BulletsNum = (byte)Convert.ToDouble(body["BulletsNum"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientExceptionRobotDataNotify)
         {
-             S1BattleProto2022ClientExceptionRobotDataNotify struct0_4 = new S1BattleProto2022ClientExceptionRobotDataNotify();
-                    LuaTable robotCapErrorList0_5 = (LuaTable)body["robotCapErrorList"];
-                    LuaTable capValueList0_6 = (LuaTable)body["capValueList"];
-                    LuaTable robotCapErrorList20_7 = (LuaTable)body["robotCapErrorList2"];
-                    LuaTable capValueList20_8 = (LuaTable)body["capValueList2"];
-                    LuaTable RFIDDetectErrorList0_9 = (LuaTable)body["RFIDDetectErrorList"];
+             S1BattleProto2022ClientExceptionRobotDataNotify proto = new S1BattleProto2022ClientExceptionRobotDataNotify();
+                    LuaTable robotCapErrorList = (LuaTable)body["robotCapErrorList"];
+                    LuaTable capValueList = (LuaTable)body["capValueList"];
+                    LuaTable robotCapErrorList2 = (LuaTable)body["robotCapErrorList2"];
+                    LuaTable capValueList2 = (LuaTable)body["capValueList2"];
+                    LuaTable rfidDetectErrorList = (LuaTable)body["RFIDDetectErrorList"];
 
                     // Each of the five lists is appended in the order Values enumerates it, and no
                     // count member is set for any of them in this branch. An empty Lua table adds
                     // nothing. A missing one is null and throws at .Values.
-                    foreach (object idx in robotCapErrorList0_5.Values)
+                    foreach (object item in robotCapErrorList.Values)
                     {
-                        struct0_4.robotCapErrorList.Add((byte)Convert.ToDouble(idx));
+                        proto.robotCapErrorList.Add((byte)Convert.ToDouble(item));
                     }
-                    foreach (object idx in capValueList0_6.Values)
+                    foreach (object item in capValueList.Values)
                     {
-                        struct0_4.capValueList.Add((ushort)Convert.ToDouble(idx));
+                        proto.capValueList.Add((ushort)Convert.ToDouble(item));
                     }
-                    foreach (object idx in robotCapErrorList20_7.Values)
+                    foreach (object item in robotCapErrorList2.Values)
                     {
-                        struct0_4.robotCapErrorList2.Add((byte)Convert.ToDouble(idx));
+                        proto.robotCapErrorList2.Add((byte)Convert.ToDouble(item));
                     }
-                    foreach (object idx in capValueList20_8.Values)
+                    foreach (object item in capValueList2.Values)
                     {
-                        struct0_4.capValueList2.Add((ushort)Convert.ToDouble(idx));
+                        proto.capValueList2.Add((ushort)Convert.ToDouble(item));
                     }
-                    foreach (object idx in RFIDDetectErrorList0_9.Values)
+                    foreach (object item in rfidDetectErrorList.Values)
                     {
-                        struct0_4.RFIDDetectErrorList.Add((byte)Convert.ToDouble(idx));
+                        proto.RFIDDetectErrorList.Add((byte)Convert.ToDouble(item));
                     }
-            ByteBuffer readBuffer4 = new ByteBuffer();
-            struct0_4.Pack(readBuffer4);
-            return readBuffer4;
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuGameStatus)
         {
-             S1BattleProto2022StuGameStatus struct0_5 = new S1BattleProto2022StuGameStatus();
+             S1BattleProto2022StuGameStatus proto = new S1BattleProto2022StuGameStatus();
                 // As in 10167, cmd is read from the table rather than set from protoID.
-                struct0_5.cmd = (ushort)Convert.ToDouble(body["cmd"]); 
-                struct0_5.GameMode = (byte)Convert.ToDouble(body["GameMode"]); 
-                struct0_5.GameStatus = (byte)Convert.ToDouble(body["GameStatus"]); 
-                struct0_5.RemainTime = (ushort)Convert.ToDouble(body["RemainTime"]); 
+                proto.cmd = (ushort)Convert.ToDouble(body["cmd"]); 
+                proto.GameMode = (byte)Convert.ToDouble(body["GameMode"]); 
+                proto.GameStatus = (byte)Convert.ToDouble(body["GameStatus"]); 
+                proto.RemainTime = (ushort)Convert.ToDouble(body["RemainTime"]); 
                 // SyncTimeStamp passes through a double, which holds whole numbers exactly only up
                 // to 2^53 (9,007,199,254,740,992). A larger stamp arrives here already rounded to
                 // a nearby even value.
-                struct0_5.SyncTimeStamp = (ulong)Convert.ToDouble(body["SyncTimeStamp"]); 
-            ByteBuffer readBuffer5 = new ByteBuffer();
-            struct0_5.Pack(readBuffer5);
-            return readBuffer5;
+                proto.SyncTimeStamp = (ulong)Convert.ToDouble(body["SyncTimeStamp"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuEnvStatus)
         {
-             S1BattleProto2022StuEnvStatus struct0_6 = new S1BattleProto2022StuEnvStatus();
-                struct0_6.cmd = (ushort)Convert.ToDouble(body["cmd"]); 
-                struct0_6.Num1AddBloodPointStatus = (uint)Convert.ToDouble(body["Num1AddBloodPointStatus"]); 
-                struct0_6.Num2AddBloodPointStatus = (uint)Convert.ToDouble(body["Num2AddBloodPointStatus"]); 
-                struct0_6.Num3AddBloodPointStatus = (uint)Convert.ToDouble(body["Num3AddBloodPointStatus"]); 
-                struct0_6.SmallRuneStatus = (uint)Convert.ToDouble(body["SmallRuneStatus"]); 
-                struct0_6.BigRuneStatus = (uint)Convert.ToDouble(body["BigRuneStatus"]); 
-                struct0_6.CenterUpland = (uint)Convert.ToDouble(body["CenterUpland"]); 
-                struct0_6.Trapezoid = (uint)Convert.ToDouble(body["Trapezoid"]); 
-                struct0_6.CenterPointStatus = (uint)Convert.ToDouble(body["CenterPointStatus"]); 
-                struct0_6.LastHittedByDartTarget = (uint)Convert.ToDouble(body["LastHittedByDartTarget"]); 
-                struct0_6.LastHittedByDartTime = (uint)Convert.ToDouble(body["LastHittedByDartTime"]); 
-                struct0_6.Fortress = (uint)Convert.ToDouble(body["Fortress"]); 
-                struct0_6.Base = (byte)Convert.ToDouble(body["Base"]); 
-                struct0_6.Outpost = (byte)Convert.ToDouble(body["Outpost"]); 
-            ByteBuffer readBuffer6 = new ByteBuffer();
-            struct0_6.Pack(readBuffer6);
-            return readBuffer6;
+             S1BattleProto2022StuEnvStatus proto = new S1BattleProto2022StuEnvStatus();
+                proto.cmd = (ushort)Convert.ToDouble(body["cmd"]); 
+                proto.Num1AddBloodPointStatus = (uint)Convert.ToDouble(body["Num1AddBloodPointStatus"]); 
+                proto.Num2AddBloodPointStatus = (uint)Convert.ToDouble(body["Num2AddBloodPointStatus"]); 
+                proto.Num3AddBloodPointStatus = (uint)Convert.ToDouble(body["Num3AddBloodPointStatus"]); 
+                proto.SmallRuneStatus = (uint)Convert.ToDouble(body["SmallRuneStatus"]); 
+                proto.BigRuneStatus = (uint)Convert.ToDouble(body["BigRuneStatus"]); 
+                proto.CenterUpland = (uint)Convert.ToDouble(body["CenterUpland"]); 
+                proto.Trapezoid = (uint)Convert.ToDouble(body["Trapezoid"]); 
+                proto.CenterPointStatus = (uint)Convert.ToDouble(body["CenterPointStatus"]); 
+                proto.LastHittedByDartTarget = (uint)Convert.ToDouble(body["LastHittedByDartTarget"]); 
+                proto.LastHittedByDartTime = (uint)Convert.ToDouble(body["LastHittedByDartTime"]); 
+                proto.Fortress = (uint)Convert.ToDouble(body["Fortress"]); 
+                proto.Base = (byte)Convert.ToDouble(body["Base"]); 
+                proto.Outpost = (byte)Convert.ToDouble(body["Outpost"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuRobotCurrentHP)
         {
-             S1BattleProto2022StuRobotCurrentHP struct0_7 = new S1BattleProto2022StuRobotCurrentHP();
-                struct0_7.cmd = (ushort)Convert.ToDouble(body["cmd"]); 
-                struct0_7.Hero = (ushort)Convert.ToDouble(body["Hero"]); 
-                struct0_7.Sapper = (ushort)Convert.ToDouble(body["Sapper"]); 
-                struct0_7.Infantry_1 = (ushort)Convert.ToDouble(body["Infantry_1"]); 
-                struct0_7.Infantry_2 = (ushort)Convert.ToDouble(body["Infantry_2"]); 
-                struct0_7.Infantry_3 = (ushort)Convert.ToDouble(body["Infantry_3"]); 
-                struct0_7.Guard = (ushort)Convert.ToDouble(body["Guard"]); 
-                struct0_7.Outpost = (ushort)Convert.ToDouble(body["Outpost"]); 
-                struct0_7.Base = (ushort)Convert.ToDouble(body["Base"]); 
-            ByteBuffer readBuffer7 = new ByteBuffer();
-            struct0_7.Pack(readBuffer7);
-            return readBuffer7;
+             S1BattleProto2022StuRobotCurrentHP proto = new S1BattleProto2022StuRobotCurrentHP();
+                proto.cmd = (ushort)Convert.ToDouble(body["cmd"]); 
+                proto.Hero = (ushort)Convert.ToDouble(body["Hero"]); 
+                proto.Sapper = (ushort)Convert.ToDouble(body["Sapper"]); 
+                proto.Infantry_1 = (ushort)Convert.ToDouble(body["Infantry_1"]); 
+                proto.Infantry_2 = (ushort)Convert.ToDouble(body["Infantry_2"]); 
+                proto.Infantry_3 = (ushort)Convert.ToDouble(body["Infantry_3"]); 
+                proto.Guard = (ushort)Convert.ToDouble(body["Guard"]); 
+                proto.Outpost = (ushort)Convert.ToDouble(body["Outpost"]); 
+                proto.Base = (ushort)Convert.ToDouble(body["Base"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuRFIDStatus)
         {
-             S1BattleProto2022StuRFIDStatus struct0_8 = new S1BattleProto2022StuRFIDStatus();
-                struct0_8.Cmd = (ushort)Convert.ToDouble(body["Cmd"]); 
-                struct0_8.OwnBaseArea = (uint)Convert.ToDouble(body["OwnBaseArea"]); 
-                struct0_8.OwnCenterUplandArea = (uint)Convert.ToDouble(body["OwnCenterUplandArea"]); 
-                struct0_8.EnemyCenterUplandArea = (uint)Convert.ToDouble(body["EnemyCenterUplandArea"]); 
-                struct0_8.OwnTrapezoidUplandArea = (uint)Convert.ToDouble(body["OwnTrapezoidUplandArea"]); 
-                struct0_8.EnemyTrapezoidUplandArea = (uint)Convert.ToDouble(body["EnemyTrapezoidUplandArea"]); 
-                struct0_8.OwnFlyAreaFront = (uint)Convert.ToDouble(body["OwnFlyAreaFront"]); 
-                struct0_8.EnemyFlyAreaFront = (uint)Convert.ToDouble(body["EnemyFlyAreaFront"]); 
-                struct0_8.OwnFlyAreaBack = (uint)Convert.ToDouble(body["OwnFlyAreaBack"]); 
-                struct0_8.EnemyFlyAreaBack = (uint)Convert.ToDouble(body["EnemyFlyAreaBack"]); 
-                struct0_8.OwnTransitionHighwayaUp = (uint)Convert.ToDouble(body["OwnTransitionHighwayaUp"]); 
-                struct0_8.OwnTransitionHighwayDown = (uint)Convert.ToDouble(body["OwnTransitionHighwayDown"]); 
-                struct0_8.EnemyTransitionHighwayaUp = (uint)Convert.ToDouble(body["EnemyTransitionHighwayaUp"]); 
-                struct0_8.EnemyTransitionHighwayDown = (uint)Convert.ToDouble(body["EnemyTransitionHighwayDown"]); 
-                struct0_8.OwnTransitionRoadUp = (uint)Convert.ToDouble(body["OwnTransitionRoadUp"]); 
-                struct0_8.OwnTransitionRoadDown = (uint)Convert.ToDouble(body["OwnTransitionRoadDown"]); 
-                struct0_8.EnemyTransitionRoadUp = (uint)Convert.ToDouble(body["EnemyTransitionRoadUp"]); 
-                struct0_8.EnemyTransitionRoadDown = (uint)Convert.ToDouble(body["EnemyTransitionRoadDown"]); 
-                struct0_8.OwnOutpostArea = (uint)Convert.ToDouble(body["OwnOutpostArea"]); 
-                struct0_8.OwnHpPointArea = (uint)Convert.ToDouble(body["OwnHpPointArea"]); 
-                struct0_8.OwnIslandArea = (uint)Convert.ToDouble(body["OwnIslandArea"]); 
-                struct0_8.EnemyIslandArea = (uint)Convert.ToDouble(body["EnemyIslandArea"]); 
-                struct0_8.OwnExchangeArea = (uint)Convert.ToDouble(body["OwnExchangeArea"]); 
-                struct0_8.CenterPointArea = (uint)Convert.ToDouble(body["CenterPointArea"]); 
-                struct0_8.OwnFortressGainPoint = (uint)Convert.ToDouble(body["OwnFortressGainPoint"]); 
-                struct0_8.EnemyFortressGainPoint = (byte)Convert.ToDouble(body["EnemyFortressGainPoint"]); 
-            ByteBuffer readBuffer8 = new ByteBuffer();
-            struct0_8.Pack(readBuffer8);
-            return readBuffer8;
+             S1BattleProto2022StuRFIDStatus proto = new S1BattleProto2022StuRFIDStatus();
+                proto.Cmd = (ushort)Convert.ToDouble(body["Cmd"]); 
+                proto.OwnBaseArea = (uint)Convert.ToDouble(body["OwnBaseArea"]); 
+                proto.OwnCenterUplandArea = (uint)Convert.ToDouble(body["OwnCenterUplandArea"]); 
+                proto.EnemyCenterUplandArea = (uint)Convert.ToDouble(body["EnemyCenterUplandArea"]); 
+                proto.OwnTrapezoidUplandArea = (uint)Convert.ToDouble(body["OwnTrapezoidUplandArea"]); 
+                proto.EnemyTrapezoidUplandArea = (uint)Convert.ToDouble(body["EnemyTrapezoidUplandArea"]); 
+                proto.OwnFlyAreaFront = (uint)Convert.ToDouble(body["OwnFlyAreaFront"]); 
+                proto.EnemyFlyAreaFront = (uint)Convert.ToDouble(body["EnemyFlyAreaFront"]); 
+                proto.OwnFlyAreaBack = (uint)Convert.ToDouble(body["OwnFlyAreaBack"]); 
+                proto.EnemyFlyAreaBack = (uint)Convert.ToDouble(body["EnemyFlyAreaBack"]); 
+                proto.OwnTransitionHighwayaUp = (uint)Convert.ToDouble(body["OwnTransitionHighwayaUp"]); 
+                proto.OwnTransitionHighwayDown = (uint)Convert.ToDouble(body["OwnTransitionHighwayDown"]); 
+                proto.EnemyTransitionHighwayaUp = (uint)Convert.ToDouble(body["EnemyTransitionHighwayaUp"]); 
+                proto.EnemyTransitionHighwayDown = (uint)Convert.ToDouble(body["EnemyTransitionHighwayDown"]); 
+                proto.OwnTransitionRoadUp = (uint)Convert.ToDouble(body["OwnTransitionRoadUp"]); 
+                proto.OwnTransitionRoadDown = (uint)Convert.ToDouble(body["OwnTransitionRoadDown"]); 
+                proto.EnemyTransitionRoadUp = (uint)Convert.ToDouble(body["EnemyTransitionRoadUp"]); 
+                proto.EnemyTransitionRoadDown = (uint)Convert.ToDouble(body["EnemyTransitionRoadDown"]); 
+                proto.OwnOutpostArea = (uint)Convert.ToDouble(body["OwnOutpostArea"]); 
+                proto.OwnHpPointArea = (uint)Convert.ToDouble(body["OwnHpPointArea"]); 
+                proto.OwnIslandArea = (uint)Convert.ToDouble(body["OwnIslandArea"]); 
+                proto.EnemyIslandArea = (uint)Convert.ToDouble(body["EnemyIslandArea"]); 
+                proto.OwnExchangeArea = (uint)Convert.ToDouble(body["OwnExchangeArea"]); 
+                proto.CenterPointArea = (uint)Convert.ToDouble(body["CenterPointArea"]); 
+                proto.OwnFortressGainPoint = (uint)Convert.ToDouble(body["OwnFortressGainPoint"]); 
+                proto.EnemyFortressGainPoint = (byte)Convert.ToDouble(body["EnemyFortressGainPoint"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuClientSendCMD)
         {
-             S1BattleProto2022StuClientSendCMD struct0_9 = new S1BattleProto2022StuClientSendCMD();
-                struct0_9.Cmd = (ushort)Convert.ToDouble(body["Cmd"]); 
+             S1BattleProto2022StuClientSendCMD proto = new S1BattleProto2022StuClientSendCMD();
+                proto.Cmd = (ushort)Convert.ToDouble(body["Cmd"]); 
                 // TargetPosX and TargetPosY are floats, so coordinates keep about seven
                 // significant digits.
-                struct0_9.TargetPosX = (float)Convert.ToDouble(body["TargetPosX"]); 
-                struct0_9.TargetPosY = (float)Convert.ToDouble(body["TargetPosY"]); 
-                struct0_9.CmdKeyboard = (byte)Convert.ToDouble(body["CmdKeyboard"]); 
-                struct0_9.TargetRobotId = (byte)Convert.ToDouble(body["TargetRobotId"]); 
-                struct0_9.CmdSource = (ushort)Convert.ToDouble(body["CmdSource"]); 
-            ByteBuffer readBuffer9 = new ByteBuffer();
-            struct0_9.Pack(readBuffer9);
-            return readBuffer9;
+                proto.TargetPosX = (float)Convert.ToDouble(body["TargetPosX"]); 
+                proto.TargetPosY = (float)Convert.ToDouble(body["TargetPosY"]); 
+                proto.CmdKeyboard = (byte)Convert.ToDouble(body["CmdKeyboard"]); 
+                proto.TargetRobotId = (byte)Convert.ToDouble(body["TargetRobotId"]); 
+                proto.CmdSource = (ushort)Convert.ToDouble(body["CmdSource"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientFortressGainPointInfo)
         {
-             S1BattleProto2022ClientFortressGainPointInfo struct0_10 = new S1BattleProto2022ClientFortressGainPointInfo();
-                struct0_10.RedFortAreaBulletNum = (int)Convert.ToDouble(body["RedFortAreaBulletNum"]); 
-                struct0_10.BlueFortAreaBulletNum = (int)Convert.ToDouble(body["BlueFortAreaBulletNum"]); 
-                struct0_10.RedFortAreaInvasionProgress = (byte)Convert.ToDouble(body["RedFortAreaInvasionProgress"]); 
-                struct0_10.BlueFortAreaInvasionProgress = (byte)Convert.ToDouble(body["BlueFortAreaInvasionProgress"]); 
-                struct0_10.RedFortAreaInvasionState = (byte)Convert.ToDouble(body["RedFortAreaInvasionState"]); 
-                struct0_10.BlueFortAreaInvasionState = (byte)Convert.ToDouble(body["BlueFortAreaInvasionState"]); 
-                struct0_10.RedFortAreaValidScope = (byte)Convert.ToDouble(body["RedFortAreaValidScope"]); 
-                struct0_10.BlueFortAreaValidScope = (byte)Convert.ToDouble(body["BlueFortAreaValidScope"]); 
-                struct0_10.FortAreaInvasionProgressMax = (byte)Convert.ToDouble(body["FortAreaInvasionProgressMax"]); 
-            ByteBuffer readBuffer10 = new ByteBuffer();
-            struct0_10.Pack(readBuffer10);
-            return readBuffer10;
+             S1BattleProto2022ClientFortressGainPointInfo proto = new S1BattleProto2022ClientFortressGainPointInfo();
+                proto.RedFortAreaBulletNum = (int)Convert.ToDouble(body["RedFortAreaBulletNum"]); 
+                proto.BlueFortAreaBulletNum = (int)Convert.ToDouble(body["BlueFortAreaBulletNum"]); 
+                proto.RedFortAreaInvasionProgress = (byte)Convert.ToDouble(body["RedFortAreaInvasionProgress"]); 
+                proto.BlueFortAreaInvasionProgress = (byte)Convert.ToDouble(body["BlueFortAreaInvasionProgress"]); 
+                proto.RedFortAreaInvasionState = (byte)Convert.ToDouble(body["RedFortAreaInvasionState"]); 
+                proto.BlueFortAreaInvasionState = (byte)Convert.ToDouble(body["BlueFortAreaInvasionState"]); 
+                proto.RedFortAreaValidScope = (byte)Convert.ToDouble(body["RedFortAreaValidScope"]); 
+                proto.BlueFortAreaValidScope = (byte)Convert.ToDouble(body["BlueFortAreaValidScope"]); 
+                proto.FortAreaInvasionProgressMax = (byte)Convert.ToDouble(body["FortAreaInvasionProgressMax"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientsServerSync)
         {
-             S1BattleProto2022ClientsServerSync struct0_11 = new S1BattleProto2022ClientsServerSync();
+             S1BattleProto2022ClientsServerSync proto = new S1BattleProto2022ClientsServerSync();
                 // Float members are narrowed from double, and a float holds whole numbers exactly
                 // only up to 2^24. 16777217 arrives as 16777216, and fractions keep about seven
                 // significant digits.
-                struct0_11.PassTime = (float)Convert.ToDouble(body["PassTime"]); 
-                struct0_11.LeftTime = (float)Convert.ToDouble(body["LeftTime"]); 
-                struct0_11.CenterPointCoolTime = (float)Convert.ToDouble(body["CenterPointCoolTime"]); 
+                proto.PassTime = (float)Convert.ToDouble(body["PassTime"]); 
+                proto.LeftTime = (float)Convert.ToDouble(body["LeftTime"]); 
+                proto.CenterPointCoolTime = (float)Convert.ToDouble(body["CenterPointCoolTime"]); 
                 // TeamInfosLen is taken from the script as given. It is not derived from the
                 // TeamInfos list below, so the script must keep it equal to the number of entries
                 // it supplies.
-                struct0_11.TeamInfosLen = (int)Convert.ToDouble(body["TeamInfosLen"]); 
-                struct0_11.curProgress = (int)Convert.ToDouble(body["curProgress"]); 
-                struct0_11.isPaused = (byte)Convert.ToDouble(body["isPaused"]); 
-                    LuaTable TeamInfos0_12 = (LuaTable)body["TeamInfos"];
+                proto.TeamInfosLen = (int)Convert.ToDouble(body["TeamInfosLen"]); 
+                proto.curProgress = (int)Convert.ToDouble(body["curProgress"]); 
+                proto.isPaused = (byte)Convert.ToDouble(body["isPaused"]); 
+                    LuaTable teamInfos = (LuaTable)body["TeamInfos"];
                 int cntTeamInfos = 0;
                 // With LuaTable as the loop variable type, each value is cast. An entry that is
                 // not a table throws InvalidCastException, and an empty TeamInfos table adds no
                 // entries.
-                foreach (LuaTable idx in TeamInfos0_12.Values)
+                foreach (LuaTable item in teamInfos.Values)
                 {
                     // Add first, then fill through the index. cntTeamInfos always equals the index
                     // of the element just added, because it starts at 0 and rises once per pass,
                     // after the last assignment.
-                    struct0_11.TeamInfos.Add(new S1BattleProto2022ClientTeamInfo());
-                    struct0_11.TeamInfos[cntTeamInfos].TotalHP = (uint)Convert.ToDouble(idx["TotalHP"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].CurrentHP = (uint)Convert.ToDouble(idx["CurrentHP"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].Warning1Count = (ushort)Convert.ToDouble(idx["Warning1Count"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].Warning2Count = (ushort)Convert.ToDouble(idx["Warning2Count"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].Warning3Count = (ushort)Convert.ToDouble(idx["Warning3Count"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].TotalHurt = (ushort)Convert.ToDouble(idx["TotalHurt"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].BigBulletAvailableNum = (short)Convert.ToDouble(idx["BigBulletAvailableNum"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].BigBulletQuotaNum = (short)Convert.ToDouble(idx["BigBulletQuotaNum"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].BigBulletCanBuyNum = (short)Convert.ToDouble(idx["BigBulletCanBuyNum"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].SmallBulletAvailableNum = (short)Convert.ToDouble(idx["SmallBulletAvailableNum"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].SmallBulletQuotaNum = (short)Convert.ToDouble(idx["SmallBulletQuotaNum"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].SmallBulletCanBuyNum = (short)Convert.ToDouble(idx["SmallBulletCanBuyNum"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].AirSupportNum = (ushort)Convert.ToDouble(idx["AirSupportNum"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].BloodPack = (uint)Convert.ToDouble(idx["BloodPack"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].CenterPointEnergy = (uint)Convert.ToDouble(idx["CenterPointEnergy"]); 
-                    struct0_11.TeamInfos[cntTeamInfos].TeamAvaliableCoinsNum = (int)Convert.ToDouble(idx["TeamAvaliableCoinsNum"]); 
-                     struct0_11.TeamInfos[cntTeamInfos].TotalCoins = (int)Convert.ToDouble(idx["TotalCoins"]); 
+                    proto.TeamInfos.Add(new S1BattleProto2022ClientTeamInfo());
+                    proto.TeamInfos[cntTeamInfos].TotalHP = (uint)Convert.ToDouble(item["TotalHP"]); 
+                    proto.TeamInfos[cntTeamInfos].CurrentHP = (uint)Convert.ToDouble(item["CurrentHP"]); 
+                    proto.TeamInfos[cntTeamInfos].Warning1Count = (ushort)Convert.ToDouble(item["Warning1Count"]); 
+                    proto.TeamInfos[cntTeamInfos].Warning2Count = (ushort)Convert.ToDouble(item["Warning2Count"]); 
+                    proto.TeamInfos[cntTeamInfos].Warning3Count = (ushort)Convert.ToDouble(item["Warning3Count"]); 
+                    proto.TeamInfos[cntTeamInfos].TotalHurt = (ushort)Convert.ToDouble(item["TotalHurt"]); 
+                    proto.TeamInfos[cntTeamInfos].BigBulletAvailableNum = (short)Convert.ToDouble(item["BigBulletAvailableNum"]); 
+                    proto.TeamInfos[cntTeamInfos].BigBulletQuotaNum = (short)Convert.ToDouble(item["BigBulletQuotaNum"]); 
+                    proto.TeamInfos[cntTeamInfos].BigBulletCanBuyNum = (short)Convert.ToDouble(item["BigBulletCanBuyNum"]); 
+                    proto.TeamInfos[cntTeamInfos].SmallBulletAvailableNum = (short)Convert.ToDouble(item["SmallBulletAvailableNum"]); 
+                    proto.TeamInfos[cntTeamInfos].SmallBulletQuotaNum = (short)Convert.ToDouble(item["SmallBulletQuotaNum"]); 
+                    proto.TeamInfos[cntTeamInfos].SmallBulletCanBuyNum = (short)Convert.ToDouble(item["SmallBulletCanBuyNum"]); 
+                    proto.TeamInfos[cntTeamInfos].AirSupportNum = (ushort)Convert.ToDouble(item["AirSupportNum"]); 
+                    proto.TeamInfos[cntTeamInfos].BloodPack = (uint)Convert.ToDouble(item["BloodPack"]); 
+                    proto.TeamInfos[cntTeamInfos].CenterPointEnergy = (uint)Convert.ToDouble(item["CenterPointEnergy"]); 
+                    proto.TeamInfos[cntTeamInfos].TeamAvaliableCoinsNum = (int)Convert.ToDouble(item["TeamAvaliableCoinsNum"]); 
+                     proto.TeamInfos[cntTeamInfos].TotalCoins = (int)Convert.ToDouble(item["TotalCoins"]); 
                     // Must stay the last statement of the pass. Moving it earlier would make the
                     // following assignments write to the wrong entry or past the end of the list.
                     cntTeamInfos++;
                 }
                 // RobotsSyncDatasLen comes straight from the script, like TeamInfosLen. It is not
                 // counted from the RobotsSyncDatas list.
-                struct0_11.RobotsSyncDatasLen = (int)Convert.ToDouble(body["RobotsSyncDatasLen"]); 
-                    LuaTable RobotsSyncDatas0_13 = (LuaTable)body["RobotsSyncDatas"];
+                proto.RobotsSyncDatasLen = (int)Convert.ToDouble(body["RobotsSyncDatasLen"]); 
+                    LuaTable robotsSyncDatas = (LuaTable)body["RobotsSyncDatas"];
                 int cntRobotsSyncDatas = 0;
                 // Same pattern as TeamInfos: each value must be a table, and entries are appended
                 // in the order Values enumerates them.
-                foreach (LuaTable idx in RobotsSyncDatas0_13.Values)
+                foreach (LuaTable item in robotsSyncDatas.Values)
                 {
-                    struct0_11.RobotsSyncDatas.Add(new S1BattleProto2022ClientRobotSyncData());
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].UserId = (ushort)Convert.ToDouble(idx["UserId"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurHp = (ushort)Convert.ToDouble(idx["CurHp"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Voltage = (float)Convert.ToDouble(idx["Voltage"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Current = (float)Convert.ToDouble(idx["Current"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Rssi = (byte)Convert.ToDouble(idx["Rssi"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurPower = (float)Convert.ToDouble(idx["CurPower"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].YellowWarningCount = (byte)Convert.ToDouble(idx["YellowWarningCount"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].PowerBuffer = (float)Convert.ToDouble(idx["PowerBuffer"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallSpeed1 = (float)Convert.ToDouble(idx["CurSmallSpeed1"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallFreq1 = (float)Convert.ToDouble(idx["CurSmallFreq1"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallHeatEnergy1 = (float)Convert.ToDouble(idx["CurSmallHeatEnergy1"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallHeatEnergyCoolRate1 = (float)Convert.ToDouble(idx["CurSmallHeatEnergyCoolRate1"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].SmallShootNum1 = (int)Convert.ToDouble(idx["SmallShootNum1"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].SmallLeftBulletsNum1 = (int)Convert.ToDouble(idx["SmallLeftBulletsNum1"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallSpeed2 = (float)Convert.ToDouble(idx["CurSmallSpeed2"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallFreq2 = (float)Convert.ToDouble(idx["CurSmallFreq2"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallHeatEnergy2 = (float)Convert.ToDouble(idx["CurSmallHeatEnergy2"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallHeatEnergyCoolRate2 = (float)Convert.ToDouble(idx["CurSmallHeatEnergyCoolRate2"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].SmallShootNum2 = (int)Convert.ToDouble(idx["SmallShootNum2"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].SmallLeftBulletsNum2 = (int)Convert.ToDouble(idx["SmallLeftBulletsNum2"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurBigSpeed = (float)Convert.ToDouble(idx["CurBigSpeed"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurBigFreq = (float)Convert.ToDouble(idx["CurBigFreq"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurBigHeatEnergy = (float)Convert.ToDouble(idx["CurBigHeatEnergy"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurBigHeatEnergyCoolRate = (float)Convert.ToDouble(idx["CurBigHeatEnergyCoolRate"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].BigBulletsShootCnt = (int)Convert.ToDouble(idx["BigBulletsShootCnt"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].BigLeftBulletCnt = (int)Convert.ToDouble(idx["BigLeftBulletCnt"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurExp = (float)Convert.ToDouble(idx["CurExp"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].ByAttackTotal = (int)Convert.ToDouble(idx["ByAttackTotal"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].MurderId = (byte)Convert.ToDouble(idx["MurderId"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Power = (byte)Convert.ToDouble(idx["Power"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RfidNum = (byte)Convert.ToDouble(idx["RfidNum"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Rfid0 = (byte)Convert.ToDouble(idx["Rfid0"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Rfid1 = (byte)Convert.ToDouble(idx["Rfid1"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].BloodNum = (byte)Convert.ToDouble(idx["BloodNum"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Blood0 = (byte)Convert.ToDouble(idx["Blood0"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Blood1 = (byte)Convert.ToDouble(idx["Blood1"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Blood2 = (byte)Convert.ToDouble(idx["Blood2"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].ShooterDetectNum = (byte)Convert.ToDouble(idx["ShooterDetectNum"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].ShooterDetect0 = (byte)Convert.ToDouble(idx["ShooterDetect0"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].ShooterDetect1 = (byte)Convert.ToDouble(idx["ShooterDetect1"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].ShooterDetect2 = (byte)Convert.ToDouble(idx["ShooterDetect2"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].HasshooterDetect0 = (byte)Convert.ToDouble(idx["HasshooterDetect0"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].HasshooterDetect1 = (byte)Convert.ToDouble(idx["HasshooterDetect1"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].HasshooterDetect2 = (byte)Convert.ToDouble(idx["HasshooterDetect2"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].UwbNum = (byte)Convert.ToDouble(idx["UwbNum"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Uwb = (byte)Convert.ToDouble(idx["Uwb"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].StrikeNum = (byte)Convert.ToDouble(idx["StrikeNum"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Strike0 = (byte)Convert.ToDouble(idx["Strike0"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Strike1 = (byte)Convert.ToDouble(idx["Strike1"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Strike2 = (byte)Convert.ToDouble(idx["Strike2"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Strike3 = (byte)Convert.ToDouble(idx["Strike3"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Strike4 = (byte)Convert.ToDouble(idx["Strike4"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Strike5 = (byte)Convert.ToDouble(idx["Strike5"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Strike6 = (byte)Convert.ToDouble(idx["Strike6"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Strike7 = (byte)Convert.ToDouble(idx["Strike7"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Strike8 = (byte)Convert.ToDouble(idx["Strike8"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Strike9 = (byte)Convert.ToDouble(idx["Strike9"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CameraNum = (byte)Convert.ToDouble(idx["CameraNum"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Camera = (byte)Convert.ToDouble(idx["Camera"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CapNum = (byte)Convert.ToDouble(idx["CapNum"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Cap = (byte)Convert.ToDouble(idx["Cap"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RebornRFID = (byte)Convert.ToDouble(idx["RebornRFID"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].X = (float)Convert.ToDouble(idx["X"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Y = (float)Convert.ToDouble(idx["Y"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Z = (float)Convert.ToDouble(idx["Z"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Compass = (float)Convert.ToDouble(idx["Compass"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CoustomData1 = (float)Convert.ToDouble(idx["CoustomData1"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CoustomData2 = (float)Convert.ToDouble(idx["CoustomData2"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CoustomData3 = (float)Convert.ToDouble(idx["CoustomData3"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].Mask = (byte)Convert.ToDouble(idx["Mask"]); 
+                    proto.RobotsSyncDatas.Add(new S1BattleProto2022ClientRobotSyncData());
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].UserId = (ushort)Convert.ToDouble(item["UserId"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurHp = (ushort)Convert.ToDouble(item["CurHp"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Voltage = (float)Convert.ToDouble(item["Voltage"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Current = (float)Convert.ToDouble(item["Current"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Rssi = (byte)Convert.ToDouble(item["Rssi"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurPower = (float)Convert.ToDouble(item["CurPower"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].YellowWarningCount = (byte)Convert.ToDouble(item["YellowWarningCount"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].PowerBuffer = (float)Convert.ToDouble(item["PowerBuffer"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallSpeed1 = (float)Convert.ToDouble(item["CurSmallSpeed1"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallFreq1 = (float)Convert.ToDouble(item["CurSmallFreq1"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallHeatEnergy1 = (float)Convert.ToDouble(item["CurSmallHeatEnergy1"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallHeatEnergyCoolRate1 = (float)Convert.ToDouble(item["CurSmallHeatEnergyCoolRate1"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].SmallShootNum1 = (int)Convert.ToDouble(item["SmallShootNum1"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].SmallLeftBulletsNum1 = (int)Convert.ToDouble(item["SmallLeftBulletsNum1"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallSpeed2 = (float)Convert.ToDouble(item["CurSmallSpeed2"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallFreq2 = (float)Convert.ToDouble(item["CurSmallFreq2"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallHeatEnergy2 = (float)Convert.ToDouble(item["CurSmallHeatEnergy2"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurSmallHeatEnergyCoolRate2 = (float)Convert.ToDouble(item["CurSmallHeatEnergyCoolRate2"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].SmallShootNum2 = (int)Convert.ToDouble(item["SmallShootNum2"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].SmallLeftBulletsNum2 = (int)Convert.ToDouble(item["SmallLeftBulletsNum2"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurBigSpeed = (float)Convert.ToDouble(item["CurBigSpeed"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurBigFreq = (float)Convert.ToDouble(item["CurBigFreq"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurBigHeatEnergy = (float)Convert.ToDouble(item["CurBigHeatEnergy"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurBigHeatEnergyCoolRate = (float)Convert.ToDouble(item["CurBigHeatEnergyCoolRate"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].BigBulletsShootCnt = (int)Convert.ToDouble(item["BigBulletsShootCnt"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].BigLeftBulletCnt = (int)Convert.ToDouble(item["BigLeftBulletCnt"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurExp = (float)Convert.ToDouble(item["CurExp"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].ByAttackTotal = (int)Convert.ToDouble(item["ByAttackTotal"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].MurderId = (byte)Convert.ToDouble(item["MurderId"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Power = (byte)Convert.ToDouble(item["Power"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RfidNum = (byte)Convert.ToDouble(item["RfidNum"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Rfid0 = (byte)Convert.ToDouble(item["Rfid0"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Rfid1 = (byte)Convert.ToDouble(item["Rfid1"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].BloodNum = (byte)Convert.ToDouble(item["BloodNum"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Blood0 = (byte)Convert.ToDouble(item["Blood0"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Blood1 = (byte)Convert.ToDouble(item["Blood1"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Blood2 = (byte)Convert.ToDouble(item["Blood2"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].ShooterDetectNum = (byte)Convert.ToDouble(item["ShooterDetectNum"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].ShooterDetect0 = (byte)Convert.ToDouble(item["ShooterDetect0"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].ShooterDetect1 = (byte)Convert.ToDouble(item["ShooterDetect1"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].ShooterDetect2 = (byte)Convert.ToDouble(item["ShooterDetect2"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].HasshooterDetect0 = (byte)Convert.ToDouble(item["HasshooterDetect0"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].HasshooterDetect1 = (byte)Convert.ToDouble(item["HasshooterDetect1"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].HasshooterDetect2 = (byte)Convert.ToDouble(item["HasshooterDetect2"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].UwbNum = (byte)Convert.ToDouble(item["UwbNum"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Uwb = (byte)Convert.ToDouble(item["Uwb"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].StrikeNum = (byte)Convert.ToDouble(item["StrikeNum"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Strike0 = (byte)Convert.ToDouble(item["Strike0"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Strike1 = (byte)Convert.ToDouble(item["Strike1"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Strike2 = (byte)Convert.ToDouble(item["Strike2"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Strike3 = (byte)Convert.ToDouble(item["Strike3"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Strike4 = (byte)Convert.ToDouble(item["Strike4"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Strike5 = (byte)Convert.ToDouble(item["Strike5"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Strike6 = (byte)Convert.ToDouble(item["Strike6"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Strike7 = (byte)Convert.ToDouble(item["Strike7"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Strike8 = (byte)Convert.ToDouble(item["Strike8"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Strike9 = (byte)Convert.ToDouble(item["Strike9"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CameraNum = (byte)Convert.ToDouble(item["CameraNum"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Camera = (byte)Convert.ToDouble(item["Camera"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CapNum = (byte)Convert.ToDouble(item["CapNum"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Cap = (byte)Convert.ToDouble(item["Cap"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RebornRFID = (byte)Convert.ToDouble(item["RebornRFID"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].X = (float)Convert.ToDouble(item["X"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Y = (float)Convert.ToDouble(item["Y"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Z = (float)Convert.ToDouble(item["Z"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Compass = (float)Convert.ToDouble(item["Compass"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CoustomData1 = (float)Convert.ToDouble(item["CoustomData1"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CoustomData2 = (float)Convert.ToDouble(item["CoustomData2"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CoustomData3 = (float)Convert.ToDouble(item["CoustomData3"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].Mask = (byte)Convert.ToDouble(item["Mask"]); 
                         // RtsDmgData must be a nested table in every robot entry. A missing one is
                         // null, and the first lookup on it throws.
-                        LuaTable RtsDmgData0_14 = (LuaTable)idx["RtsDmgData"];
+                        LuaTable rtsDmgData = (LuaTable)item["RtsDmgData"];
                     // Each robot gets its own new damage object, so entries never share one
                     // instance.
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData = new S1BattleProto2022ClientHpChangeDetailVal();
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByBullet = (int)Convert.ToDouble(RtsDmgData0_14["ByBullet"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByGolf = (int)Convert.ToDouble(RtsDmgData0_14["ByGolf"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByMissile = (int)Convert.ToDouble(RtsDmgData0_14["ByMissile"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByOverSpeed = (int)Convert.ToDouble(RtsDmgData0_14["ByOverSpeed"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByoverFreq = (int)Convert.ToDouble(RtsDmgData0_14["ByoverFreq"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByOverPower = (int)Convert.ToDouble(RtsDmgData0_14["ByOverPower"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByOverHeat = (int)Convert.ToDouble(RtsDmgData0_14["ByOverHeat"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByModuleOffline = (int)Convert.ToDouble(RtsDmgData0_14["ByModuleOffline"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByPunish = (int)Convert.ToDouble(RtsDmgData0_14["ByPunish"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByKill = (int)Convert.ToDouble(RtsDmgData0_14["ByKill"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByCrash = (int)Convert.ToDouble(RtsDmgData0_14["ByCrash"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByWifiOffline = (int)Convert.ToDouble(RtsDmgData0_14["ByWifiOffline"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.All = (int)Convert.ToDouble(RtsDmgData0_14["All"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].CurrentPerformancePoint = (int)Convert.ToDouble(idx["CurrentPerformancePoint"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].HpLevel = (int)Convert.ToDouble(idx["HpLevel"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].ChassisPowerLevel = (int)Convert.ToDouble(idx["ChassisPowerLevel"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].ShootSpeedLevel = (int)Convert.ToDouble(idx["ShootSpeedLevel"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].curChassisEnergy = (ushort)Convert.ToDouble(idx["curChassisEnergy"]); 
-                    struct0_11.RobotsSyncDatas[cntRobotsSyncDatas].fixChassisEnergy = (ushort)Convert.ToDouble(idx["fixChassisEnergy"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData = new S1BattleProto2022ClientHpChangeDetailVal();
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByBullet = (int)Convert.ToDouble(rtsDmgData["ByBullet"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByGolf = (int)Convert.ToDouble(rtsDmgData["ByGolf"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByMissile = (int)Convert.ToDouble(rtsDmgData["ByMissile"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByOverSpeed = (int)Convert.ToDouble(rtsDmgData["ByOverSpeed"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByoverFreq = (int)Convert.ToDouble(rtsDmgData["ByoverFreq"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByOverPower = (int)Convert.ToDouble(rtsDmgData["ByOverPower"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByOverHeat = (int)Convert.ToDouble(rtsDmgData["ByOverHeat"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByModuleOffline = (int)Convert.ToDouble(rtsDmgData["ByModuleOffline"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByPunish = (int)Convert.ToDouble(rtsDmgData["ByPunish"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByKill = (int)Convert.ToDouble(rtsDmgData["ByKill"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByCrash = (int)Convert.ToDouble(rtsDmgData["ByCrash"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.ByWifiOffline = (int)Convert.ToDouble(rtsDmgData["ByWifiOffline"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].RtsDmgData.All = (int)Convert.ToDouble(rtsDmgData["All"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].CurrentPerformancePoint = (int)Convert.ToDouble(item["CurrentPerformancePoint"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].HpLevel = (int)Convert.ToDouble(item["HpLevel"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].ChassisPowerLevel = (int)Convert.ToDouble(item["ChassisPowerLevel"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].ShootSpeedLevel = (int)Convert.ToDouble(item["ShootSpeedLevel"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].curChassisEnergy = (ushort)Convert.ToDouble(item["curChassisEnergy"]); 
+                    proto.RobotsSyncDatas[cntRobotsSyncDatas].fixChassisEnergy = (ushort)Convert.ToDouble(item["fixChassisEnergy"]); 
                     // Advances only after the whole robot entry, including RtsDmgData, has been
                     // filled.
                     cntRobotsSyncDatas++;
                 }
-            ByteBuffer readBuffer11 = new ByteBuffer();
-            struct0_11.Pack(readBuffer11);
-            return readBuffer11;
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientSHIELDDATA)
         {
-             S1BattleProto2022ClientSHIELDDATA struct0_12 = new S1BattleProto2022ClientSHIELDDATA();
-                struct0_12.redHasShield = (byte)Convert.ToDouble(body["redHasShield"]); 
-                struct0_12.blueHasShield = (byte)Convert.ToDouble(body["blueHasShield"]); 
-                struct0_12.redShield = (int)Convert.ToDouble(body["redShield"]); 
-                struct0_12.blueShield = (int)Convert.ToDouble(body["blueShield"]); 
-                struct0_12.shieldMax = (int)Convert.ToDouble(body["shieldMax"]); 
-            ByteBuffer readBuffer12 = new ByteBuffer();
-            struct0_12.Pack(readBuffer12);
-            return readBuffer12;
+             S1BattleProto2022ClientSHIELDDATA proto = new S1BattleProto2022ClientSHIELDDATA();
+                proto.redHasShield = (byte)Convert.ToDouble(body["redHasShield"]); 
+                proto.blueHasShield = (byte)Convert.ToDouble(body["blueHasShield"]); 
+                proto.redShield = (int)Convert.ToDouble(body["redShield"]); 
+                proto.blueShield = (int)Convert.ToDouble(body["blueShield"]); 
+                proto.shieldMax = (int)Convert.ToDouble(body["shieldMax"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProtoBuffAddNotify)
         {
-             S1BattleProtoBuffAddNotify struct0_13 = new S1BattleProtoBuffAddNotify();
+             S1BattleProtoBuffAddNotify proto = new S1BattleProtoBuffAddNotify();
                 // player_uid and buff_uid are ulong but pass through a double. Ids above 2^53
                 // (9,007,199,254,740,992) can arrive off by a few units, so two distinct large ids
                 // may pack the same.
-                struct0_13.player_uid = (ulong)Convert.ToDouble(body["player_uid"]); 
-                struct0_13.buff_uid = (ulong)Convert.ToDouble(body["buff_uid"]); 
-                struct0_13.buff_tid = (uint)Convert.ToDouble(body["buff_tid"]); 
-                struct0_13.buff_level = (uint)Convert.ToDouble(body["buff_level"]); 
-                struct0_13.buff_visible = (byte)Convert.ToDouble(body["buff_visible"]); 
-                struct0_13.buff_max_time = (float)Convert.ToDouble(body["buff_max_time"]); 
-                struct0_13.buff_left_time = (float)Convert.ToDouble(body["buff_left_time"]); 
+                proto.player_uid = (ulong)Convert.ToDouble(body["player_uid"]); 
+                proto.buff_uid = (ulong)Convert.ToDouble(body["buff_uid"]); 
+                proto.buff_tid = (uint)Convert.ToDouble(body["buff_tid"]); 
+                proto.buff_level = (uint)Convert.ToDouble(body["buff_level"]); 
+                proto.buff_visible = (byte)Convert.ToDouble(body["buff_visible"]); 
+                proto.buff_max_time = (float)Convert.ToDouble(body["buff_max_time"]); 
+                proto.buff_left_time = (float)Convert.ToDouble(body["buff_left_time"]); 
                 // Convert.ToString does not throw on a missing key and turns a number into its
                 // text. This is unlike the direct string casts used for types in 10113 and
                 // secret_key in 10319.
-                struct0_13.msg_params = Convert.ToString(body["msg_params"]); 
-            ByteBuffer readBuffer13 = new ByteBuffer();
-            struct0_13.Pack(readBuffer13);
-            return readBuffer13;
+                proto.msg_params = Convert.ToString(body["msg_params"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProtoBuffModifyNotify)
         {
-             S1BattleProtoBuffModifyNotify struct0_14 = new S1BattleProtoBuffModifyNotify();
+             S1BattleProtoBuffModifyNotify proto = new S1BattleProtoBuffModifyNotify();
                 // Same 2^53 limit as in 10013 for player_uid and buff_uid, which are carried
                 // through double.
-                struct0_14.player_uid = (ulong)Convert.ToDouble(body["player_uid"]); 
-                struct0_14.buff_uid = (ulong)Convert.ToDouble(body["buff_uid"]); 
-                struct0_14.buff_tid = (uint)Convert.ToDouble(body["buff_tid"]); 
-                struct0_14.buff_level = (uint)Convert.ToDouble(body["buff_level"]); 
-                struct0_14.buff_visible = (byte)Convert.ToDouble(body["buff_visible"]); 
-                struct0_14.buff_max_time = (float)Convert.ToDouble(body["buff_max_time"]); 
-                struct0_14.buff_left_time = (float)Convert.ToDouble(body["buff_left_time"]); 
-                struct0_14.update_progress = (byte)Convert.ToDouble(body["update_progress"]); 
-                struct0_14.msg_params = Convert.ToString(body["msg_params"]); 
-            ByteBuffer readBuffer14 = new ByteBuffer();
-            struct0_14.Pack(readBuffer14);
-            return readBuffer14;
+                proto.player_uid = (ulong)Convert.ToDouble(body["player_uid"]); 
+                proto.buff_uid = (ulong)Convert.ToDouble(body["buff_uid"]); 
+                proto.buff_tid = (uint)Convert.ToDouble(body["buff_tid"]); 
+                proto.buff_level = (uint)Convert.ToDouble(body["buff_level"]); 
+                proto.buff_visible = (byte)Convert.ToDouble(body["buff_visible"]); 
+                proto.buff_max_time = (float)Convert.ToDouble(body["buff_max_time"]); 
+                proto.buff_left_time = (float)Convert.ToDouble(body["buff_left_time"]); 
+                proto.update_progress = (byte)Convert.ToDouble(body["update_progress"]); 
+                proto.msg_params = Convert.ToString(body["msg_params"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProtoBuffDelNotify)
         {
-             S1BattleProtoBuffDelNotify struct0_15 = new S1BattleProtoBuffDelNotify();
+             S1BattleProtoBuffDelNotify proto = new S1BattleProtoBuffDelNotify();
                 // Same 2^53 limit for both ulong ids as in 10013.
-                struct0_15.player_uid = (ulong)Convert.ToDouble(body["player_uid"]); 
-                struct0_15.buff_uid = (ulong)Convert.ToDouble(body["buff_uid"]); 
-            ByteBuffer readBuffer15 = new ByteBuffer();
-            struct0_15.Pack(readBuffer15);
-            return readBuffer15;
+                proto.player_uid = (ulong)Convert.ToDouble(body["player_uid"]); 
+                proto.buff_uid = (ulong)Convert.ToDouble(body["buff_uid"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientAirplaneStatusInfo)
         {
-             S1BattleProto2022AirplaneStatusNotify struct0_16 = new S1BattleProto2022AirplaneStatusNotify();
-                struct0_16.robotid = (byte)Convert.ToDouble(body["robotid"]); 
-                struct0_16.isFire = (byte)Convert.ToDouble(body["isFire"]); 
-                struct0_16.leftForbidTime = (int)Convert.ToDouble(body["leftForbidTime"]); 
-                struct0_16.autoPayForFireTime = (byte)Convert.ToDouble(body["autoPayForFireTime"]); 
-                struct0_16.leftFreeFireTime = (int)Convert.ToDouble(body["leftFreeFireTime"]); 
-                struct0_16.canCallAirSupport = (short)Convert.ToDouble(body["canCallAirSupport"]); 
-                struct0_16.costForThisTime = (short)Convert.ToDouble(body["costForThisTime"]); 
-                struct0_16.curBullet = (short)Convert.ToDouble(body["curBullet"]); 
-                struct0_16.maxBullet = (ushort)Convert.ToDouble(body["maxBullet"]); 
-                struct0_16.usedSupportCount = (ushort)Convert.ToDouble(body["usedSupportCount"]); 
-                struct0_16.costPerSecond = (ushort)Convert.ToDouble(body["costPerSecond"]); 
-                struct0_16.dmg = (uint)Convert.ToDouble(body["dmg"]); 
-                struct0_16.leftFireTimeToMax = (int)Convert.ToDouble(body["leftFireTimeToMax"]); 
-                struct0_16.oneSupportTimeMax = (int)Convert.ToDouble(body["oneSupportTimeMax"]); 
-                struct0_16.shooterOffLeftTime = (int)Convert.ToDouble(body["shooterOffLeftTime"]); 
-                struct0_16.laserCounterProgress = (ushort)Convert.ToDouble(body["laserCounterProgress"]); 
-                struct0_16.laserCounterProgressLimit = (ushort)Convert.ToDouble(body["laserCounterProgressLimit"]); 
-                struct0_16.laserDetectDifficultyLevel = (byte)Convert.ToDouble(body["laserDetectDifficultyLevel"]); 
-                struct0_16.laserLockShooterCnt = (byte)Convert.ToDouble(body["laserLockShooterCnt"]); 
-                struct0_16.laserLockShooterLeftTime = (ushort)Convert.ToDouble(body["laserLockShooterLeftTime"]); 
-                struct0_16.laserLockShooterTriggerFixCnt = (byte)Convert.ToDouble(body["laserLockShooterTriggerFixCnt"]); 
-                struct0_16.isLaserTrigger = (byte)Convert.ToDouble(body["isLaserTrigger"]); 
-            ByteBuffer readBuffer16 = new ByteBuffer();
-            struct0_16.Pack(readBuffer16);
-            return readBuffer16;
+             S1BattleProto2022AirplaneStatusNotify proto = new S1BattleProto2022AirplaneStatusNotify();
+                proto.robotid = (byte)Convert.ToDouble(body["robotid"]); 
+                proto.isFire = (byte)Convert.ToDouble(body["isFire"]); 
+                proto.leftForbidTime = (int)Convert.ToDouble(body["leftForbidTime"]); 
+                proto.autoPayForFireTime = (byte)Convert.ToDouble(body["autoPayForFireTime"]); 
+                proto.leftFreeFireTime = (int)Convert.ToDouble(body["leftFreeFireTime"]); 
+                proto.canCallAirSupport = (short)Convert.ToDouble(body["canCallAirSupport"]); 
+                proto.costForThisTime = (short)Convert.ToDouble(body["costForThisTime"]); 
+                proto.curBullet = (short)Convert.ToDouble(body["curBullet"]); 
+                proto.maxBullet = (ushort)Convert.ToDouble(body["maxBullet"]); 
+                proto.usedSupportCount = (ushort)Convert.ToDouble(body["usedSupportCount"]); 
+                proto.costPerSecond = (ushort)Convert.ToDouble(body["costPerSecond"]); 
+                proto.dmg = (uint)Convert.ToDouble(body["dmg"]); 
+                proto.leftFireTimeToMax = (int)Convert.ToDouble(body["leftFireTimeToMax"]); 
+                proto.oneSupportTimeMax = (int)Convert.ToDouble(body["oneSupportTimeMax"]); 
+                proto.shooterOffLeftTime = (int)Convert.ToDouble(body["shooterOffLeftTime"]); 
+                proto.laserCounterProgress = (ushort)Convert.ToDouble(body["laserCounterProgress"]); 
+                proto.laserCounterProgressLimit = (ushort)Convert.ToDouble(body["laserCounterProgressLimit"]); 
+                proto.laserDetectDifficultyLevel = (byte)Convert.ToDouble(body["laserDetectDifficultyLevel"]); 
+                proto.laserLockShooterCnt = (byte)Convert.ToDouble(body["laserLockShooterCnt"]); 
+                proto.laserLockShooterLeftTime = (ushort)Convert.ToDouble(body["laserLockShooterLeftTime"]); 
+                proto.laserLockShooterTriggerFixCnt = (byte)Convert.ToDouble(body["laserLockShooterTriggerFixCnt"]); 
+                proto.isLaserTrigger = (byte)Convert.ToDouble(body["isLaserTrigger"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022HeroDeployModeInfoNotify)
         {
-             S1BattleProto2022HeroDeployModeInfoNotify struct0_17 = new S1BattleProto2022HeroDeployModeInfoNotify();
-                struct0_17.robotid = (byte)Convert.ToDouble(body["robotid"]); 
-                struct0_17.deployState = (byte)Convert.ToDouble(body["deployState"]); 
-                struct0_17.canDeployment = (short)Convert.ToDouble(body["canDeployment"]); 
-                struct0_17.loadingTime = (float)Convert.ToDouble(body["loadingTime"]); 
-                struct0_17.loadingMaxTime = (float)Convert.ToDouble(body["loadingMaxTime"]); 
-                struct0_17.maxSnipeBullet = (ushort)Convert.ToDouble(body["maxSnipeBullet"]); 
-                struct0_17.snipeHitBullet = (ushort)Convert.ToDouble(body["snipeHitBullet"]); 
-            ByteBuffer readBuffer17 = new ByteBuffer();
-            struct0_17.Pack(readBuffer17);
-            return readBuffer17;
+             S1BattleProto2022HeroDeployModeInfoNotify proto = new S1BattleProto2022HeroDeployModeInfoNotify();
+                proto.robotid = (byte)Convert.ToDouble(body["robotid"]); 
+                proto.deployState = (byte)Convert.ToDouble(body["deployState"]); 
+                proto.canDeployment = (short)Convert.ToDouble(body["canDeployment"]); 
+                proto.loadingTime = (float)Convert.ToDouble(body["loadingTime"]); 
+                proto.loadingMaxTime = (float)Convert.ToDouble(body["loadingMaxTime"]); 
+                proto.maxSnipeBullet = (ushort)Convert.ToDouble(body["maxSnipeBullet"]); 
+                proto.snipeHitBullet = (ushort)Convert.ToDouble(body["snipeHitBullet"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022GuardSpecialMechanismInfoNotify)
         {
-             S1BattleProto2022GuardSpecialMechanismInfoNotify struct0_18 = new S1BattleProto2022GuardSpecialMechanismInfoNotify();
-                struct0_18.robotid = (byte)Convert.ToDouble(body["robotid"]); 
-                struct0_18.formType = (byte)Convert.ToDouble(body["formType"]); 
-                struct0_18.isInFormTypeCd = (byte)Convert.ToDouble(body["isInFormTypeCd"]); 
-                struct0_18.formTypeLevel = (byte)Convert.ToDouble(body["formTypeLevel"]); 
-                struct0_18.atkTypeHightLevelUseTime = (byte)Convert.ToDouble(body["atkTypeHightLevelUseTime"]); 
-                struct0_18.deffenseTypeHightLevelUseTime = (byte)Convert.ToDouble(body["deffenseTypeHightLevelUseTime"]); 
-                struct0_18.moveTypeHightLevelUseTime = (byte)Convert.ToDouble(body["moveTypeHightLevelUseTime"]); 
-            ByteBuffer readBuffer18 = new ByteBuffer();
-            struct0_18.Pack(readBuffer18);
-            return readBuffer18;
+             S1BattleProto2022GuardSpecialMechanismInfoNotify proto = new S1BattleProto2022GuardSpecialMechanismInfoNotify();
+                proto.robotid = (byte)Convert.ToDouble(body["robotid"]); 
+                proto.formType = (byte)Convert.ToDouble(body["formType"]); 
+                proto.isInFormTypeCd = (byte)Convert.ToDouble(body["isInFormTypeCd"]); 
+                proto.formTypeLevel = (byte)Convert.ToDouble(body["formTypeLevel"]); 
+                proto.atkTypeHightLevelUseTime = (byte)Convert.ToDouble(body["atkTypeHightLevelUseTime"]); 
+                proto.deffenseTypeHightLevelUseTime = (byte)Convert.ToDouble(body["deffenseTypeHightLevelUseTime"]); 
+                proto.moveTypeHightLevelUseTime = (byte)Convert.ToDouble(body["moveTypeHightLevelUseTime"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientServerRobotsBattleInfoSync)
         {
-             S1BattleProto2023ClientServerRobotsBattleInfoSync struct0_19 = new S1BattleProto2023ClientServerRobotsBattleInfoSync();
-                    LuaTable RobotsBattleInfoSyncDatas0_20 = (LuaTable)body["RobotsBattleInfoSyncDatas"];
+             S1BattleProto2023ClientServerRobotsBattleInfoSync proto = new S1BattleProto2023ClientServerRobotsBattleInfoSync();
+                    LuaTable robotsBattleInfoSyncDatas = (LuaTable)body["RobotsBattleInfoSyncDatas"];
                     int cntRobotsBattleInfoSyncDatas = 0;
                     // The loop variable is object, so each entry is cast to LuaTable at every
                     // lookup. A non-table entry throws at its first lookup.
-                    foreach (object idx in RobotsBattleInfoSyncDatas0_20.Values)
+                    foreach (object item in robotsBattleInfoSyncDatas.Values)
                     {
                         // Same add-then-index pattern: the counter equals the index of the element
                         // just added until it is advanced at the end of the pass.
-                        struct0_19.RobotsBattleInfoSyncDatas.Add(new S1BattleProto2023ClientRobotBattleInfo());
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].Robots0id = (byte)Convert.ToDouble(((LuaTable)idx)["Robots0id"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].BattleState = (byte)Convert.ToDouble(((LuaTable)idx)["BattleState"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].CanRemoteHeal = (byte)Convert.ToDouble(((LuaTable)idx)["CanRemoteHeal"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].CanRemoteExchangeSmallBullet = (byte)Convert.ToDouble(((LuaTable)idx)["CanRemoteExchangeSmallBullet"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].CanRemoteExchangeBigBullet = (byte)Convert.ToDouble(((LuaTable)idx)["CanRemoteExchangeBigBullet"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].RemaindBuyRevivalCount = (byte)Convert.ToDouble(((LuaTable)idx)["RemaindBuyRevivalCount"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].BuyRevivalPrice = (int)Convert.ToDouble(((LuaTable)idx)["BuyRevivalPrice"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].BattleStateCountDown = (float)Convert.ToDouble(((LuaTable)idx)["BattleStateCountDown"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].IsOnHpPoint = (byte)Convert.ToDouble(((LuaTable)idx)["IsOnHpPoint"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].ChassisPowerCtrl = (byte)Convert.ToDouble(((LuaTable)idx)["ChassisPowerCtrl"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].GimbalPowerCtrl = (byte)Convert.ToDouble(((LuaTable)idx)["GimbalPowerCtrl"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].ShooterPowerCtrl = (byte)Convert.ToDouble(((LuaTable)idx)["ShooterPowerCtrl"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].isOccupiedFort = (byte)Convert.ToDouble(((LuaTable)idx)["isOccupiedFort"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].isGaussianBlur = (byte)Convert.ToDouble(((LuaTable)idx)["isGaussianBlur"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].isAtExchangeRFID = (byte)Convert.ToDouble(((LuaTable)idx)["isAtExchangeRFID"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].shootSpeedExceededLockTime = (short)Convert.ToDouble(((LuaTable)idx)["shootSpeedExceededLockTime"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].chassisExceededLockTime = (short)Convert.ToDouble(((LuaTable)idx)["chassisExceededLockTime"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].heatExceededLock = (byte)Convert.ToDouble(((LuaTable)idx)["heatExceededLock"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].chassisWeakState = (byte)Convert.ToDouble(((LuaTable)idx)["chassisWeakState"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].blindTimeByMissile = (ushort)Convert.ToDouble(((LuaTable)idx)["blindTimeByMissile"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].isOnSupplyBulletArea = (byte)Convert.ToDouble(((LuaTable)idx)["isOnSupplyBulletArea"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].hpWeakState = (byte)Convert.ToDouble(((LuaTable)idx)["hpWeakState"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].reviveSpeedUp = (byte)Convert.ToDouble(((LuaTable)idx)["reviveSpeedUp"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].chassisEnergyLimit = (int)Convert.ToDouble(((LuaTable)idx)["chassisEnergyLimit"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].initialChassisEnergy = (int)Convert.ToDouble(((LuaTable)idx)["initialChassisEnergy"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].rebuildProgress = (ushort)Convert.ToDouble(((LuaTable)idx)["rebuildProgress"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].rebuildProgressMaxInTeam = (ushort)Convert.ToDouble(((LuaTable)idx)["rebuildProgressMaxInTeam"]);
-                        struct0_19.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].isCharging = (byte)Convert.ToDouble(((LuaTable)idx)["isCharging"]);
+                        proto.RobotsBattleInfoSyncDatas.Add(new S1BattleProto2023ClientRobotBattleInfo());
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].Robots0id = (byte)Convert.ToDouble(((LuaTable)item)["Robots0id"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].BattleState = (byte)Convert.ToDouble(((LuaTable)item)["BattleState"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].CanRemoteHeal = (byte)Convert.ToDouble(((LuaTable)item)["CanRemoteHeal"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].CanRemoteExchangeSmallBullet = (byte)Convert.ToDouble(((LuaTable)item)["CanRemoteExchangeSmallBullet"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].CanRemoteExchangeBigBullet = (byte)Convert.ToDouble(((LuaTable)item)["CanRemoteExchangeBigBullet"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].RemaindBuyRevivalCount = (byte)Convert.ToDouble(((LuaTable)item)["RemaindBuyRevivalCount"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].BuyRevivalPrice = (int)Convert.ToDouble(((LuaTable)item)["BuyRevivalPrice"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].BattleStateCountDown = (float)Convert.ToDouble(((LuaTable)item)["BattleStateCountDown"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].IsOnHpPoint = (byte)Convert.ToDouble(((LuaTable)item)["IsOnHpPoint"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].ChassisPowerCtrl = (byte)Convert.ToDouble(((LuaTable)item)["ChassisPowerCtrl"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].GimbalPowerCtrl = (byte)Convert.ToDouble(((LuaTable)item)["GimbalPowerCtrl"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].ShooterPowerCtrl = (byte)Convert.ToDouble(((LuaTable)item)["ShooterPowerCtrl"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].isOccupiedFort = (byte)Convert.ToDouble(((LuaTable)item)["isOccupiedFort"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].isGaussianBlur = (byte)Convert.ToDouble(((LuaTable)item)["isGaussianBlur"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].isAtExchangeRFID = (byte)Convert.ToDouble(((LuaTable)item)["isAtExchangeRFID"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].shootSpeedExceededLockTime = (short)Convert.ToDouble(((LuaTable)item)["shootSpeedExceededLockTime"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].chassisExceededLockTime = (short)Convert.ToDouble(((LuaTable)item)["chassisExceededLockTime"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].heatExceededLock = (byte)Convert.ToDouble(((LuaTable)item)["heatExceededLock"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].chassisWeakState = (byte)Convert.ToDouble(((LuaTable)item)["chassisWeakState"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].blindTimeByMissile = (ushort)Convert.ToDouble(((LuaTable)item)["blindTimeByMissile"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].isOnSupplyBulletArea = (byte)Convert.ToDouble(((LuaTable)item)["isOnSupplyBulletArea"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].hpWeakState = (byte)Convert.ToDouble(((LuaTable)item)["hpWeakState"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].reviveSpeedUp = (byte)Convert.ToDouble(((LuaTable)item)["reviveSpeedUp"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].chassisEnergyLimit = (int)Convert.ToDouble(((LuaTable)item)["chassisEnergyLimit"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].initialChassisEnergy = (int)Convert.ToDouble(((LuaTable)item)["initialChassisEnergy"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].rebuildProgress = (ushort)Convert.ToDouble(((LuaTable)item)["rebuildProgress"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].rebuildProgressMaxInTeam = (ushort)Convert.ToDouble(((LuaTable)item)["rebuildProgressMaxInTeam"]);
+                        proto.RobotsBattleInfoSyncDatas[cntRobotsBattleInfoSyncDatas].isCharging = (byte)Convert.ToDouble(((LuaTable)item)["isCharging"]);
                         cntRobotsBattleInfoSyncDatas++;
                     }
                 // RobotsNum is set after the list and independently of it; the script supplies
                 // both.
-                struct0_19.RobotsNum = (byte)Convert.ToDouble(body["RobotsNum"]); 
-            ByteBuffer readBuffer19 = new ByteBuffer();
-            struct0_19.Pack(readBuffer19);
-            return readBuffer19;
+                proto.RobotsNum = (byte)Convert.ToDouble(body["RobotsNum"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientTeamSupplyInfoSync)
         {
-             S1BattleProto2023ClientTeamSupplyInfoSync struct0_20 = new S1BattleProto2023ClientTeamSupplyInfoSync();
-                struct0_20.Teamid = (byte)Convert.ToDouble(body["Teamid"]); 
-                struct0_20.ExchangeSmallBulletPackageCount = (byte)Convert.ToDouble(body["ExchangeSmallBulletPackageCount"]); 
-                struct0_20.ExchangeBigBulletPackageCount = (byte)Convert.ToDouble(body["ExchangeBigBulletPackageCount"]); 
-                struct0_20.ExchangeRemoteHealCount = (byte)Convert.ToDouble(body["ExchangeRemoteHealCount"]); 
-                struct0_20.SentryRemainRevivalCount = (byte)Convert.ToDouble(body["SentryRemainRevivalCount"]); 
-                struct0_20.SmallBulletPackageUnitPrice = (float)Convert.ToDouble(body["SmallBulletPackageUnitPrice"]); 
-                struct0_20.BigBulletPackageUnitPrice = (float)Convert.ToDouble(body["BigBulletPackageUnitPrice"]); 
-                struct0_20.BigBulletUnitPrice = (float)Convert.ToDouble(body["BigBulletUnitPrice"]); 
-                struct0_20.SmallBulletUnitPrice = (float)Convert.ToDouble(body["SmallBulletUnitPrice"]); 
-                struct0_20.CurrentRemoteHealPrice = (float)Convert.ToDouble(body["CurrentRemoteHealPrice"]); 
-                struct0_20.SentryControlPrice = (float)Convert.ToDouble(body["SentryControlPrice"]); 
-                struct0_20.SmallBulletPackageBulletNum = (int)Convert.ToDouble(body["SmallBulletPackageBulletNum"]); 
-                struct0_20.BigBulletPackageBulletNum = (int)Convert.ToDouble(body["BigBulletPackageBulletNum"]); 
-            ByteBuffer readBuffer20 = new ByteBuffer();
-            struct0_20.Pack(readBuffer20);
-            return readBuffer20;
+             S1BattleProto2023ClientTeamSupplyInfoSync proto = new S1BattleProto2023ClientTeamSupplyInfoSync();
+                proto.Teamid = (byte)Convert.ToDouble(body["Teamid"]); 
+                proto.ExchangeSmallBulletPackageCount = (byte)Convert.ToDouble(body["ExchangeSmallBulletPackageCount"]); 
+                proto.ExchangeBigBulletPackageCount = (byte)Convert.ToDouble(body["ExchangeBigBulletPackageCount"]); 
+                proto.ExchangeRemoteHealCount = (byte)Convert.ToDouble(body["ExchangeRemoteHealCount"]); 
+                proto.SentryRemainRevivalCount = (byte)Convert.ToDouble(body["SentryRemainRevivalCount"]); 
+                proto.SmallBulletPackageUnitPrice = (float)Convert.ToDouble(body["SmallBulletPackageUnitPrice"]); 
+                proto.BigBulletPackageUnitPrice = (float)Convert.ToDouble(body["BigBulletPackageUnitPrice"]); 
+                proto.BigBulletUnitPrice = (float)Convert.ToDouble(body["BigBulletUnitPrice"]); 
+                proto.SmallBulletUnitPrice = (float)Convert.ToDouble(body["SmallBulletUnitPrice"]); 
+                proto.CurrentRemoteHealPrice = (float)Convert.ToDouble(body["CurrentRemoteHealPrice"]); 
+                proto.SentryControlPrice = (float)Convert.ToDouble(body["SentryControlPrice"]); 
+                proto.SmallBulletPackageBulletNum = (int)Convert.ToDouble(body["SmallBulletPackageBulletNum"]); 
+                proto.BigBulletPackageBulletNum = (int)Convert.ToDouble(body["BigBulletPackageBulletNum"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientTeamControlZoneInfoSync)
         {
-             S1BattleProto2023ClientTeamControlZoneInfoSync struct0_21 = new S1BattleProto2023ClientTeamControlZoneInfoSync();
-                struct0_21.IsEffective = (byte)Convert.ToDouble(body["IsEffective"]); 
-                struct0_21.RedOccupyRate = (float)Convert.ToDouble(body["RedOccupyRate"]); 
-                struct0_21.BlueOccupyRate = (float)Convert.ToDouble(body["BlueOccupyRate"]); 
-                struct0_21.IsContention = (byte)Convert.ToDouble(body["IsContention"]); 
-                struct0_21.RedOccupyTotalTime = (float)Convert.ToDouble(body["RedOccupyTotalTime"]); 
-                struct0_21.BlueOccupyTotalTime = (float)Convert.ToDouble(body["BlueOccupyTotalTime"]); 
-                struct0_21.RedOutpostSpeed = (float)Convert.ToDouble(body["RedOutpostSpeed"]); 
-                struct0_21.BlueOutpostSpeed = (float)Convert.ToDouble(body["BlueOutpostSpeed"]); 
-            ByteBuffer readBuffer21 = new ByteBuffer();
-            struct0_21.Pack(readBuffer21);
-            return readBuffer21;
+             S1BattleProto2023ClientTeamControlZoneInfoSync proto = new S1BattleProto2023ClientTeamControlZoneInfoSync();
+                proto.IsEffective = (byte)Convert.ToDouble(body["IsEffective"]); 
+                proto.RedOccupyRate = (float)Convert.ToDouble(body["RedOccupyRate"]); 
+                proto.BlueOccupyRate = (float)Convert.ToDouble(body["BlueOccupyRate"]); 
+                proto.IsContention = (byte)Convert.ToDouble(body["IsContention"]); 
+                proto.RedOccupyTotalTime = (float)Convert.ToDouble(body["RedOccupyTotalTime"]); 
+                proto.BlueOccupyTotalTime = (float)Convert.ToDouble(body["BlueOccupyTotalTime"]); 
+                proto.RedOutpostSpeed = (float)Convert.ToDouble(body["RedOutpostSpeed"]); 
+                proto.BlueOutpostSpeed = (float)Convert.ToDouble(body["BlueOutpostSpeed"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientRaderInfoToClient)
         {
-             S1BattleProto2022ClientRaderInfoToClient struct0_22 = new S1BattleProto2022ClientRaderInfoToClient();
-                struct0_22.TargetRobotId = (ushort)Convert.ToDouble(body["TargetRobotId"]); 
-                struct0_22.TargetPosX = (float)Convert.ToDouble(body["TargetPosX"]); 
-                struct0_22.TargetPosY = (float)Convert.ToDouble(body["TargetPosY"]); 
-                struct0_22.TorwardAngle = (float)Convert.ToDouble(body["TorwardAngle"]); 
-                struct0_22.IsHighLight = (byte)Convert.ToDouble(body["IsHighLight"]); 
-                struct0_22.IsShow = (byte)Convert.ToDouble(body["IsShow"]); 
-                struct0_22.MarkProcess = (float)Convert.ToDouble(body["MarkProcess"]); 
-                struct0_22.IsMarkFriend = (byte)Convert.ToDouble(body["IsMarkFriend"]); 
-            ByteBuffer readBuffer22 = new ByteBuffer();
-            struct0_22.Pack(readBuffer22);
-            return readBuffer22;
+             S1BattleProto2022ClientRaderInfoToClient proto = new S1BattleProto2022ClientRaderInfoToClient();
+                proto.TargetRobotId = (ushort)Convert.ToDouble(body["TargetRobotId"]); 
+                proto.TargetPosX = (float)Convert.ToDouble(body["TargetPosX"]); 
+                proto.TargetPosY = (float)Convert.ToDouble(body["TargetPosY"]); 
+                proto.TorwardAngle = (float)Convert.ToDouble(body["TorwardAngle"]); 
+                proto.IsHighLight = (byte)Convert.ToDouble(body["IsHighLight"]); 
+                proto.IsShow = (byte)Convert.ToDouble(body["IsShow"]); 
+                proto.MarkProcess = (float)Convert.ToDouble(body["MarkProcess"]); 
+                proto.IsMarkFriend = (byte)Convert.ToDouble(body["IsMarkFriend"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientExchangeProStateNotify)
         {
-             S1BattleProto2022ClientExchangeProStateNotify struct0_23 = new S1BattleProto2022ClientExchangeProStateNotify();
-                struct0_23.robot_id = (byte)Convert.ToDouble(body["robot_id"]); 
-                struct0_23.is_online = (byte)Convert.ToDouble(body["is_online"]); 
-                struct0_23.exchange_level = (byte)Convert.ToDouble(body["exchange_level"]); 
-                struct0_23.IrState = (byte)Convert.ToDouble(body["IrState"]); 
-                struct0_23.IR1 = (byte)Convert.ToDouble(body["IR1"]); 
-                struct0_23.IR2 = (byte)Convert.ToDouble(body["IR2"]); 
-                struct0_23.x = (float)Convert.ToDouble(body["x"]); 
-                struct0_23.y = (float)Convert.ToDouble(body["y"]); 
-                struct0_23.z = (float)Convert.ToDouble(body["z"]); 
-                struct0_23.pitch = (float)Convert.ToDouble(body["pitch"]); 
-                struct0_23.roll = (float)Convert.ToDouble(body["roll"]); 
-                struct0_23.yaw = (float)Convert.ToDouble(body["yaw"]); 
-                struct0_23.error_code = (byte)Convert.ToDouble(body["error_code"]); 
-                struct0_23.gold_count = (byte)Convert.ToDouble(body["gold_count"]); 
-                struct0_23.silver_count = (byte)Convert.ToDouble(body["silver_count"]); 
-                struct0_23.state = (byte)Convert.ToDouble(body["state"]); 
-                struct0_23.mineral_rfid_state = (byte)Convert.ToDouble(body["mineral_rfid_state"]); 
-                struct0_23.coins_exchange = (int)Convert.ToDouble(body["coins_exchange"]); 
-                struct0_23.coins_add_rate = (float)Convert.ToDouble(body["coins_add_rate"]); 
-                struct0_23.engineer_level = (byte)Convert.ToDouble(body["engineer_level"]); 
-            ByteBuffer readBuffer23 = new ByteBuffer();
-            struct0_23.Pack(readBuffer23);
-            return readBuffer23;
+             S1BattleProto2022ClientExchangeProStateNotify proto = new S1BattleProto2022ClientExchangeProStateNotify();
+                proto.robot_id = (byte)Convert.ToDouble(body["robot_id"]); 
+                proto.is_online = (byte)Convert.ToDouble(body["is_online"]); 
+                proto.exchange_level = (byte)Convert.ToDouble(body["exchange_level"]); 
+                proto.IrState = (byte)Convert.ToDouble(body["IrState"]); 
+                proto.IR1 = (byte)Convert.ToDouble(body["IR1"]); 
+                proto.IR2 = (byte)Convert.ToDouble(body["IR2"]); 
+                proto.x = (float)Convert.ToDouble(body["x"]); 
+                proto.y = (float)Convert.ToDouble(body["y"]); 
+                proto.z = (float)Convert.ToDouble(body["z"]); 
+                proto.pitch = (float)Convert.ToDouble(body["pitch"]); 
+                proto.roll = (float)Convert.ToDouble(body["roll"]); 
+                proto.yaw = (float)Convert.ToDouble(body["yaw"]); 
+                proto.error_code = (byte)Convert.ToDouble(body["error_code"]); 
+                proto.gold_count = (byte)Convert.ToDouble(body["gold_count"]); 
+                proto.silver_count = (byte)Convert.ToDouble(body["silver_count"]); 
+                proto.state = (byte)Convert.ToDouble(body["state"]); 
+                proto.mineral_rfid_state = (byte)Convert.ToDouble(body["mineral_rfid_state"]); 
+                proto.coins_exchange = (int)Convert.ToDouble(body["coins_exchange"]); 
+                proto.coins_add_rate = (float)Convert.ToDouble(body["coins_add_rate"]); 
+                proto.engineer_level = (byte)Convert.ToDouble(body["engineer_level"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClienTechCoreStateNotify)
         {
-             S1BattleProto2022ClienTechCoreStateNotify struct0_24 = new S1BattleProto2022ClienTechCoreStateNotify();
-                struct0_24.robot_id = (byte)Convert.ToDouble(body["robot_id"]); 
-                struct0_24.is_online = (byte)Convert.ToDouble(body["is_online"]); 
-                struct0_24.techcore_level = (byte)Convert.ToDouble(body["techcore_level"]); 
-                struct0_24.max_level = (byte)Convert.ToDouble(body["max_level"]); 
-                struct0_24.can_exchange_levels = (byte)Convert.ToDouble(body["can_exchange_levels"]); 
-                struct0_24.x = (float)Convert.ToDouble(body["x"]); 
-                struct0_24.y = (float)Convert.ToDouble(body["y"]); 
-                struct0_24.z = (float)Convert.ToDouble(body["z"]); 
-                struct0_24.pitch = (float)Convert.ToDouble(body["pitch"]); 
-                struct0_24.roll = (float)Convert.ToDouble(body["roll"]); 
-                struct0_24.yaw = (float)Convert.ToDouble(body["yaw"]); 
-                struct0_24.position_uid = (ushort)Convert.ToDouble(body["position_uid"]); 
-                struct0_24.state = (byte)Convert.ToDouble(body["state"]); 
-                struct0_24.putin_state = (byte)Convert.ToDouble(body["putin_state"]); 
-                struct0_24.move_state = (byte)Convert.ToDouble(body["move_state"]); 
-                struct0_24.rotate_state = (byte)Convert.ToDouble(body["rotate_state"]); 
-                struct0_24.be_robbed = (byte)Convert.ToDouble(body["be_robbed"]); 
-                struct0_24.is_assembly_area = (byte)Convert.ToDouble(body["is_assembly_area"]); 
-                struct0_24.leave_assembly_countdown = (ushort)Convert.ToDouble(body["leave_assembly_countdown"]); 
-                struct0_24.fix_timegap_both_complete = (ushort)Convert.ToDouble(body["fix_timegap_both_complete"]); 
-                struct0_24.left_timegap_both_complete = (ushort)Convert.ToDouble(body["left_timegap_both_complete"]); 
-                struct0_24.fix_exchange_time_in_max_level = (ushort)Convert.ToDouble(body["fix_exchange_time_in_max_level"]); 
-                struct0_24.left_time_in_max_level = (ushort)Convert.ToDouble(body["left_time_in_max_level"]); 
-                struct0_24.left_buffer_time_to_be_robbed = (ushort)Convert.ToDouble(body["left_buffer_time_to_be_robbed"]); 
-                struct0_24.fix_buffer_time_to_be_robbed = (ushort)Convert.ToDouble(body["fix_buffer_time_to_be_robbed"]); 
-                struct0_24.success_times_for_lv1 = (byte)Convert.ToDouble(body["success_times_for_lv1"]); 
-                struct0_24.success_times_for_lv2 = (byte)Convert.ToDouble(body["success_times_for_lv2"]); 
-                struct0_24.success_times_for_lv3 = (byte)Convert.ToDouble(body["success_times_for_lv3"]); 
-                struct0_24.success_times_for_lv4 = (byte)Convert.ToDouble(body["success_times_for_lv4"]); 
-                struct0_24.magnet_current = (ushort)Convert.ToDouble(body["magnet_current"]); 
-                struct0_24.move_compensation_motor_temperature = (byte)Convert.ToDouble(body["move_compensation_motor_temperature"]); 
-                struct0_24.rotation_compensation_motor_temperature = (byte)Convert.ToDouble(body["rotation_compensation_motor_temperature"]); 
-                struct0_24.magnet_is_open = (byte)Convert.ToDouble(body["magnet_is_open"]); 
-                struct0_24.is_exchanging = (byte)Convert.ToDouble(body["is_exchanging"]); 
-                struct0_24.left_time_step1_for_cooperate = (ushort)Convert.ToDouble(body["left_time_step1_for_cooperate"]); 
-                struct0_24.left_time_step2_for_cooperate = (ushort)Convert.ToDouble(body["left_time_step2_for_cooperate"]); 
-                struct0_24.left_time_step3_for_cooperate = (ushort)Convert.ToDouble(body["left_time_step3_for_cooperate"]); 
-                struct0_24.fix_sync_time_fo_cooperate = (ushort)Convert.ToDouble(body["fix_sync_time_fo_cooperate"]); 
-                struct0_24.left_penalty_time_to_start_cooperate = (int)Convert.ToDouble(body["left_penalty_time_to_start_cooperate"]); 
-                struct0_24.is_enemy_not_ready_to_coopertate = (byte)Convert.ToDouble(body["is_enemy_not_ready_to_coopertate"]); 
-                struct0_24.cooperate_soft_stop_duration = (byte)Convert.ToDouble(body["cooperate_soft_stop_duration"]); 
-                struct0_24.cooperate_soft_stop_duration_max = (byte)Convert.ToDouble(body["cooperate_soft_stop_duration_max"]); 
-                struct0_24.error_code = (ushort)Convert.ToDouble(body["error_code"]); 
-            ByteBuffer readBuffer24 = new ByteBuffer();
-            struct0_24.Pack(readBuffer24);
-            return readBuffer24;
+             S1BattleProto2022ClienTechCoreStateNotify proto = new S1BattleProto2022ClienTechCoreStateNotify();
+                proto.robot_id = (byte)Convert.ToDouble(body["robot_id"]); 
+                proto.is_online = (byte)Convert.ToDouble(body["is_online"]); 
+                proto.techcore_level = (byte)Convert.ToDouble(body["techcore_level"]); 
+                proto.max_level = (byte)Convert.ToDouble(body["max_level"]); 
+                proto.can_exchange_levels = (byte)Convert.ToDouble(body["can_exchange_levels"]); 
+                proto.x = (float)Convert.ToDouble(body["x"]); 
+                proto.y = (float)Convert.ToDouble(body["y"]); 
+                proto.z = (float)Convert.ToDouble(body["z"]); 
+                proto.pitch = (float)Convert.ToDouble(body["pitch"]); 
+                proto.roll = (float)Convert.ToDouble(body["roll"]); 
+                proto.yaw = (float)Convert.ToDouble(body["yaw"]); 
+                proto.position_uid = (ushort)Convert.ToDouble(body["position_uid"]); 
+                proto.state = (byte)Convert.ToDouble(body["state"]); 
+                proto.putin_state = (byte)Convert.ToDouble(body["putin_state"]); 
+                proto.move_state = (byte)Convert.ToDouble(body["move_state"]); 
+                proto.rotate_state = (byte)Convert.ToDouble(body["rotate_state"]); 
+                proto.be_robbed = (byte)Convert.ToDouble(body["be_robbed"]); 
+                proto.is_assembly_area = (byte)Convert.ToDouble(body["is_assembly_area"]); 
+                proto.leave_assembly_countdown = (ushort)Convert.ToDouble(body["leave_assembly_countdown"]); 
+                proto.fix_timegap_both_complete = (ushort)Convert.ToDouble(body["fix_timegap_both_complete"]); 
+                proto.left_timegap_both_complete = (ushort)Convert.ToDouble(body["left_timegap_both_complete"]); 
+                proto.fix_exchange_time_in_max_level = (ushort)Convert.ToDouble(body["fix_exchange_time_in_max_level"]); 
+                proto.left_time_in_max_level = (ushort)Convert.ToDouble(body["left_time_in_max_level"]); 
+                proto.left_buffer_time_to_be_robbed = (ushort)Convert.ToDouble(body["left_buffer_time_to_be_robbed"]); 
+                proto.fix_buffer_time_to_be_robbed = (ushort)Convert.ToDouble(body["fix_buffer_time_to_be_robbed"]); 
+                proto.success_times_for_lv1 = (byte)Convert.ToDouble(body["success_times_for_lv1"]); 
+                proto.success_times_for_lv2 = (byte)Convert.ToDouble(body["success_times_for_lv2"]); 
+                proto.success_times_for_lv3 = (byte)Convert.ToDouble(body["success_times_for_lv3"]); 
+                proto.success_times_for_lv4 = (byte)Convert.ToDouble(body["success_times_for_lv4"]); 
+                proto.magnet_current = (ushort)Convert.ToDouble(body["magnet_current"]); 
+                proto.move_compensation_motor_temperature = (byte)Convert.ToDouble(body["move_compensation_motor_temperature"]); 
+                proto.rotation_compensation_motor_temperature = (byte)Convert.ToDouble(body["rotation_compensation_motor_temperature"]); 
+                proto.magnet_is_open = (byte)Convert.ToDouble(body["magnet_is_open"]); 
+                proto.is_exchanging = (byte)Convert.ToDouble(body["is_exchanging"]); 
+                proto.left_time_step1_for_cooperate = (ushort)Convert.ToDouble(body["left_time_step1_for_cooperate"]); 
+                proto.left_time_step2_for_cooperate = (ushort)Convert.ToDouble(body["left_time_step2_for_cooperate"]); 
+                proto.left_time_step3_for_cooperate = (ushort)Convert.ToDouble(body["left_time_step3_for_cooperate"]); 
+                proto.fix_sync_time_fo_cooperate = (ushort)Convert.ToDouble(body["fix_sync_time_fo_cooperate"]); 
+                proto.left_penalty_time_to_start_cooperate = (int)Convert.ToDouble(body["left_penalty_time_to_start_cooperate"]); 
+                proto.is_enemy_not_ready_to_coopertate = (byte)Convert.ToDouble(body["is_enemy_not_ready_to_coopertate"]); 
+                proto.cooperate_soft_stop_duration = (byte)Convert.ToDouble(body["cooperate_soft_stop_duration"]); 
+                proto.cooperate_soft_stop_duration_max = (byte)Convert.ToDouble(body["cooperate_soft_stop_duration_max"]); 
+                proto.error_code = (ushort)Convert.ToDouble(body["error_code"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientHitRuneInfoSync)
         {
-             S1BattleProto2022ClientHitRuneInfoSync struct0_25 = new S1BattleProto2022ClientHitRuneInfoSync();
-                struct0_25.TeamId = (byte)Convert.ToDouble(body["TeamId"]); 
-                struct0_25.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
-                struct0_25.IsCanHit = (byte)Convert.ToDouble(body["IsCanHit"]); 
-                struct0_25.TotalRingNumber = (byte)Convert.ToDouble(body["TotalRingNumber"]); 
-                struct0_25.CurTargetArm = (byte)Convert.ToDouble(body["CurTargetArm"]); 
-                struct0_25.CurTargetGroup = (byte)Convert.ToDouble(body["CurTargetGroup"]); 
-                struct0_25.AverageRing = (byte)Convert.ToDouble(body["AverageRing"]); 
-                struct0_25.HitArmorCnt = (byte)Convert.ToDouble(body["HitArmorCnt"]); 
-                    LuaTable RingNumber0_26 = (LuaTable)body["RingNumber"];
+             S1BattleProto2022ClientHitRuneInfoSync proto = new S1BattleProto2022ClientHitRuneInfoSync();
+                proto.TeamId = (byte)Convert.ToDouble(body["TeamId"]); 
+                proto.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
+                proto.IsCanHit = (byte)Convert.ToDouble(body["IsCanHit"]); 
+                proto.TotalRingNumber = (byte)Convert.ToDouble(body["TotalRingNumber"]); 
+                proto.CurTargetArm = (byte)Convert.ToDouble(body["CurTargetArm"]); 
+                proto.CurTargetGroup = (byte)Convert.ToDouble(body["CurTargetGroup"]); 
+                proto.AverageRing = (byte)Convert.ToDouble(body["AverageRing"]); 
+                proto.HitArmorCnt = (byte)Convert.ToDouble(body["HitArmorCnt"]); 
+                    LuaTable ringNumber = (LuaTable)body["RingNumber"];
                 // ListCnt is read from the script, not counted from RingNumber. The script must
                 // keep it equal to the number of entries it sends.
-                struct0_25.ListCnt = (byte)Convert.ToDouble(body["ListCnt"]); 
+                proto.ListCnt = (byte)Convert.ToDouble(body["ListCnt"]); 
                 // Ring numbers are appended in Values enumeration order, and that order decides
                 // their positions in the packed list.
-                foreach (object idx in RingNumber0_26.Values)
+                foreach (object item in ringNumber.Values)
                 {
-                    struct0_25.RingNumber.Add((byte)Convert.ToDouble(idx));
+                    proto.RingNumber.Add((byte)Convert.ToDouble(item));
                 }
-            ByteBuffer readBuffer25 = new ByteBuffer();
-            struct0_25.Pack(readBuffer25);
-            return readBuffer25;
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientServerMapSync)
         {
-             S1BattleProto2022ClientServerMapSync struct0_26 = new S1BattleProto2022ClientServerMapSync();
-                    LuaTable robotidList0_27 = (LuaTable)body["robotidList"];
-                struct0_26.yaw_offset = (float)Convert.ToDouble(body["yaw_offset"]); 
-                struct0_26.anchor_mask = (byte)Convert.ToDouble(body["anchor_mask"]); 
+             S1BattleProto2022ClientServerMapSync proto = new S1BattleProto2022ClientServerMapSync();
+                    LuaTable robotidList = (LuaTable)body["robotidList"];
+                proto.yaw_offset = (float)Convert.ToDouble(body["yaw_offset"]); 
+                proto.anchor_mask = (byte)Convert.ToDouble(body["anchor_mask"]); 
                 // robotidListLen comes from the script separately from the robotidList entries
                 // added below.
-                struct0_26.robotidListLen = (byte)Convert.ToDouble(body["robotidListLen"]); 
+                proto.robotidListLen = (byte)Convert.ToDouble(body["robotidListLen"]); 
                 int cntrobotidList = 0;
                 // Each value must be a table with joinstate, isAlive, x, y and yaw. A missing key
                 // packs as 0, but a non-table entry throws InvalidCastException.
-                foreach (LuaTable idx in robotidList0_27.Values)
+                foreach (LuaTable item in robotidList.Values)
                 {
-                    struct0_26.robotidList.Add(new S1BattleProto2022ClientRobotMapData());
-                    struct0_26.robotidList[cntrobotidList].joinstate = (byte)Convert.ToDouble(idx["joinstate"]); 
-                    struct0_26.robotidList[cntrobotidList].isAlive = (byte)Convert.ToDouble(idx["isAlive"]); 
-                    struct0_26.robotidList[cntrobotidList].x = (float)Convert.ToDouble(idx["x"]); 
-                    struct0_26.robotidList[cntrobotidList].y = (float)Convert.ToDouble(idx["y"]); 
-                    struct0_26.robotidList[cntrobotidList].yaw = (float)Convert.ToDouble(idx["yaw"]); 
+                    proto.robotidList.Add(new S1BattleProto2022ClientRobotMapData());
+                    proto.robotidList[cntrobotidList].joinstate = (byte)Convert.ToDouble(item["joinstate"]); 
+                    proto.robotidList[cntrobotidList].isAlive = (byte)Convert.ToDouble(item["isAlive"]); 
+                    proto.robotidList[cntrobotidList].x = (float)Convert.ToDouble(item["x"]); 
+                    proto.robotidList[cntrobotidList].y = (float)Convert.ToDouble(item["y"]); 
+                    proto.robotidList[cntrobotidList].yaw = (float)Convert.ToDouble(item["yaw"]); 
                     cntrobotidList++;
                 }
-            ByteBuffer readBuffer26 = new ByteBuffer();
-            struct0_26.Pack(readBuffer26);
-            return readBuffer26;
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientBaseRobotDevStatusSyncData)
         {
-             S1BattleProto2022ClientBaseRobotDevStatusSyncData struct0_27 = new S1BattleProto2022ClientBaseRobotDevStatusSyncData();
+             S1BattleProto2022ClientBaseRobotDevStatusSyncData proto = new S1BattleProto2022ClientBaseRobotDevStatusSyncData();
                 // BaseRobotDevStatusListLen comes from the script, not from the list filled below.
-                struct0_27.BaseRobotDevStatusListLen = (byte)Convert.ToDouble(body["BaseRobotDevStatusListLen"]); 
-                    LuaTable BaseRobotDevStatusList0_28 = (LuaTable)body["BaseRobotDevStatusList"];
+                proto.BaseRobotDevStatusListLen = (byte)Convert.ToDouble(body["BaseRobotDevStatusListLen"]); 
+                    LuaTable baseRobotDevStatusList = (LuaTable)body["BaseRobotDevStatusList"];
                 int cntBaseRobotDevStatusList = 0;
                 // Same add-then-index pattern as in 10056. The counter is advanced only after the
                 // last member of the entry is set.
-                foreach (LuaTable idx in BaseRobotDevStatusList0_28.Values)
+                foreach (LuaTable item in baseRobotDevStatusList.Values)
                 {
-                    struct0_27.BaseRobotDevStatusList.Add(new S1BattleProto2022ClientBaseRobotDevStatus());
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].ShellStatus = (byte)Convert.ToDouble(idx["ShellStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].Online = (byte)Convert.ToDouble(idx["Online"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].DartTargetPosition = (short)Convert.ToDouble(idx["DartTargetPosition"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].DartTargetIsInplace = (byte)Convert.ToDouble(idx["DartTargetIsInplace"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellOneSensorStatus = (byte)Convert.ToDouble(idx["BaseShellOneSensorStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellTwoSensorStatus = (byte)Convert.ToDouble(idx["BaseShellTwoSensorStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellThreeSensorStatus = (byte)Convert.ToDouble(idx["BaseShellThreeSensorStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartboardSensorStatus = (byte)Convert.ToDouble(idx["BaseDartboardSensorStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoOneBlockStatus = (byte)Convert.ToDouble(idx["BaseShellMotoOneBlockStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoOneOnlineStatus = (byte)Convert.ToDouble(idx["BaseShellMotoOneOnlineStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoTwoBlockStatus = (byte)Convert.ToDouble(idx["BaseShellMotoTwoBlockStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoTwoOnlineStatus = (byte)Convert.ToDouble(idx["BaseShellMotoTwoOnlineStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoThreeBlockStatus = (byte)Convert.ToDouble(idx["BaseShellMotoThreeBlockStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoThreeOnlineStatus = (byte)Convert.ToDouble(idx["BaseShellMotoThreeOnlineStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartboardMotoBlockStatus = (byte)Convert.ToDouble(idx["BaseDartboardMotoBlockStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartboardMotoOnlineStatus = (byte)Convert.ToDouble(idx["BaseDartboardMotoOnlineStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellSelfcheckStatus = (byte)Convert.ToDouble(idx["BaseShellSelfcheckStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartboardSelfcheckStatus = (byte)Convert.ToDouble(idx["BaseDartboardSelfcheckStatus"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellCloseTimeout = (byte)Convert.ToDouble(idx["BaseShellCloseTimeout"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartboardMoveTimeout = (byte)Convert.ToDouble(idx["BaseDartboardMoveTimeout"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellOpenTimeout = (byte)Convert.ToDouble(idx["BaseShellOpenTimeout"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].DartBoardIROnline = (byte)Convert.ToDouble(idx["DartBoardIROnline"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].DartBoard_BrokenErr = (byte)Convert.ToDouble(idx["DartBoard_BrokenErr"]); 
+                    proto.BaseRobotDevStatusList.Add(new S1BattleProto2022ClientBaseRobotDevStatus());
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].ShellStatus = (byte)Convert.ToDouble(item["ShellStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].Online = (byte)Convert.ToDouble(item["Online"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].DartTargetPosition = (short)Convert.ToDouble(item["DartTargetPosition"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].DartTargetIsInplace = (byte)Convert.ToDouble(item["DartTargetIsInplace"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellOneSensorStatus = (byte)Convert.ToDouble(item["BaseShellOneSensorStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellTwoSensorStatus = (byte)Convert.ToDouble(item["BaseShellTwoSensorStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellThreeSensorStatus = (byte)Convert.ToDouble(item["BaseShellThreeSensorStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartboardSensorStatus = (byte)Convert.ToDouble(item["BaseDartboardSensorStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoOneBlockStatus = (byte)Convert.ToDouble(item["BaseShellMotoOneBlockStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoOneOnlineStatus = (byte)Convert.ToDouble(item["BaseShellMotoOneOnlineStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoTwoBlockStatus = (byte)Convert.ToDouble(item["BaseShellMotoTwoBlockStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoTwoOnlineStatus = (byte)Convert.ToDouble(item["BaseShellMotoTwoOnlineStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoThreeBlockStatus = (byte)Convert.ToDouble(item["BaseShellMotoThreeBlockStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoThreeOnlineStatus = (byte)Convert.ToDouble(item["BaseShellMotoThreeOnlineStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartboardMotoBlockStatus = (byte)Convert.ToDouble(item["BaseDartboardMotoBlockStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartboardMotoOnlineStatus = (byte)Convert.ToDouble(item["BaseDartboardMotoOnlineStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellSelfcheckStatus = (byte)Convert.ToDouble(item["BaseShellSelfcheckStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartboardSelfcheckStatus = (byte)Convert.ToDouble(item["BaseDartboardSelfcheckStatus"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellCloseTimeout = (byte)Convert.ToDouble(item["BaseShellCloseTimeout"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartboardMoveTimeout = (byte)Convert.ToDouble(item["BaseDartboardMoveTimeout"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellOpenTimeout = (byte)Convert.ToDouble(item["BaseShellOpenTimeout"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].DartBoardIROnline = (byte)Convert.ToDouble(item["DartBoardIROnline"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].DartBoard_BrokenErr = (byte)Convert.ToDouble(item["DartBoard_BrokenErr"]); 
                     // IRledStatusLeft and IRledStatusRight are uint. Any value from 0 to
                     // 4294967295 fits in a double exactly, so each passes through unchanged.
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].IRledStatusLeft = (uint)Convert.ToDouble(idx["IRledStatusLeft"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].IRledStatusRight = (uint)Convert.ToDouble(idx["IRledStatusRight"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoOneOverHeat = (byte)Convert.ToDouble(idx["BaseShellMotoOneOverHeat"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoTwoOverHeat = (byte)Convert.ToDouble(idx["BaseShellMotoTwoOverHeat"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoThreeOverHeat = (byte)Convert.ToDouble(idx["BaseShellMotoThreeOverHeat"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartBoardMotoOverHeat = (byte)Convert.ToDouble(idx["BaseDartBoardMotoOverHeat"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoOneOverCurrent = (byte)Convert.ToDouble(idx["BaseShellMotoOneOverCurrent"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoTwoOverCurrent = (byte)Convert.ToDouble(idx["BaseShellMotoTwoOverCurrent"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoThreeOverCurrent = (byte)Convert.ToDouble(idx["BaseShellMotoThreeOverCurrent"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartBoardMotoOverCurrent = (byte)Convert.ToDouble(idx["BaseDartBoardMotoOverCurrent"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoOneOverSpeed = (byte)Convert.ToDouble(idx["BaseShellMotoOneOverSpeed"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoTwoOverSpeed = (byte)Convert.ToDouble(idx["BaseShellMotoTwoOverSpeed"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoThreeOverSpeed = (byte)Convert.ToDouble(idx["BaseShellMotoThreeOverSpeed"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartBoardMotoOverSpeed = (byte)Convert.ToDouble(idx["BaseDartBoardMotoOverSpeed"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].DartboardServoError = (byte)Convert.ToDouble(idx["DartboardServoError"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].NtpTimeStampError = (byte)Convert.ToDouble(idx["NtpTimeStampError"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].LedCurrentError = (byte)Convert.ToDouble(idx["LedCurrentError"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].DartboardServoErrorcode = (ushort)Convert.ToDouble(idx["DartboardServoErrorcode"]); 
-                    struct0_27.BaseRobotDevStatusList[cntBaseRobotDevStatusList].HeartBeatLossRateError = (byte)Convert.ToDouble(idx["HeartBeatLossRateError"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].IRledStatusLeft = (uint)Convert.ToDouble(item["IRledStatusLeft"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].IRledStatusRight = (uint)Convert.ToDouble(item["IRledStatusRight"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoOneOverHeat = (byte)Convert.ToDouble(item["BaseShellMotoOneOverHeat"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoTwoOverHeat = (byte)Convert.ToDouble(item["BaseShellMotoTwoOverHeat"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoThreeOverHeat = (byte)Convert.ToDouble(item["BaseShellMotoThreeOverHeat"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartBoardMotoOverHeat = (byte)Convert.ToDouble(item["BaseDartBoardMotoOverHeat"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoOneOverCurrent = (byte)Convert.ToDouble(item["BaseShellMotoOneOverCurrent"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoTwoOverCurrent = (byte)Convert.ToDouble(item["BaseShellMotoTwoOverCurrent"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoThreeOverCurrent = (byte)Convert.ToDouble(item["BaseShellMotoThreeOverCurrent"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartBoardMotoOverCurrent = (byte)Convert.ToDouble(item["BaseDartBoardMotoOverCurrent"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoOneOverSpeed = (byte)Convert.ToDouble(item["BaseShellMotoOneOverSpeed"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoTwoOverSpeed = (byte)Convert.ToDouble(item["BaseShellMotoTwoOverSpeed"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseShellMotoThreeOverSpeed = (byte)Convert.ToDouble(item["BaseShellMotoThreeOverSpeed"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].BaseDartBoardMotoOverSpeed = (byte)Convert.ToDouble(item["BaseDartBoardMotoOverSpeed"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].DartboardServoError = (byte)Convert.ToDouble(item["DartboardServoError"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].NtpTimeStampError = (byte)Convert.ToDouble(item["NtpTimeStampError"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].LedCurrentError = (byte)Convert.ToDouble(item["LedCurrentError"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].DartboardServoErrorcode = (ushort)Convert.ToDouble(item["DartboardServoErrorcode"]); 
+                    proto.BaseRobotDevStatusList[cntBaseRobotDevStatusList].HeartBeatLossRateError = (byte)Convert.ToDouble(item["HeartBeatLossRateError"]); 
                     cntBaseRobotDevStatusList++;
                 }
-            ByteBuffer readBuffer27 = new ByteBuffer();
-            struct0_27.Pack(readBuffer27);
-            return readBuffer27;
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022GripperStateNotify)
         {
-             S1BattleProto2022GripperStateNotify struct0_28 = new S1BattleProto2022GripperStateNotify();
-                struct0_28.IsConnect = (byte)Convert.ToDouble(body["IsConnect"]); 
+             S1BattleProto2022GripperStateNotify proto = new S1BattleProto2022GripperStateNotify();
+                proto.IsConnect = (byte)Convert.ToDouble(body["IsConnect"]); 
                 // Each of the three length members is set from the script next to its list, not
                 // counted from it.
-                struct0_28.IsHasMineralsListLen = (byte)Convert.ToDouble(body["IsHasMineralsListLen"]); 
-                    LuaTable IsHasMineralsList0_29 = (LuaTable)body["IsHasMineralsList"];
+                proto.IsHasMineralsListLen = (byte)Convert.ToDouble(body["IsHasMineralsListLen"]); 
+                    LuaTable isHasMineralsList = (LuaTable)body["IsHasMineralsList"];
                 // Appended in Values enumeration order. A missing list is null and throws at
                 // .Values.
-                foreach (object idx in IsHasMineralsList0_29.Values)
+                foreach (object item in isHasMineralsList.Values)
                 {
-                    struct0_28.IsHasMineralsList.Add((byte)Convert.ToDouble(idx));
+                    proto.IsHasMineralsList.Add((byte)Convert.ToDouble(item));
                 }
-                struct0_28.ErrorsListLen = (byte)Convert.ToDouble(body["ErrorsListLen"]); 
-                    LuaTable ErrorsList0_30 = (LuaTable)body["ErrorsList"];
-                foreach (object idx in ErrorsList0_30.Values)
+                proto.ErrorsListLen = (byte)Convert.ToDouble(body["ErrorsListLen"]); 
+                    LuaTable errorsList = (LuaTable)body["ErrorsList"];
+                foreach (object item in errorsList.Values)
                 {
-                    struct0_28.ErrorsList.Add((byte)Convert.ToDouble(idx));
+                    proto.ErrorsList.Add((byte)Convert.ToDouble(item));
                 }
-                struct0_28.GrippersStatesListLen = (byte)Convert.ToDouble(body["GrippersStatesListLen"]); 
-                    LuaTable GripperStates0_31 = (LuaTable)body["GripperStates"];
-                foreach (object idx in GripperStates0_31.Values)
+                proto.GrippersStatesListLen = (byte)Convert.ToDouble(body["GrippersStatesListLen"]); 
+                    LuaTable gripperStates = (LuaTable)body["GripperStates"];
+                foreach (object item in gripperStates.Values)
                 {
-                    struct0_28.GripperStates.Add((byte)Convert.ToDouble(idx));
+                    proto.GripperStates.Add((byte)Convert.ToDouble(item));
                 }
-            ByteBuffer readBuffer28 = new ByteBuffer();
-            struct0_28.Pack(readBuffer28);
-            return readBuffer28;
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientMineralInfoSync)
         {
-             S1BattleProto2022ClientMineralInfoSync struct0_29 = new S1BattleProto2022ClientMineralInfoSync();
-                struct0_29.IsRedConnect = (byte)Convert.ToDouble(body["IsRedConnect"]); 
-                struct0_29.IsBlueConnect = (byte)Convert.ToDouble(body["IsBlueConnect"]); 
-                struct0_29.RedGoldCount = (byte)Convert.ToDouble(body["RedGoldCount"]); 
-                struct0_29.RedSilverCount = (byte)Convert.ToDouble(body["RedSilverCount"]); 
-                struct0_29.BlueGoldCount = (byte)Convert.ToDouble(body["BlueGoldCount"]); 
-                struct0_29.BlueSilverCount = (byte)Convert.ToDouble(body["BlueSilverCount"]); 
+             S1BattleProto2022ClientMineralInfoSync proto = new S1BattleProto2022ClientMineralInfoSync();
+                proto.IsRedConnect = (byte)Convert.ToDouble(body["IsRedConnect"]); 
+                proto.IsBlueConnect = (byte)Convert.ToDouble(body["IsBlueConnect"]); 
+                proto.RedGoldCount = (byte)Convert.ToDouble(body["RedGoldCount"]); 
+                proto.RedSilverCount = (byte)Convert.ToDouble(body["RedSilverCount"]); 
+                proto.BlueGoldCount = (byte)Convert.ToDouble(body["BlueGoldCount"]); 
+                proto.BlueSilverCount = (byte)Convert.ToDouble(body["BlueSilverCount"]); 
                 // Both infrared length members come from the script and are not checked against
                 // RedInfraredState or BlueInfraredState.
-                struct0_29.RedInfraredStateListLen = (byte)Convert.ToDouble(body["RedInfraredStateListLen"]); 
-                struct0_29.BlueInfraredStateListLen = (byte)Convert.ToDouble(body["BlueInfraredStateListLen"]); 
-                    LuaTable RedInfraredState0_32 = (LuaTable)body["RedInfraredState"];
-                foreach (object idx in RedInfraredState0_32.Values)
+                proto.RedInfraredStateListLen = (byte)Convert.ToDouble(body["RedInfraredStateListLen"]); 
+                proto.BlueInfraredStateListLen = (byte)Convert.ToDouble(body["BlueInfraredStateListLen"]); 
+                    LuaTable redInfraredState = (LuaTable)body["RedInfraredState"];
+                foreach (object item in redInfraredState.Values)
                 {
-                    struct0_29.RedInfraredState.Add((byte)Convert.ToDouble(idx));
+                    proto.RedInfraredState.Add((byte)Convert.ToDouble(item));
                 }
-                    LuaTable BlueInfraredState0_33 = (LuaTable)body["BlueInfraredState"];
-                foreach (object idx in BlueInfraredState0_33.Values)
+                    LuaTable blueInfraredState = (LuaTable)body["BlueInfraredState"];
+                foreach (object item in blueInfraredState.Values)
                 {
-                    struct0_29.BlueInfraredState.Add((byte)Convert.ToDouble(idx));
+                    proto.BlueInfraredState.Add((byte)Convert.ToDouble(item));
                 }
-            ByteBuffer readBuffer29 = new ByteBuffer();
-            struct0_29.Pack(readBuffer29);
-            return readBuffer29;
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientFlycatStatusSync)
         {
-             S1BattleProto2022ClientFlycatStatusSync struct0_30 = new S1BattleProto2022ClientFlycatStatusSync();
-                struct0_30.team_id = (byte)Convert.ToDouble(body["team_id"]); 
-                struct0_30.online = (byte)Convert.ToDouble(body["online"]); 
-                struct0_30.sys_state = (byte)Convert.ToDouble(body["sys_state"]); 
-                struct0_30.ctrl_state = (byte)Convert.ToDouble(body["ctrl_state"]); 
-                struct0_30.work_state = (byte)Convert.ToDouble(body["work_state"]); 
-                struct0_30.battery = (byte)Convert.ToDouble(body["battery"]); 
-                struct0_30.motor_one_online_error = (byte)Convert.ToDouble(body["motor_one_online_error"]); 
-                struct0_30.motor_two_online_error = (byte)Convert.ToDouble(body["motor_two_online_error"]); 
-                struct0_30.motor_one_overheat_error = (byte)Convert.ToDouble(body["motor_one_overheat_error"]); 
-                struct0_30.motor_two_overheat_error = (byte)Convert.ToDouble(body["motor_two_overheat_error"]); 
-                struct0_30.low_battery_warning = (byte)Convert.ToDouble(body["low_battery_warning"]); 
-                struct0_30.low_battery_warning_threshold = (byte)Convert.ToDouble(body["low_battery_warning_threshold"]); 
-                struct0_30.battery_renew_threshold = (byte)Convert.ToDouble(body["battery_renew_threshold"]); 
-            ByteBuffer readBuffer30 = new ByteBuffer();
-            struct0_30.Pack(readBuffer30);
-            return readBuffer30;
+             S1BattleProto2022ClientFlycatStatusSync proto = new S1BattleProto2022ClientFlycatStatusSync();
+                proto.team_id = (byte)Convert.ToDouble(body["team_id"]); 
+                proto.online = (byte)Convert.ToDouble(body["online"]); 
+                proto.sys_state = (byte)Convert.ToDouble(body["sys_state"]); 
+                proto.ctrl_state = (byte)Convert.ToDouble(body["ctrl_state"]); 
+                proto.work_state = (byte)Convert.ToDouble(body["work_state"]); 
+                proto.battery = (byte)Convert.ToDouble(body["battery"]); 
+                proto.motor_one_online_error = (byte)Convert.ToDouble(body["motor_one_online_error"]); 
+                proto.motor_two_online_error = (byte)Convert.ToDouble(body["motor_two_online_error"]); 
+                proto.motor_one_overheat_error = (byte)Convert.ToDouble(body["motor_one_overheat_error"]); 
+                proto.motor_two_overheat_error = (byte)Convert.ToDouble(body["motor_two_overheat_error"]); 
+                proto.low_battery_warning = (byte)Convert.ToDouble(body["low_battery_warning"]); 
+                proto.low_battery_warning_threshold = (byte)Convert.ToDouble(body["low_battery_warning_threshold"]); 
+                proto.battery_renew_threshold = (byte)Convert.ToDouble(body["battery_renew_threshold"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientOutpostDeviceStatusSync)
         {
-             S1BattleProto2022ClientOutpostDeviceStatusSync struct0_31 = new S1BattleProto2022ClientOutpostDeviceStatusSync();
-                struct0_31.robot_id = (byte)Convert.ToDouble(body["robot_id"]); 
-                struct0_31.online = (byte)Convert.ToDouble(body["online"]); 
-                struct0_31.status_code = (byte)Convert.ToDouble(body["status_code"]); 
+             S1BattleProto2022ClientOutpostDeviceStatusSync proto = new S1BattleProto2022ClientOutpostDeviceStatusSync();
+                proto.robot_id = (byte)Convert.ToDouble(body["robot_id"]); 
+                proto.online = (byte)Convert.ToDouble(body["online"]); 
+                proto.status_code = (byte)Convert.ToDouble(body["status_code"]); 
                 // cur_temperature is an int member, so negative readings pass; -3.6 becomes -3.
-                struct0_31.cur_temperature = (int)Convert.ToDouble(body["cur_temperature"]); 
-                struct0_31.temperature_warning = (byte)Convert.ToDouble(body["temperature_warning"]); 
+                proto.cur_temperature = (int)Convert.ToDouble(body["cur_temperature"]); 
+                proto.temperature_warning = (byte)Convert.ToDouble(body["temperature_warning"]); 
                 // spin_speed_ratio is a float narrowed from double and keeps about seven
                 // significant digits.
-                struct0_31.spin_speed_ratio = (float)Convert.ToDouble(body["spin_speed_ratio"]); 
-                struct0_31.dart_board_ir_online = (byte)Convert.ToDouble(body["dart_board_ir_online"]); 
-                struct0_31.motor_speedover_warning = (byte)Convert.ToDouble(body["motor_speedover_warning"]); 
-                struct0_31.dart_board_broken_err = (byte)Convert.ToDouble(body["dart_board_broken_err"]); 
-                struct0_31.irled_status_left = (uint)Convert.ToDouble(body["irled_status_left"]); 
-                struct0_31.irled_status_right = (uint)Convert.ToDouble(body["irled_status_right"]); 
-                struct0_31.is_magnet_on = (byte)Convert.ToDouble(body["is_magnet_on"]); 
-                struct0_31.action_timeout = (byte)Convert.ToDouble(body["action_timeout"]); 
-                struct0_31.motor_online = (byte)Convert.ToDouble(body["motor_online"]); 
-                struct0_31.motor_current_warning = (byte)Convert.ToDouble(body["motor_current_warning"]); 
-                struct0_31.heartbeat_error = (byte)Convert.ToDouble(body["heartbeat_error"]); 
-            ByteBuffer readBuffer31 = new ByteBuffer();
-            struct0_31.Pack(readBuffer31);
-            return readBuffer31;
+                proto.spin_speed_ratio = (float)Convert.ToDouble(body["spin_speed_ratio"]); 
+                proto.dart_board_ir_online = (byte)Convert.ToDouble(body["dart_board_ir_online"]); 
+                proto.motor_speedover_warning = (byte)Convert.ToDouble(body["motor_speedover_warning"]); 
+                proto.dart_board_broken_err = (byte)Convert.ToDouble(body["dart_board_broken_err"]); 
+                proto.irled_status_left = (uint)Convert.ToDouble(body["irled_status_left"]); 
+                proto.irled_status_right = (uint)Convert.ToDouble(body["irled_status_right"]); 
+                proto.is_magnet_on = (byte)Convert.ToDouble(body["is_magnet_on"]); 
+                proto.action_timeout = (byte)Convert.ToDouble(body["action_timeout"]); 
+                proto.motor_online = (byte)Convert.ToDouble(body["motor_online"]); 
+                proto.motor_current_warning = (byte)Convert.ToDouble(body["motor_current_warning"]); 
+                proto.heartbeat_error = (byte)Convert.ToDouble(body["heartbeat_error"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientSupplySync)
         {
-             S1BattleProto2022ClientSupplySync struct0_32 = new S1BattleProto2022ClientSupplySync();
-                struct0_32.SupplyId = (int)Convert.ToDouble(body["SupplyId"]); 
-                struct0_32.Connect = (int)Convert.ToDouble(body["Connect"]); 
-                struct0_32.State = (int)Convert.ToDouble(body["State"]); 
-                struct0_32.UsableBullets = (int)Convert.ToDouble(body["UsableBullets"]); 
-                struct0_32.UsedBullets = (int)Convert.ToDouble(body["UsedBullets"]); 
-                struct0_32.ReadyBox = (int)Convert.ToDouble(body["ReadyBox"]); 
-                struct0_32.FreedBox = (int)Convert.ToDouble(body["FreedBox"]); 
-                struct0_32.Timespan = (float)Convert.ToDouble(body["Timespan"]); 
-                struct0_32.NextaddBullets = (int)Convert.ToDouble(body["NextaddBullets"]); 
-                struct0_32.MakerRobotid = (int)Convert.ToDouble(body["MakerRobotid"]); 
-                struct0_32.MakeBullets = (int)Convert.ToDouble(body["MakeBullets"]); 
+             S1BattleProto2022ClientSupplySync proto = new S1BattleProto2022ClientSupplySync();
+                proto.SupplyId = (int)Convert.ToDouble(body["SupplyId"]); 
+                proto.Connect = (int)Convert.ToDouble(body["Connect"]); 
+                proto.State = (int)Convert.ToDouble(body["State"]); 
+                proto.UsableBullets = (int)Convert.ToDouble(body["UsableBullets"]); 
+                proto.UsedBullets = (int)Convert.ToDouble(body["UsedBullets"]); 
+                proto.ReadyBox = (int)Convert.ToDouble(body["ReadyBox"]); 
+                proto.FreedBox = (int)Convert.ToDouble(body["FreedBox"]); 
+                proto.Timespan = (float)Convert.ToDouble(body["Timespan"]); 
+                proto.NextaddBullets = (int)Convert.ToDouble(body["NextaddBullets"]); 
+                proto.MakerRobotid = (int)Convert.ToDouble(body["MakerRobotid"]); 
+                proto.MakeBullets = (int)Convert.ToDouble(body["MakeBullets"]); 
                 // ErrorCodeArrListLen and RfidRobotIdListLen are taken from the script, not
                 // counted from the lists filled below.
-                struct0_32.ErrorCodeArrListLen = (int)Convert.ToDouble(body["ErrorCodeArrListLen"]); 
-                struct0_32.RfidRobotIdListLen = (int)Convert.ToDouble(body["RfidRobotIdListLen"]); 
-                    LuaTable ErrorCodeArrList0_33 = (LuaTable)body["ErrorCodeArrList"];
+                proto.ErrorCodeArrListLen = (int)Convert.ToDouble(body["ErrorCodeArrListLen"]); 
+                proto.RfidRobotIdListLen = (int)Convert.ToDouble(body["RfidRobotIdListLen"]); 
+                    LuaTable errorCodeArrList = (LuaTable)body["ErrorCodeArrList"];
                 // Entries are int, so any whole Lua number within the int range arrives exactly.
-                foreach (object idx in ErrorCodeArrList0_33.Values)
+                foreach (object item in errorCodeArrList.Values)
                 {
-                    struct0_32.ErrorCodeArrList.Add((int)Convert.ToDouble(idx));
+                    proto.ErrorCodeArrList.Add((int)Convert.ToDouble(item));
                 }
-                    LuaTable RfidRobotIdList0_34 = (LuaTable)body["RfidRobotIdList"];
-                foreach (object idx in RfidRobotIdList0_34.Values)
+                    LuaTable rfidRobotIdList = (LuaTable)body["RfidRobotIdList"];
+                foreach (object item in rfidRobotIdList.Values)
                 {
-                    struct0_32.RfidRobotIdList.Add((int)Convert.ToDouble(idx));
+                    proto.RfidRobotIdList.Add((int)Convert.ToDouble(item));
                 }
-            ByteBuffer readBuffer32 = new ByteBuffer();
-            struct0_32.Pack(readBuffer32);
-            return readBuffer32;
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022SiloDevStatusSyncData)
         {
-             S1BattleProto2022SiloDevStatusSyncData struct0_33 = new S1BattleProto2022SiloDevStatusSyncData();
+             S1BattleProto2022SiloDevStatusSyncData proto = new S1BattleProto2022SiloDevStatusSyncData();
                 // SiloDevStatusSyncDataListLen comes from the script, separately from
                 // SiloDevStatusDataList.
-                struct0_33.SiloDevStatusSyncDataListLen = (int)Convert.ToDouble(body["SiloDevStatusSyncDataListLen"]); 
-                    LuaTable SiloDevStatusDataList0_35 = (LuaTable)body["SiloDevStatusDataList"];
+                proto.SiloDevStatusSyncDataListLen = (int)Convert.ToDouble(body["SiloDevStatusSyncDataListLen"]); 
+                    LuaTable siloDevStatusDataList = (LuaTable)body["SiloDevStatusDataList"];
                 int cntSiloDevStatusDataList = 0;
                 // Each value must be a table. The counter stays aligned with the element just
                 // added until the end of the pass.
-                foreach (LuaTable idx in SiloDevStatusDataList0_35.Values)
+                foreach (LuaTable item in siloDevStatusDataList.Values)
                 {
-                    struct0_33.SiloDevStatusDataList.Add(new S1BattleProto2022SiloDevStatus());
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].Online = (byte)Convert.ToDouble(idx["Online"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].DoorStatus = (byte)Convert.ToDouble(idx["DoorStatus"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].FloorStatus = (byte)Convert.ToDouble(idx["FloorStatus"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].Speed = (ushort)Convert.ToDouble(idx["Speed"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].Angle = (ushort)Convert.ToDouble(idx["Angle"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].Target = (byte)Convert.ToDouble(idx["Target"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].CountdownTime = (float)Convert.ToDouble(idx["CountdownTime"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ShootCheckCountdownTime = (float)Convert.ToDouble(idx["ShootCheckCountdownTime"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].OpenedTimeCount = (int)Convert.ToDouble(idx["OpenedTimeCount"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].IsDetectionWindows = (byte)Convert.ToDouble(idx["IsDetectionWindows"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].MissileCount = (int)Convert.ToDouble(idx["MissileCount"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].IsCanOpen = (byte)Convert.ToDouble(idx["IsCanOpen"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].SiloCooldown = (float)Convert.ToDouble(idx["SiloCooldown"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].SiloErrorCode = (byte)Convert.ToDouble(idx["SiloErrorCode"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].MissileHitCount = (byte)Convert.ToDouble(idx["MissileHitCount"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorGateSensorUp = (byte)Convert.ToDouble(idx["ErrorGateSensorUp"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorGateSensorDown = (byte)Convert.ToDouble(idx["ErrorGateSensorDown"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorBaseBoardSensor = (byte)Convert.ToDouble(idx["ErrorBaseBoardSensor"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorGateSensorBoth = (byte)Convert.ToDouble(idx["ErrorGateSensorBoth"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorMotorBroken = (byte)Convert.ToDouble(idx["ErrorMotorBroken"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorBrakeConstNo = (byte)Convert.ToDouble(idx["ErrorBrakeConstNo"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorBrakeConstYes = (byte)Convert.ToDouble(idx["ErrorBrakeConstYes"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorFacingObstacle = (byte)Convert.ToDouble(idx["ErrorFacingObstacle"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorEmergencyStop = (byte)Convert.ToDouble(idx["ErrorEmergencyStop"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorMotorOverHeat = (byte)Convert.ToDouble(idx["ErrorMotorOverHeat"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorCloseOverTime = (byte)Convert.ToDouble(idx["ErrorCloseOverTime"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorOpenOverTime = (byte)Convert.ToDouble(idx["ErrorOpenOverTime"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].NextOpenCoolDown = (byte)Convert.ToDouble(idx["NextOpenCoolDown"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].OptionalHitTargets = (byte)Convert.ToDouble(idx["OptionalHitTargets"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].CamerasOflineError = (byte)Convert.ToDouble(idx["CamerasOflineError"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].CamerasMarkError = (byte)Convert.ToDouble(idx["CamerasMarkError"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].CamerasWorkError = (byte)Convert.ToDouble(idx["CamerasWorkError"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].CamerasOverHeatError = (byte)Convert.ToDouble(idx["CamerasOverHeatError"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].CamersaNoFrameError = (byte)Convert.ToDouble(idx["CamersaNoFrameError"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].CamerasFrameRateError = (byte)Convert.ToDouble(idx["CamerasFrameRateError"]); 
-                    struct0_33.SiloDevStatusDataList[cntSiloDevStatusDataList].CamerasTimeStamError = (byte)Convert.ToDouble(idx["CamerasTimeStamError"]); 
+                    proto.SiloDevStatusDataList.Add(new S1BattleProto2022SiloDevStatus());
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].Online = (byte)Convert.ToDouble(item["Online"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].DoorStatus = (byte)Convert.ToDouble(item["DoorStatus"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].FloorStatus = (byte)Convert.ToDouble(item["FloorStatus"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].Speed = (ushort)Convert.ToDouble(item["Speed"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].Angle = (ushort)Convert.ToDouble(item["Angle"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].Target = (byte)Convert.ToDouble(item["Target"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].CountdownTime = (float)Convert.ToDouble(item["CountdownTime"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ShootCheckCountdownTime = (float)Convert.ToDouble(item["ShootCheckCountdownTime"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].OpenedTimeCount = (int)Convert.ToDouble(item["OpenedTimeCount"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].IsDetectionWindows = (byte)Convert.ToDouble(item["IsDetectionWindows"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].MissileCount = (int)Convert.ToDouble(item["MissileCount"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].IsCanOpen = (byte)Convert.ToDouble(item["IsCanOpen"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].SiloCooldown = (float)Convert.ToDouble(item["SiloCooldown"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].SiloErrorCode = (byte)Convert.ToDouble(item["SiloErrorCode"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].MissileHitCount = (byte)Convert.ToDouble(item["MissileHitCount"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorGateSensorUp = (byte)Convert.ToDouble(item["ErrorGateSensorUp"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorGateSensorDown = (byte)Convert.ToDouble(item["ErrorGateSensorDown"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorBaseBoardSensor = (byte)Convert.ToDouble(item["ErrorBaseBoardSensor"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorGateSensorBoth = (byte)Convert.ToDouble(item["ErrorGateSensorBoth"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorMotorBroken = (byte)Convert.ToDouble(item["ErrorMotorBroken"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorBrakeConstNo = (byte)Convert.ToDouble(item["ErrorBrakeConstNo"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorBrakeConstYes = (byte)Convert.ToDouble(item["ErrorBrakeConstYes"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorFacingObstacle = (byte)Convert.ToDouble(item["ErrorFacingObstacle"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorEmergencyStop = (byte)Convert.ToDouble(item["ErrorEmergencyStop"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorMotorOverHeat = (byte)Convert.ToDouble(item["ErrorMotorOverHeat"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorCloseOverTime = (byte)Convert.ToDouble(item["ErrorCloseOverTime"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].ErrorOpenOverTime = (byte)Convert.ToDouble(item["ErrorOpenOverTime"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].NextOpenCoolDown = (byte)Convert.ToDouble(item["NextOpenCoolDown"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].OptionalHitTargets = (byte)Convert.ToDouble(item["OptionalHitTargets"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].CamerasOflineError = (byte)Convert.ToDouble(item["CamerasOflineError"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].CamerasMarkError = (byte)Convert.ToDouble(item["CamerasMarkError"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].CamerasWorkError = (byte)Convert.ToDouble(item["CamerasWorkError"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].CamerasOverHeatError = (byte)Convert.ToDouble(item["CamerasOverHeatError"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].CamersaNoFrameError = (byte)Convert.ToDouble(item["CamersaNoFrameError"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].CamerasFrameRateError = (byte)Convert.ToDouble(item["CamerasFrameRateError"]); 
+                    proto.SiloDevStatusDataList[cntSiloDevStatusDataList].CamerasTimeStamError = (byte)Convert.ToDouble(item["CamerasTimeStamError"]); 
                     cntSiloDevStatusDataList++;
                 }
-            ByteBuffer readBuffer33 = new ByteBuffer();
-            struct0_33.Pack(readBuffer33);
-            return readBuffer33;
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientsServerBaseSync)
         {
-             S1BattleProto2022ClientsServerBaseSync struct0_34 = new S1BattleProto2022ClientsServerBaseSync();
+             S1BattleProto2022ClientsServerBaseSync proto = new S1BattleProto2022ClientsServerBaseSync();
                 // RobotsSyncDatasLen comes from the script; it is not the count of
                 // RobotsBaseSyncData entries.
-                struct0_34.RobotsSyncDatasLen = (int)Convert.ToDouble(body["RobotsSyncDatasLen"]); 
-                    LuaTable RobotsBaseSyncData0_36 = (LuaTable)body["RobotsBaseSyncData"];
+                proto.RobotsSyncDatasLen = (int)Convert.ToDouble(body["RobotsSyncDatasLen"]); 
+                    LuaTable robotsBaseSyncData = (LuaTable)body["RobotsBaseSyncData"];
                 int cntRobotsBaseSyncData = 0;
                 // Same add-then-index pattern as in 10056.
-                foreach (LuaTable idx in RobotsBaseSyncData0_36.Values)
+                foreach (LuaTable item in robotsBaseSyncData.Values)
                 {
-                    struct0_34.RobotsBaseSyncData.Add(new S1BattleProto2022ClientRobotBaseDataSync());
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].UserId = (ushort)Convert.ToDouble(idx["UserId"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].Id = (byte)Convert.ToDouble(idx["Id"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].Type = (byte)Convert.ToDouble(idx["Type"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].Level = (byte)Convert.ToDouble(idx["Level"]); 
+                    proto.RobotsBaseSyncData.Add(new S1BattleProto2022ClientRobotBaseDataSync());
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].UserId = (ushort)Convert.ToDouble(item["UserId"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].Id = (byte)Convert.ToDouble(item["Id"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].Type = (byte)Convert.ToDouble(item["Type"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].Level = (byte)Convert.ToDouble(item["Level"]); 
                     // CpuId is uint, which fits in a double exactly, so it passes unchanged as
                     // long as the script sends it as a whole number.
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].CpuId = (uint)Convert.ToDouble(idx["CpuId"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixHp = (int)Convert.ToDouble(idx["FixHp"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixPower = (float)Convert.ToDouble(idx["FixPower"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixPowerBufferRecoverable = (float)Convert.ToDouble(idx["FixPowerBufferRecoverable"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixPowerBufferUnrecoverable = (float)Convert.ToDouble(idx["FixPowerBufferUnrecoverable"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallSpeed = (float)Convert.ToDouble(idx["FixSmallSpeed"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallFreq = (float)Convert.ToDouble(idx["FixSmallFreq"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallHeatEnergy = (float)Convert.ToDouble(idx["FixSmallHeatEnergy"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallHeatEnergyCoolRate = (float)Convert.ToDouble(idx["FixSmallHeatEnergyCoolRate"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallSpeed2 = (float)Convert.ToDouble(idx["FixSmallSpeed2"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallFreq2 = (float)Convert.ToDouble(idx["FixSmallFreq2"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallHeatEnergy2 = (float)Convert.ToDouble(idx["FixSmallHeatEnergy2"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallHeatEnergyCoolRate2 = (float)Convert.ToDouble(idx["FixSmallHeatEnergyCoolRate2"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixBigSpeed = (float)Convert.ToDouble(idx["FixBigSpeed"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixBigFreq = (float)Convert.ToDouble(idx["FixBigFreq"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixBigHeatEnergy = (float)Convert.ToDouble(idx["FixBigHeatEnergy"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixBigHeatEnergyCoolRate = (float)Convert.ToDouble(idx["FixBigHeatEnergyCoolRate"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].ExpOffer = (float)Convert.ToDouble(idx["ExpOffer"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].CurExpAddRate = (float)Convert.ToDouble(idx["CurExpAddRate"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].CurRebornCd = (int)Convert.ToDouble(idx["CurRebornCd"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixExpUpgradeNeed = (float)Convert.ToDouble(idx["FixExpUpgradeNeed"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixExpAddRate = (float)Convert.ToDouble(idx["FixExpAddRate"]); 
-                    struct0_34.RobotsBaseSyncData[cntRobotsBaseSyncData].FixRebornCd = (int)Convert.ToDouble(idx["FixRebornCd"]);
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].CpuId = (uint)Convert.ToDouble(item["CpuId"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixHp = (int)Convert.ToDouble(item["FixHp"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixPower = (float)Convert.ToDouble(item["FixPower"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixPowerBufferRecoverable = (float)Convert.ToDouble(item["FixPowerBufferRecoverable"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixPowerBufferUnrecoverable = (float)Convert.ToDouble(item["FixPowerBufferUnrecoverable"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallSpeed = (float)Convert.ToDouble(item["FixSmallSpeed"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallFreq = (float)Convert.ToDouble(item["FixSmallFreq"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallHeatEnergy = (float)Convert.ToDouble(item["FixSmallHeatEnergy"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallHeatEnergyCoolRate = (float)Convert.ToDouble(item["FixSmallHeatEnergyCoolRate"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallSpeed2 = (float)Convert.ToDouble(item["FixSmallSpeed2"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallFreq2 = (float)Convert.ToDouble(item["FixSmallFreq2"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallHeatEnergy2 = (float)Convert.ToDouble(item["FixSmallHeatEnergy2"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixSmallHeatEnergyCoolRate2 = (float)Convert.ToDouble(item["FixSmallHeatEnergyCoolRate2"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixBigSpeed = (float)Convert.ToDouble(item["FixBigSpeed"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixBigFreq = (float)Convert.ToDouble(item["FixBigFreq"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixBigHeatEnergy = (float)Convert.ToDouble(item["FixBigHeatEnergy"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixBigHeatEnergyCoolRate = (float)Convert.ToDouble(item["FixBigHeatEnergyCoolRate"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].ExpOffer = (float)Convert.ToDouble(item["ExpOffer"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].CurExpAddRate = (float)Convert.ToDouble(item["CurExpAddRate"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].CurRebornCd = (int)Convert.ToDouble(item["CurRebornCd"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixExpUpgradeNeed = (float)Convert.ToDouble(item["FixExpUpgradeNeed"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixExpAddRate = (float)Convert.ToDouble(item["FixExpAddRate"]); 
+                    proto.RobotsBaseSyncData[cntRobotsBaseSyncData].FixRebornCd = (int)Convert.ToDouble(item["FixRebornCd"]);
                     cntRobotsBaseSyncData++;
                 }
-            ByteBuffer readBuffer34 = new ByteBuffer();
-            struct0_34.Pack(readBuffer34);
-            return readBuffer34;
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientGuardInPatrolInfoSync)
         {
-             S1BattleProto2023ClientGuardInPatrolInfoSync struct0_35 = new S1BattleProto2023ClientGuardInPatrolInfoSync();
-                struct0_35.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
-                struct0_35.IsCurrentInPatrolArea = (byte)Convert.ToDouble(body["IsCurrentInPatrolArea"]); 
-                struct0_35.IsLeavePatrolAreaTimeout = (byte)Convert.ToDouble(body["IsLeavePatrolAreaTimeout"]); 
-                struct0_35.LeavePatrolAreaLeftTime = (float)Convert.ToDouble(body["LeavePatrolAreaLeftTime"]); 
-                struct0_35.IsCountDownActive = (byte)Convert.ToDouble(body["IsCountDownActive"]); 
-            ByteBuffer readBuffer35 = new ByteBuffer();
-            struct0_35.Pack(readBuffer35);
-            return readBuffer35;
+             S1BattleProto2023ClientGuardInPatrolInfoSync proto = new S1BattleProto2023ClientGuardInPatrolInfoSync();
+                proto.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
+                proto.IsCurrentInPatrolArea = (byte)Convert.ToDouble(body["IsCurrentInPatrolArea"]); 
+                proto.IsLeavePatrolAreaTimeout = (byte)Convert.ToDouble(body["IsLeavePatrolAreaTimeout"]); 
+                proto.LeavePatrolAreaLeftTime = (float)Convert.ToDouble(body["LeavePatrolAreaLeftTime"]); 
+                proto.IsCountDownActive = (byte)Convert.ToDouble(body["IsCountDownActive"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ExchangeProErrorInfoNotify)
         {
-             S1BattleProto2023ExchangeProErrorInfoNotify struct0_36 = new S1BattleProto2023ExchangeProErrorInfoNotify();
-                struct0_36.TeamId = (byte)Convert.ToDouble(body["TeamId"]); 
-                struct0_36.IsOnline = (byte)Convert.ToDouble(body["IsOnline"]); 
-                struct0_36.ArmErrorCode = (ushort)Convert.ToDouble(body["ArmErrorCode"]); 
-                struct0_36.RfidErrorCode = (byte)Convert.ToDouble(body["RfidErrorCode"]); 
-                struct0_36.RunningState = (byte)Convert.ToDouble(body["RunningState"]); 
-                struct0_36.Ir1State = (byte)Convert.ToDouble(body["Ir1State"]); 
-                struct0_36.Ir2State = (byte)Convert.ToDouble(body["Ir2State"]); 
-                struct0_36.Ir3State = (byte)Convert.ToDouble(body["Ir3State"]); 
-                struct0_36.IrErrorCode = (byte)Convert.ToDouble(body["IrErrorCode"]); 
+             S1BattleProto2023ExchangeProErrorInfoNotify proto = new S1BattleProto2023ExchangeProErrorInfoNotify();
+                proto.TeamId = (byte)Convert.ToDouble(body["TeamId"]); 
+                proto.IsOnline = (byte)Convert.ToDouble(body["IsOnline"]); 
+                proto.ArmErrorCode = (ushort)Convert.ToDouble(body["ArmErrorCode"]); 
+                proto.RfidErrorCode = (byte)Convert.ToDouble(body["RfidErrorCode"]); 
+                proto.RunningState = (byte)Convert.ToDouble(body["RunningState"]); 
+                proto.Ir1State = (byte)Convert.ToDouble(body["Ir1State"]); 
+                proto.Ir2State = (byte)Convert.ToDouble(body["Ir2State"]); 
+                proto.Ir3State = (byte)Convert.ToDouble(body["Ir3State"]); 
+                proto.IrErrorCode = (byte)Convert.ToDouble(body["IrErrorCode"]); 
                 // Temperature members are signed shorts and hold negative values from -32768 up.
                 // -12.9 becomes -12.
-                struct0_36.TempAlertVal = (short)Convert.ToDouble(body["TempAlertVal"]); 
-                struct0_36.TempRmMotorRoll = (short)Convert.ToDouble(body["TempRmMotorRoll"]); 
-                struct0_36.TempRmMotorPitch = (short)Convert.ToDouble(body["TempRmMotorPitch"]); 
-                struct0_36.TempRmMotorPush = (short)Convert.ToDouble(body["TempRmMotorPush"]); 
-                struct0_36.MotorRollState = (byte)Convert.ToDouble(body["MotorRollState"]); 
-                struct0_36.MotorPitchState = (byte)Convert.ToDouble(body["MotorPitchState"]); 
-                struct0_36.MotorPushState = (byte)Convert.ToDouble(body["MotorPushState"]); 
-                struct0_36.IsSoftwareEmergencyState = (byte)Convert.ToDouble(body["IsSoftwareEmergencyState"]); 
-                struct0_36.IsHardwareEmergencyState = (byte)Convert.ToDouble(body["IsHardwareEmergencyState"]); 
-            ByteBuffer readBuffer36 = new ByteBuffer();
-            struct0_36.Pack(readBuffer36);
-            return readBuffer36;
+                proto.TempAlertVal = (short)Convert.ToDouble(body["TempAlertVal"]); 
+                proto.TempRmMotorRoll = (short)Convert.ToDouble(body["TempRmMotorRoll"]); 
+                proto.TempRmMotorPitch = (short)Convert.ToDouble(body["TempRmMotorPitch"]); 
+                proto.TempRmMotorPush = (short)Convert.ToDouble(body["TempRmMotorPush"]); 
+                proto.MotorRollState = (byte)Convert.ToDouble(body["MotorRollState"]); 
+                proto.MotorPitchState = (byte)Convert.ToDouble(body["MotorPitchState"]); 
+                proto.MotorPushState = (byte)Convert.ToDouble(body["MotorPushState"]); 
+                proto.IsSoftwareEmergencyState = (byte)Convert.ToDouble(body["IsSoftwareEmergencyState"]); 
+                proto.IsHardwareEmergencyState = (byte)Convert.ToDouble(body["IsHardwareEmergencyState"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientHitRuneNotifySync)
         {
-             S1BattleProto2022ClientHitRuneNotifySync struct0_37 = new S1BattleProto2022ClientHitRuneNotifySync();
-                struct0_37.TeamId = (byte)Convert.ToDouble(body["TeamId"]); 
-                struct0_37.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
-                struct0_37.IsCanHit = (byte)Convert.ToDouble(body["IsCanHit"]); 
-                struct0_37.CurTarget = (byte)Convert.ToDouble(body["CurTarget"]); 
-                struct0_37.CurRingNumber = (byte)Convert.ToDouble(body["CurRingNumber"]); 
-            ByteBuffer readBuffer37 = new ByteBuffer();
-            struct0_37.Pack(readBuffer37);
-            return readBuffer37;
+             S1BattleProto2022ClientHitRuneNotifySync proto = new S1BattleProto2022ClientHitRuneNotifySync();
+                proto.TeamId = (byte)Convert.ToDouble(body["TeamId"]); 
+                proto.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
+                proto.IsCanHit = (byte)Convert.ToDouble(body["IsCanHit"]); 
+                proto.CurTarget = (byte)Convert.ToDouble(body["CurTarget"]); 
+                proto.CurRingNumber = (byte)Convert.ToDouble(body["CurRingNumber"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022EnergyStateChangeNotify)
         {
-             S1BattleProto2022EnergyStateChangeNotify struct0_38 = new S1BattleProto2022EnergyStateChangeNotify();
-                struct0_38.runeId = (byte)Convert.ToDouble(body["runeId"]); 
-                struct0_38.state = (byte)Convert.ToDouble(body["state"]); 
-                struct0_38.RingSum = (byte)Convert.ToDouble(body["RingSum"]); 
-                struct0_38.AtkBuffVal = (ushort)Convert.ToDouble(body["AtkBuffVal"]); 
-                struct0_38.DefBuffVal = (byte)Convert.ToDouble(body["DefBuffVal"]); 
-                struct0_38.BeforeState = (byte)Convert.ToDouble(body["BeforeState"]); 
-                struct0_38.BaseDefBuffVal = (byte)Convert.ToDouble(body["BaseDefBuffVal"]); 
-                struct0_38.OutpostDefBuffVal = (byte)Convert.ToDouble(body["OutpostDefBuffVal"]); 
-                struct0_38.coolBuffVal = (ushort)Convert.ToDouble(body["coolBuffVal"]); 
-                struct0_38.averageRing = (float)Convert.ToDouble(body["averageRing"]); 
-                struct0_38.hitArmorCnt = (byte)Convert.ToDouble(body["hitArmorCnt"]); 
-                struct0_38.buffDuration = (byte)Convert.ToDouble(body["buffDuration"]); 
-            ByteBuffer readBuffer38 = new ByteBuffer();
-            struct0_38.Pack(readBuffer38);
-            return readBuffer38;
+             S1BattleProto2022EnergyStateChangeNotify proto = new S1BattleProto2022EnergyStateChangeNotify();
+                proto.runeId = (byte)Convert.ToDouble(body["runeId"]); 
+                proto.state = (byte)Convert.ToDouble(body["state"]); 
+                proto.RingSum = (byte)Convert.ToDouble(body["RingSum"]); 
+                proto.AtkBuffVal = (ushort)Convert.ToDouble(body["AtkBuffVal"]); 
+                proto.DefBuffVal = (byte)Convert.ToDouble(body["DefBuffVal"]); 
+                proto.BeforeState = (byte)Convert.ToDouble(body["BeforeState"]); 
+                proto.BaseDefBuffVal = (byte)Convert.ToDouble(body["BaseDefBuffVal"]); 
+                proto.OutpostDefBuffVal = (byte)Convert.ToDouble(body["OutpostDefBuffVal"]); 
+                proto.coolBuffVal = (ushort)Convert.ToDouble(body["coolBuffVal"]); 
+                proto.averageRing = (float)Convert.ToDouble(body["averageRing"]); 
+                proto.hitArmorCnt = (byte)Convert.ToDouble(body["hitArmorCnt"]); 
+                proto.buffDuration = (byte)Convert.ToDouble(body["buffDuration"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022EnergyStateSync)
         {
-             S1BattleProto2022EnergyStateSync struct0_39 = new S1BattleProto2022EnergyStateSync();
-                struct0_39.runeId = (byte)Convert.ToDouble(body["runeId"]); 
-                struct0_39.connect = (byte)Convert.ToDouble(body["connect"]); 
-                struct0_39.state = (byte)Convert.ToDouble(body["state"]); 
-                struct0_39.round = (byte)Convert.ToDouble(body["round"]); 
-                struct0_39.time = (byte)Convert.ToDouble(body["time"]); 
-                struct0_39.error = (byte)Convert.ToDouble(body["error"]); 
-                struct0_39.armor0 = (byte)Convert.ToDouble(body["armor0"]); 
-                struct0_39.armor1 = (byte)Convert.ToDouble(body["armor1"]); 
-                struct0_39.armor2 = (byte)Convert.ToDouble(body["armor2"]); 
-                struct0_39.armor3 = (byte)Convert.ToDouble(body["armor3"]); 
-                struct0_39.armor4 = (byte)Convert.ToDouble(body["armor4"]); 
-                struct0_39.rlogo_state = (byte)Convert.ToDouble(body["rlogo_state"]); 
-                struct0_39.motor = (byte)Convert.ToDouble(body["motor"]); 
-                struct0_39.activatingCountdown = (byte)Convert.ToDouble(body["activatingCountdown"]); 
-                struct0_39.bigRuneCouldCnt = (byte)Convert.ToDouble(body["bigRuneCouldCnt"]); 
-                struct0_39.smallRuneCouldCnt = (byte)Convert.ToDouble(body["smallRuneCouldCnt"]); 
-                struct0_39.canActivateType = (byte)Convert.ToDouble(body["canActivateType"]); 
-                struct0_39.canEnterActivating = (byte)Convert.ToDouble(body["canEnterActivating"]); 
-            ByteBuffer readBuffer39 = new ByteBuffer();
-            struct0_39.Pack(readBuffer39);
-            return readBuffer39;
+             S1BattleProto2022EnergyStateSync proto = new S1BattleProto2022EnergyStateSync();
+                proto.runeId = (byte)Convert.ToDouble(body["runeId"]); 
+                proto.connect = (byte)Convert.ToDouble(body["connect"]); 
+                proto.state = (byte)Convert.ToDouble(body["state"]); 
+                proto.round = (byte)Convert.ToDouble(body["round"]); 
+                proto.time = (byte)Convert.ToDouble(body["time"]); 
+                proto.error = (byte)Convert.ToDouble(body["error"]); 
+                proto.armor0 = (byte)Convert.ToDouble(body["armor0"]); 
+                proto.armor1 = (byte)Convert.ToDouble(body["armor1"]); 
+                proto.armor2 = (byte)Convert.ToDouble(body["armor2"]); 
+                proto.armor3 = (byte)Convert.ToDouble(body["armor3"]); 
+                proto.armor4 = (byte)Convert.ToDouble(body["armor4"]); 
+                proto.rlogo_state = (byte)Convert.ToDouble(body["rlogo_state"]); 
+                proto.motor = (byte)Convert.ToDouble(body["motor"]); 
+                proto.activatingCountdown = (byte)Convert.ToDouble(body["activatingCountdown"]); 
+                proto.bigRuneCouldCnt = (byte)Convert.ToDouble(body["bigRuneCouldCnt"]); 
+                proto.smallRuneCouldCnt = (byte)Convert.ToDouble(body["smallRuneCouldCnt"]); 
+                proto.canActivateType = (byte)Convert.ToDouble(body["canActivateType"]); 
+                proto.canEnterActivating = (byte)Convert.ToDouble(body["canEnterActivating"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         // Compares against a named constant from S1ProtoDef instead of a literal, so this branch
         // follows that definition. If the constant ever equals an ID tested earlier, the earlier
         // branch wins.
         if (protoID == S1ProtoDef.ID_S1ProtoTechnicalPauseInfoNotify)
         {
-             S1ProtoTechnicalPauseInfoNotify struct0_40 = new S1ProtoTechnicalPauseInfoNotify();
-                struct0_40.PauseSide = (byte)Convert.ToDouble(body["PauseSide"]); 
-                struct0_40.PauseTimeType = (byte)Convert.ToDouble(body["PauseTimeType"]); 
-                struct0_40.RedShortPauseLeftCount = (byte)Convert.ToDouble(body["RedShortPauseLeftCount"]); 
-                struct0_40.RedLongPauseLeftCount = (byte)Convert.ToDouble(body["RedLongPauseLeftCount"]); 
-                struct0_40.BlueShortPauseLeftCount = (byte)Convert.ToDouble(body["BlueShortPauseLeftCount"]); 
-                struct0_40.BlueLongPauseLeftCount = (byte)Convert.ToDouble(body["BlueLongPauseLeftCount"]); 
+             S1ProtoTechnicalPauseInfoNotify proto = new S1ProtoTechnicalPauseInfoNotify();
+                proto.PauseSide = (byte)Convert.ToDouble(body["PauseSide"]); 
+                proto.PauseTimeType = (byte)Convert.ToDouble(body["PauseTimeType"]); 
+                proto.RedShortPauseLeftCount = (byte)Convert.ToDouble(body["RedShortPauseLeftCount"]); 
+                proto.RedLongPauseLeftCount = (byte)Convert.ToDouble(body["RedLongPauseLeftCount"]); 
+                proto.BlueShortPauseLeftCount = (byte)Convert.ToDouble(body["BlueShortPauseLeftCount"]); 
+                proto.BlueLongPauseLeftCount = (byte)Convert.ToDouble(body["BlueLongPauseLeftCount"]); 
                 // Signed members such as LongPauseMax and ShortPauseMax keep negative values. -1.5
                 // becomes -1.
-                struct0_40.LongPauseMax = (short)Convert.ToDouble(body["LongPauseMax"]); 
-                struct0_40.ShortPauseMax = (short)Convert.ToDouble(body["ShortPauseMax"]); 
-                struct0_40.PausedDuration = (uint)Convert.ToDouble(body["PausedDuration"]); 
-            ByteBuffer readBuffer40 = new ByteBuffer();
-            struct0_40.Pack(readBuffer40);
-            return readBuffer40;
+                proto.LongPauseMax = (short)Convert.ToDouble(body["LongPauseMax"]); 
+                proto.ShortPauseMax = (short)Convert.ToDouble(body["ShortPauseMax"]); 
+                proto.PausedDuration = (uint)Convert.ToDouble(body["PausedDuration"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022RFIDNotify)
         {
-             S1BattleProtoRFIDNotify struct0_41 = new S1BattleProtoRFIDNotify();
-                struct0_41.s0id = (byte)Convert.ToDouble(body["s0id"]); 
-                struct0_41.flag = (byte)Convert.ToDouble(body["flag"]); 
-                struct0_41.type = (byte)Convert.ToDouble(body["type"]); 
-                struct0_41.area = (byte)Convert.ToDouble(body["area"]); 
-                struct0_41.data0 = (byte)Convert.ToDouble(body["data0"]); 
-                struct0_41.data1 = (byte)Convert.ToDouble(body["data1"]); 
-                struct0_41.data2 = (byte)Convert.ToDouble(body["data2"]); 
-                struct0_41.data3 = (byte)Convert.ToDouble(body["data3"]); 
-                struct0_41.data4 = (byte)Convert.ToDouble(body["data4"]); 
-                struct0_41.data5 = (byte)Convert.ToDouble(body["data5"]); 
-            ByteBuffer readBuffer41 = new ByteBuffer();
-            struct0_41.Pack(readBuffer41);
-            return readBuffer41;
+             S1BattleProtoRFIDNotify proto = new S1BattleProtoRFIDNotify();
+                proto.s0id = (byte)Convert.ToDouble(body["s0id"]); 
+                proto.flag = (byte)Convert.ToDouble(body["flag"]); 
+                proto.type = (byte)Convert.ToDouble(body["type"]); 
+                proto.area = (byte)Convert.ToDouble(body["area"]); 
+                proto.data0 = (byte)Convert.ToDouble(body["data0"]); 
+                proto.data1 = (byte)Convert.ToDouble(body["data1"]); 
+                proto.data2 = (byte)Convert.ToDouble(body["data2"]); 
+                proto.data3 = (byte)Convert.ToDouble(body["data3"]); 
+                proto.data4 = (byte)Convert.ToDouble(body["data4"]); 
+                proto.data5 = (byte)Convert.ToDouble(body["data5"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientBeAttackedDamageNotify)
         {
-             S1BattleProto2023ClientBeAttackedDamageNotify struct0_42 = new S1BattleProto2023ClientBeAttackedDamageNotify();
-                struct0_42.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
-                struct0_42.OnHitType = (byte)Convert.ToDouble(body["OnHitType"]); 
-                struct0_42.ArmorNumber = (byte)Convert.ToDouble(body["ArmorNumber"]); 
-                struct0_42.HpReduce = (int)Convert.ToDouble(body["HpReduce"]); 
-                struct0_42.HpCurr = (int)Convert.ToDouble(body["HpCurr"]); 
-                struct0_42.HpMax = (int)Convert.ToDouble(body["HpMax"]); 
-                struct0_42.TotalReduce = (int)Convert.ToDouble(body["TotalReduce"]); 
-                struct0_42.ArmorReduce = (int)Convert.ToDouble(body["ArmorReduce"]); 
-            ByteBuffer readBuffer42 = new ByteBuffer();
-            struct0_42.Pack(readBuffer42);
-            return readBuffer42;
+             S1BattleProto2023ClientBeAttackedDamageNotify proto = new S1BattleProto2023ClientBeAttackedDamageNotify();
+                proto.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
+                proto.OnHitType = (byte)Convert.ToDouble(body["OnHitType"]); 
+                proto.ArmorNumber = (byte)Convert.ToDouble(body["ArmorNumber"]); 
+                proto.HpReduce = (int)Convert.ToDouble(body["HpReduce"]); 
+                proto.HpCurr = (int)Convert.ToDouble(body["HpCurr"]); 
+                proto.HpMax = (int)Convert.ToDouble(body["HpMax"]); 
+                proto.TotalReduce = (int)Convert.ToDouble(body["TotalReduce"]); 
+                proto.ArmorReduce = (int)Convert.ToDouble(body["ArmorReduce"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientSeverAlertNotify)
         {
-             S1BattleProto2022ClientSeverAlertNotify struct0_43 = new S1BattleProto2022ClientSeverAlertNotify();
-                struct0_43.yellowRateWarningCount = (int)Convert.ToDouble(body["yellowRateWarningCount"]); 
-                struct0_43.redRateWarningCount = (int)Convert.ToDouble(body["redRateWarningCount"]); 
-                struct0_43.lastYellowTimestamp = (uint)Convert.ToDouble(body["lastYellowTimestamp"]); 
-                struct0_43.lastRedTimestamp = (uint)Convert.ToDouble(body["lastRedTimestamp"]); 
-                struct0_43.lastYellowGameLeftTime = (int)Convert.ToDouble(body["lastYellowGameLeftTime"]); 
-                struct0_43.lastRedGameLeftTime = (int)Convert.ToDouble(body["lastRedGameLeftTime"]); 
-                struct0_43.currAlertLevel = (byte)Convert.ToDouble(body["currAlertLevel"]); 
-                struct0_43.getQingflowData = (byte)Convert.ToDouble(body["getQingflowData"]); 
-                struct0_43.lineupError = (byte)Convert.ToDouble(body["lineupError"]); 
-                struct0_43.isCheckGolf = (byte)Convert.ToDouble(body["isCheckGolf"]); 
-            ByteBuffer readBuffer43 = new ByteBuffer();
-            struct0_43.Pack(readBuffer43);
-            return readBuffer43;
+             S1BattleProto2022ClientSeverAlertNotify proto = new S1BattleProto2022ClientSeverAlertNotify();
+                proto.yellowRateWarningCount = (int)Convert.ToDouble(body["yellowRateWarningCount"]); 
+                proto.redRateWarningCount = (int)Convert.ToDouble(body["redRateWarningCount"]); 
+                proto.lastYellowTimestamp = (uint)Convert.ToDouble(body["lastYellowTimestamp"]); 
+                proto.lastRedTimestamp = (uint)Convert.ToDouble(body["lastRedTimestamp"]); 
+                proto.lastYellowGameLeftTime = (int)Convert.ToDouble(body["lastYellowGameLeftTime"]); 
+                proto.lastRedGameLeftTime = (int)Convert.ToDouble(body["lastRedGameLeftTime"]); 
+                proto.currAlertLevel = (byte)Convert.ToDouble(body["currAlertLevel"]); 
+                proto.getQingflowData = (byte)Convert.ToDouble(body["getQingflowData"]); 
+                proto.lineupError = (byte)Convert.ToDouble(body["lineupError"]); 
+                proto.isCheckGolf = (byte)Convert.ToDouble(body["isCheckGolf"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022StuWarning)
         {
-             S1BattleProto2022StuWarning struct0_44 = new S1BattleProto2022StuWarning();
-                struct0_44.LastWarningLevel = (byte)Convert.ToDouble(body["LastWarningLevel"]); 
-                struct0_44.LastWarningRobot = (byte)Convert.ToDouble(body["LastWarningRobot"]); 
-                struct0_44.WarningCount = (byte)Convert.ToDouble(body["WarningCount"]); 
-            ByteBuffer readBuffer44 = new ByteBuffer();
-            struct0_44.Pack(readBuffer44);
-            return readBuffer44;
+             S1BattleProto2022StuWarning proto = new S1BattleProto2022StuWarning();
+                proto.LastWarningLevel = (byte)Convert.ToDouble(body["LastWarningLevel"]); 
+                proto.LastWarningRobot = (byte)Convert.ToDouble(body["LastWarningRobot"]); 
+                proto.WarningCount = (byte)Convert.ToDouble(body["WarningCount"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023EnergyAngleReport)
         {
-             S1BattleProto2023EnergyAngleReport struct0_45 = new S1BattleProto2023EnergyAngleReport();
+             S1BattleProto2023EnergyAngleReport proto = new S1BattleProto2023EnergyAngleReport();
                 // UnixTimeMs is carried as a double. A millisecond Unix time stays far below 2^53,
                 // so it passes exactly.
-                struct0_45.UnixTimeMs = (ulong)Convert.ToDouble(body["UnixTimeMs"]); 
-                struct0_45.RotateDeg = (ushort)Convert.ToDouble(body["RotateDeg"]); 
-            ByteBuffer readBuffer45 = new ByteBuffer();
-            struct0_45.Pack(readBuffer45);
-            return readBuffer45;
+                proto.UnixTimeMs = (ulong)Convert.ToDouble(body["UnixTimeMs"]); 
+                proto.RotateDeg = (ushort)Convert.ToDouble(body["RotateDeg"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ExchangeProMineralValueSync)
         {
-             S1BattleProto2023ExchangeProMineralValueSync struct0_46 = new S1BattleProto2023ExchangeProMineralValueSync();
-                struct0_46.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
-                struct0_46.CurUseTime = (float)Convert.ToDouble(body["CurUseTime"]); 
-                struct0_46.PunishTime = (float)Convert.ToDouble(body["PunishTime"]); 
-                struct0_46.PunishMaxTime = (float)Convert.ToDouble(body["PunishMaxTime"]); 
-                struct0_46.SilverCurValue = (ushort)Convert.ToDouble(body["SilverCurValue"]); 
-                struct0_46.SilverMaxValue = (ushort)Convert.ToDouble(body["SilverMaxValue"]); 
-                struct0_46.GoldCurValue = (ushort)Convert.ToDouble(body["GoldCurValue"]); 
-                struct0_46.GoldMaxValue = (ushort)Convert.ToDouble(body["GoldMaxValue"]); 
-                struct0_46.Level4TimeLimit = (ushort)Convert.ToDouble(body["Level4TimeLimit"]); 
-                struct0_46.Level4FirstMineralType = (byte)Convert.ToDouble(body["Level4FirstMineralType"]); 
-                struct0_46.Level4SecondMineralType = (byte)Convert.ToDouble(body["Level4SecondMineralType"]); 
-            ByteBuffer readBuffer46 = new ByteBuffer();
-            struct0_46.Pack(readBuffer46);
-            return readBuffer46;
+             S1BattleProto2023ExchangeProMineralValueSync proto = new S1BattleProto2023ExchangeProMineralValueSync();
+                proto.RobotId = (byte)Convert.ToDouble(body["RobotId"]); 
+                proto.CurUseTime = (float)Convert.ToDouble(body["CurUseTime"]); 
+                proto.PunishTime = (float)Convert.ToDouble(body["PunishTime"]); 
+                proto.PunishMaxTime = (float)Convert.ToDouble(body["PunishMaxTime"]); 
+                proto.SilverCurValue = (ushort)Convert.ToDouble(body["SilverCurValue"]); 
+                proto.SilverMaxValue = (ushort)Convert.ToDouble(body["SilverMaxValue"]); 
+                proto.GoldCurValue = (ushort)Convert.ToDouble(body["GoldCurValue"]); 
+                proto.GoldMaxValue = (ushort)Convert.ToDouble(body["GoldMaxValue"]); 
+                proto.Level4TimeLimit = (ushort)Convert.ToDouble(body["Level4TimeLimit"]); 
+                proto.Level4FirstMineralType = (byte)Convert.ToDouble(body["Level4FirstMineralType"]); 
+                proto.Level4SecondMineralType = (byte)Convert.ToDouble(body["Level4SecondMineralType"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientInitRuleParms)
         {
-             S1BattleProto2023ClientInitRuleParms struct0_47 = new S1BattleProto2023ClientInitRuleParms();
-                    LuaTable GoldMineralCoins0_48 = (LuaTable)body["GoldMineralCoins"];
+             S1BattleProto2023ClientInitRuleParms proto = new S1BattleProto2023ClientInitRuleParms();
+                    LuaTable goldMineralCoins = (LuaTable)body["GoldMineralCoins"];
                 // Each of the five reward and threshold lists is appended in Values enumeration
                 // order, and none has a separate length member set here. Entries are narrowed to
                 // ushort.
-                foreach (object idx in GoldMineralCoins0_48.Values)
+                foreach (object item in goldMineralCoins.Values)
                 {
-                    struct0_47.GoldMineralCoins.Add((ushort)Convert.ToDouble(idx));
+                    proto.GoldMineralCoins.Add((ushort)Convert.ToDouble(item));
                 }
-                    LuaTable SilverMineralCoins0_49 = (LuaTable)body["SilverMineralCoins"];
-                foreach (object idx in SilverMineralCoins0_49.Values)
+                    LuaTable silverMineralCoins = (LuaTable)body["SilverMineralCoins"];
+                foreach (object item in silverMineralCoins.Values)
                 {
-                    struct0_47.SilverMineralCoins.Add((ushort)Convert.ToDouble(idx));
+                    proto.SilverMineralCoins.Add((ushort)Convert.ToDouble(item));
                 }
-                    LuaTable ExchangeMineralLevelThreshold0_50 = (LuaTable)body["ExchangeMineralLevelThreshold"];
-                foreach (object idx in ExchangeMineralLevelThreshold0_50.Values)
+                    LuaTable exchangeMineralLevelThreshold = (LuaTable)body["ExchangeMineralLevelThreshold"];
+                foreach (object item in exchangeMineralLevelThreshold.Values)
                 {
-                    struct0_47.ExchangeMineralLevelThreshold.Add((ushort)Convert.ToDouble(idx));
+                    proto.ExchangeMineralLevelThreshold.Add((ushort)Convert.ToDouble(item));
                 }
-                    LuaTable FirstAssemblyReward0_51 = (LuaTable)body["FirstAssemblyReward"];
-                foreach (object idx in FirstAssemblyReward0_51.Values)
+                    LuaTable firstAssemblyReward = (LuaTable)body["FirstAssemblyReward"];
+                foreach (object item in firstAssemblyReward.Values)
                 {
-                    struct0_47.FirstAssemblyReward.Add((ushort)Convert.ToDouble(idx));
+                    proto.FirstAssemblyReward.Add((ushort)Convert.ToDouble(item));
                 }
-                    LuaTable OtherAssemblyReward0_52 = (LuaTable)body["OtherAssemblyReward"];
-                foreach (object idx in OtherAssemblyReward0_52.Values)
+                    LuaTable otherAssemblyReward = (LuaTable)body["OtherAssemblyReward"];
+                foreach (object item in otherAssemblyReward.Values)
                 {
-                    struct0_47.OtherAssemblyReward.Add((ushort)Convert.ToDouble(idx));
+                    proto.OtherAssemblyReward.Add((ushort)Convert.ToDouble(item));
                 }
-                struct0_47.OpenShellHpThredshold = (ushort)Convert.ToDouble(body["OpenShellHpThredshold"]); 
-            ByteBuffer readBuffer47 = new ByteBuffer();
-            struct0_47.Pack(readBuffer47);
-            return readBuffer47;
+                proto.OpenShellHpThredshold = (ushort)Convert.ToDouble(body["OpenShellHpThredshold"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientRMUL2025Info)
         {
-             S1BattleProto2022ClientRMUL2025Info struct0_48 = new S1BattleProto2022ClientRMUL2025Info();
-                struct0_48.occupiedTeam = (byte)Convert.ToDouble(body["occupiedTeam"]); 
-                struct0_48.redVictoryPoint = (int)Convert.ToDouble(body["redVictoryPoint"]); 
-                struct0_48.redVictoryPointMax = (int)Convert.ToDouble(body["redVictoryPointMax"]); 
-                struct0_48.blueVictoryPoint = (int)Convert.ToDouble(body["blueVictoryPoint"]); 
-                struct0_48.blueVictoryPointMax = (int)Convert.ToDouble(body["blueVictoryPointMax"]); 
-            ByteBuffer readBuffer48 = new ByteBuffer();
-            struct0_48.Pack(readBuffer48);
-            return readBuffer48;
+             S1BattleProto2022ClientRMUL2025Info proto = new S1BattleProto2022ClientRMUL2025Info();
+                proto.occupiedTeam = (byte)Convert.ToDouble(body["occupiedTeam"]); 
+                proto.redVictoryPoint = (int)Convert.ToDouble(body["redVictoryPoint"]); 
+                proto.redVictoryPointMax = (int)Convert.ToDouble(body["redVictoryPointMax"]); 
+                proto.blueVictoryPoint = (int)Convert.ToDouble(body["blueVictoryPoint"]); 
+                proto.blueVictoryPointMax = (int)Convert.ToDouble(body["blueVictoryPointMax"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022DartInfoToSiloEnv)
         {
-             S1BattleProto2022DartInfoToSiloEnv struct0_49 = new S1BattleProto2022DartInfoToSiloEnv();
-                struct0_49.dart_robot_connected_state = (byte)Convert.ToDouble(body["dart_robot_connected_state"]); 
-            ByteBuffer readBuffer49 = new ByteBuffer();
-            struct0_49.Pack(readBuffer49);
-            return readBuffer49;
+             S1BattleProto2022DartInfoToSiloEnv proto = new S1BattleProto2022DartInfoToSiloEnv();
+                proto.dart_robot_connected_state = (byte)Convert.ToDouble(body["dart_robot_connected_state"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022Server2RadarRadioAllData)
         {
-             S1BattleProto2022Server2RadarRadioAllData struct0_50 = new S1BattleProto2022Server2RadarRadioAllData();
+             S1BattleProto2022Server2RadarRadioAllData proto = new S1BattleProto2022Server2RadarRadioAllData();
                     // Each of the five nested tables must be present in body; indexing a missing
                     // one throws. Missing keys inside a present table still pack as 0.
-                    LuaTable positionInfo0_53 = (LuaTable)body["positionInfo"];
+                    LuaTable positionInfo = (LuaTable)body["positionInfo"];
                 // positionInfo, hpInfo, bulletsInfo, resourceInfo and buffInfo are filled in place
                 // on members the struct already holds. No new instance is created for them here,
                 // unlike RtsDmgData in 10056 or Color in 10313.
-                struct0_50.positionInfo.HeroPosX = (ushort)Convert.ToDouble(positionInfo0_53["HeroPosX"]);
-                struct0_50.positionInfo.HeroPosY = (ushort)Convert.ToDouble(positionInfo0_53["HeroPosY"]);
-                struct0_50.positionInfo.EngineerPosX = (ushort)Convert.ToDouble(positionInfo0_53["EngineerPosX"]);
-                struct0_50.positionInfo.EngineerPosY = (ushort)Convert.ToDouble(positionInfo0_53["EngineerPosY"]);
-                struct0_50.positionInfo.Infan3PosX = (ushort)Convert.ToDouble(positionInfo0_53["Infan3PosX"]);
-                struct0_50.positionInfo.Infan3PosY = (ushort)Convert.ToDouble(positionInfo0_53["Infan3PosY"]);
-                struct0_50.positionInfo.Infan4PosX = (ushort)Convert.ToDouble(positionInfo0_53["Infan4PosX"]);
-                struct0_50.positionInfo.Infan4PosY = (ushort)Convert.ToDouble(positionInfo0_53["Infan4PosY"]);
-                struct0_50.positionInfo.UavPosX = (ushort)Convert.ToDouble(positionInfo0_53["UavPosX"]);
-                struct0_50.positionInfo.UavPosY = (ushort)Convert.ToDouble(positionInfo0_53["UavPosY"]);
-                struct0_50.positionInfo.SentryPosX = (ushort)Convert.ToDouble(positionInfo0_53["SentryPosX"]);
-                struct0_50.positionInfo.SentryPosY = (ushort)Convert.ToDouble(positionInfo0_53["SentryPosY"]);
-                    LuaTable hpInfo0_54 = (LuaTable)body["hpInfo"];
-                struct0_50.hpInfo.HeroHp = (ushort)Convert.ToDouble(hpInfo0_54["HeroHp"]);
-                struct0_50.hpInfo.EngineerHp = (ushort)Convert.ToDouble(hpInfo0_54["EngineerHp"]);
-                struct0_50.hpInfo.Infan3Hp = (ushort)Convert.ToDouble(hpInfo0_54["Infan3Hp"]);
-                struct0_50.hpInfo.Infan4Hp = (ushort)Convert.ToDouble(hpInfo0_54["Infan4Hp"]);
-                struct0_50.hpInfo.Rsv0 = (ushort)Convert.ToDouble(hpInfo0_54["Rsv0"]);
-                struct0_50.hpInfo.SentryHp = (ushort)Convert.ToDouble(hpInfo0_54["SentryHp"]);
-                    LuaTable bulletsInfo0_55 = (LuaTable)body["bulletsInfo"];
-                struct0_50.bulletsInfo.HeroBullet = (ushort)Convert.ToDouble(bulletsInfo0_55["HeroBullet"]);
-                struct0_50.bulletsInfo.Infan3Bullet = (ushort)Convert.ToDouble(bulletsInfo0_55["Infan3Bullet"]);
-                struct0_50.bulletsInfo.Infan4Bullet = (ushort)Convert.ToDouble(bulletsInfo0_55["Infan4Bullet"]);
-                struct0_50.bulletsInfo.UavBullet = (ushort)Convert.ToDouble(bulletsInfo0_55["UavBullet"]);
-                struct0_50.bulletsInfo.SentryBullet = (ushort)Convert.ToDouble(bulletsInfo0_55["SentryBullet"]);
-                    LuaTable resourceInfo0_56 = (LuaTable)body["resourceInfo"];
-                struct0_50.resourceInfo.LeftGold = (ushort)Convert.ToDouble(resourceInfo0_56["LeftGold"]);
-                struct0_50.resourceInfo.TotalGold = (ushort)Convert.ToDouble(resourceInfo0_56["TotalGold"]);
-                struct0_50.resourceInfo.SupplyAreaStatus = (byte)Convert.ToDouble(resourceInfo0_56["SupplyAreaStatus"]);
-                struct0_50.resourceInfo.CentralHighlandStatus = (byte)Convert.ToDouble(resourceInfo0_56["CentralHighlandStatus"]);
-                struct0_50.resourceInfo.TrapezoidHighlandStatus = (byte)Convert.ToDouble(resourceInfo0_56["TrapezoidHighlandStatus"]);
-                struct0_50.resourceInfo.FortressStatus = (byte)Convert.ToDouble(resourceInfo0_56["FortressStatus"]);
-                struct0_50.resourceInfo.OutpostStatus = (byte)Convert.ToDouble(resourceInfo0_56["OutpostStatus"]);
-                struct0_50.resourceInfo.BaseBuffStatus = (byte)Convert.ToDouble(resourceInfo0_56["BaseBuffStatus"]);
-                struct0_50.resourceInfo.EnemySidePreRampTunnelStatusl = (byte)Convert.ToDouble(resourceInfo0_56["EnemySidePreRampTunnelStatusl"]);
-                struct0_50.resourceInfo.EnemySidePostRampTunnelStatus = (byte)Convert.ToDouble(resourceInfo0_56["EnemySidePostRampTunnelStatus"]);
-                struct0_50.resourceInfo.OurSidePreRampTunnelStatus = (byte)Convert.ToDouble(resourceInfo0_56["OurSidePreRampTunnelStatus"]);
-                struct0_50.resourceInfo.OurSidePostRampTunnelStatus = (byte)Convert.ToDouble(resourceInfo0_56["OurSidePostRampTunnelStatus"]);
-                struct0_50.resourceInfo.EnemyHighlandUpperModuleStatus = (byte)Convert.ToDouble(resourceInfo0_56["EnemyHighlandUpperModuleStatus"]);
-                struct0_50.resourceInfo.EnemyRampUpperModuleStatus = (byte)Convert.ToDouble(resourceInfo0_56["EnemyRampUpperModuleStatus"]);
-                struct0_50.resourceInfo.EnemyRoadUpperModuleStatus = (byte)Convert.ToDouble(resourceInfo0_56["EnemyRoadUpperModuleStatus"]);
-                    LuaTable buffInfo0_57 = (LuaTable)body["buffInfo"];
-                struct0_50.buffInfo.HeroHealBuff = (byte)Convert.ToDouble(buffInfo0_57["HeroHealBuff"]);
-                struct0_50.buffInfo.HeroHeatCoolBuff = (ushort)Convert.ToDouble(buffInfo0_57["HeroHeatCoolBuff"]);
-                struct0_50.buffInfo.HeroDefenseBuff = (byte)Convert.ToDouble(buffInfo0_57["HeroDefenseBuff"]);
-                struct0_50.buffInfo.HeroNegativeDefenseBuff = (byte)Convert.ToDouble(buffInfo0_57["HeroNegativeDefenseBuff"]);
-                struct0_50.buffInfo.HeroAttackBuff = (ushort)Convert.ToDouble(buffInfo0_57["HeroAttackBuff"]);
-                struct0_50.buffInfo.EngineerHealBuff = (byte)Convert.ToDouble(buffInfo0_57["EngineerHealBuff"]);
-                struct0_50.buffInfo.EngineerHeatCoolBuff = (ushort)Convert.ToDouble(buffInfo0_57["EngineerHeatCoolBuff"]);
-                struct0_50.buffInfo.EngineerDefenseBuff = (byte)Convert.ToDouble(buffInfo0_57["EngineerDefenseBuff"]);
-                struct0_50.buffInfo.EngineerNegativeDefenseBuff = (byte)Convert.ToDouble(buffInfo0_57["EngineerNegativeDefenseBuff"]);
-                struct0_50.buffInfo.EngineerAttackBuff = (ushort)Convert.ToDouble(buffInfo0_57["EngineerAttackBuff"]);
-                struct0_50.buffInfo.Infantry3HealBuff = (byte)Convert.ToDouble(buffInfo0_57["Infantry3HealBuff"]);
-                struct0_50.buffInfo.Infantry3HeatCoolBuff = (ushort)Convert.ToDouble(buffInfo0_57["Infantry3HeatCoolBuff"]);
-                struct0_50.buffInfo.Infantry3DefenseBuff = (byte)Convert.ToDouble(buffInfo0_57["Infantry3DefenseBuff"]);
-                struct0_50.buffInfo.Infantry3NegativeDefenseBuff = (byte)Convert.ToDouble(buffInfo0_57["Infantry3NegativeDefenseBuff"]);
-                struct0_50.buffInfo.Infantry3AttackBuff = (ushort)Convert.ToDouble(buffInfo0_57["Infantry3AttackBuff"]);
-                struct0_50.buffInfo.Infantry4HealBuff = (byte)Convert.ToDouble(buffInfo0_57["Infantry4HealBuff"]);
-                struct0_50.buffInfo.Infantry4HeatCoolBuff = (ushort)Convert.ToDouble(buffInfo0_57["Infantry4HeatCoolBuff"]);
-                struct0_50.buffInfo.Infantry4DefenseBuff = (byte)Convert.ToDouble(buffInfo0_57["Infantry4DefenseBuff"]);
-                struct0_50.buffInfo.Infantry4NegativeDefenseBuff = (byte)Convert.ToDouble(buffInfo0_57["Infantry4NegativeDefenseBuff"]);
-                struct0_50.buffInfo.Infantry4AttackBuff = (ushort)Convert.ToDouble(buffInfo0_57["Infantry4AttackBuff"]);
-                struct0_50.buffInfo.SentryHealBuff = (byte)Convert.ToDouble(buffInfo0_57["SentryHealBuff"]);
-                struct0_50.buffInfo.SentryHeatCoolBuff = (ushort)Convert.ToDouble(buffInfo0_57["SentryHeatCoolBuff"]);
-                struct0_50.buffInfo.SentryDefenseBuff = (byte)Convert.ToDouble(buffInfo0_57["SentryDefenseBuff"]);
-                struct0_50.buffInfo.SentryNegativeDefenseBuff = (byte)Convert.ToDouble(buffInfo0_57["SentryNegativeDefenseBuff"]);
-                struct0_50.buffInfo.SentryAttackBuff = (ushort)Convert.ToDouble(buffInfo0_57["SentryAttackBuff"]);
-                struct0_50.buffInfo.SentryCurrentFormType = (byte)Convert.ToDouble(buffInfo0_57["SentryCurrentFormType"]);
-                    LuaTable secretKeyInfo0_58 = (LuaTable)body["secretKeyInfo"];
+                proto.positionInfo.HeroPosX = (ushort)Convert.ToDouble(positionInfo["HeroPosX"]);
+                proto.positionInfo.HeroPosY = (ushort)Convert.ToDouble(positionInfo["HeroPosY"]);
+                proto.positionInfo.EngineerPosX = (ushort)Convert.ToDouble(positionInfo["EngineerPosX"]);
+                proto.positionInfo.EngineerPosY = (ushort)Convert.ToDouble(positionInfo["EngineerPosY"]);
+                proto.positionInfo.Infan3PosX = (ushort)Convert.ToDouble(positionInfo["Infan3PosX"]);
+                proto.positionInfo.Infan3PosY = (ushort)Convert.ToDouble(positionInfo["Infan3PosY"]);
+                proto.positionInfo.Infan4PosX = (ushort)Convert.ToDouble(positionInfo["Infan4PosX"]);
+                proto.positionInfo.Infan4PosY = (ushort)Convert.ToDouble(positionInfo["Infan4PosY"]);
+                proto.positionInfo.UavPosX = (ushort)Convert.ToDouble(positionInfo["UavPosX"]);
+                proto.positionInfo.UavPosY = (ushort)Convert.ToDouble(positionInfo["UavPosY"]);
+                proto.positionInfo.SentryPosX = (ushort)Convert.ToDouble(positionInfo["SentryPosX"]);
+                proto.positionInfo.SentryPosY = (ushort)Convert.ToDouble(positionInfo["SentryPosY"]);
+                    LuaTable hpInfo = (LuaTable)body["hpInfo"];
+                proto.hpInfo.HeroHp = (ushort)Convert.ToDouble(hpInfo["HeroHp"]);
+                proto.hpInfo.EngineerHp = (ushort)Convert.ToDouble(hpInfo["EngineerHp"]);
+                proto.hpInfo.Infan3Hp = (ushort)Convert.ToDouble(hpInfo["Infan3Hp"]);
+                proto.hpInfo.Infan4Hp = (ushort)Convert.ToDouble(hpInfo["Infan4Hp"]);
+                proto.hpInfo.Rsv0 = (ushort)Convert.ToDouble(hpInfo["Rsv0"]);
+                proto.hpInfo.SentryHp = (ushort)Convert.ToDouble(hpInfo["SentryHp"]);
+                    LuaTable bulletsInfo = (LuaTable)body["bulletsInfo"];
+                proto.bulletsInfo.HeroBullet = (ushort)Convert.ToDouble(bulletsInfo["HeroBullet"]);
+                proto.bulletsInfo.Infan3Bullet = (ushort)Convert.ToDouble(bulletsInfo["Infan3Bullet"]);
+                proto.bulletsInfo.Infan4Bullet = (ushort)Convert.ToDouble(bulletsInfo["Infan4Bullet"]);
+                proto.bulletsInfo.UavBullet = (ushort)Convert.ToDouble(bulletsInfo["UavBullet"]);
+                proto.bulletsInfo.SentryBullet = (ushort)Convert.ToDouble(bulletsInfo["SentryBullet"]);
+                    LuaTable resourceInfo = (LuaTable)body["resourceInfo"];
+                proto.resourceInfo.LeftGold = (ushort)Convert.ToDouble(resourceInfo["LeftGold"]);
+                proto.resourceInfo.TotalGold = (ushort)Convert.ToDouble(resourceInfo["TotalGold"]);
+                proto.resourceInfo.SupplyAreaStatus = (byte)Convert.ToDouble(resourceInfo["SupplyAreaStatus"]);
+                proto.resourceInfo.CentralHighlandStatus = (byte)Convert.ToDouble(resourceInfo["CentralHighlandStatus"]);
+                proto.resourceInfo.TrapezoidHighlandStatus = (byte)Convert.ToDouble(resourceInfo["TrapezoidHighlandStatus"]);
+                proto.resourceInfo.FortressStatus = (byte)Convert.ToDouble(resourceInfo["FortressStatus"]);
+                proto.resourceInfo.OutpostStatus = (byte)Convert.ToDouble(resourceInfo["OutpostStatus"]);
+                proto.resourceInfo.BaseBuffStatus = (byte)Convert.ToDouble(resourceInfo["BaseBuffStatus"]);
+                proto.resourceInfo.EnemySidePreRampTunnelStatusl = (byte)Convert.ToDouble(resourceInfo["EnemySidePreRampTunnelStatusl"]);
+                proto.resourceInfo.EnemySidePostRampTunnelStatus = (byte)Convert.ToDouble(resourceInfo["EnemySidePostRampTunnelStatus"]);
+                proto.resourceInfo.OurSidePreRampTunnelStatus = (byte)Convert.ToDouble(resourceInfo["OurSidePreRampTunnelStatus"]);
+                proto.resourceInfo.OurSidePostRampTunnelStatus = (byte)Convert.ToDouble(resourceInfo["OurSidePostRampTunnelStatus"]);
+                proto.resourceInfo.EnemyHighlandUpperModuleStatus = (byte)Convert.ToDouble(resourceInfo["EnemyHighlandUpperModuleStatus"]);
+                proto.resourceInfo.EnemyRampUpperModuleStatus = (byte)Convert.ToDouble(resourceInfo["EnemyRampUpperModuleStatus"]);
+                proto.resourceInfo.EnemyRoadUpperModuleStatus = (byte)Convert.ToDouble(resourceInfo["EnemyRoadUpperModuleStatus"]);
+                    LuaTable buffInfo = (LuaTable)body["buffInfo"];
+                proto.buffInfo.HeroHealBuff = (byte)Convert.ToDouble(buffInfo["HeroHealBuff"]);
+                proto.buffInfo.HeroHeatCoolBuff = (ushort)Convert.ToDouble(buffInfo["HeroHeatCoolBuff"]);
+                proto.buffInfo.HeroDefenseBuff = (byte)Convert.ToDouble(buffInfo["HeroDefenseBuff"]);
+                proto.buffInfo.HeroNegativeDefenseBuff = (byte)Convert.ToDouble(buffInfo["HeroNegativeDefenseBuff"]);
+                proto.buffInfo.HeroAttackBuff = (ushort)Convert.ToDouble(buffInfo["HeroAttackBuff"]);
+                proto.buffInfo.EngineerHealBuff = (byte)Convert.ToDouble(buffInfo["EngineerHealBuff"]);
+                proto.buffInfo.EngineerHeatCoolBuff = (ushort)Convert.ToDouble(buffInfo["EngineerHeatCoolBuff"]);
+                proto.buffInfo.EngineerDefenseBuff = (byte)Convert.ToDouble(buffInfo["EngineerDefenseBuff"]);
+                proto.buffInfo.EngineerNegativeDefenseBuff = (byte)Convert.ToDouble(buffInfo["EngineerNegativeDefenseBuff"]);
+                proto.buffInfo.EngineerAttackBuff = (ushort)Convert.ToDouble(buffInfo["EngineerAttackBuff"]);
+                proto.buffInfo.Infantry3HealBuff = (byte)Convert.ToDouble(buffInfo["Infantry3HealBuff"]);
+                proto.buffInfo.Infantry3HeatCoolBuff = (ushort)Convert.ToDouble(buffInfo["Infantry3HeatCoolBuff"]);
+                proto.buffInfo.Infantry3DefenseBuff = (byte)Convert.ToDouble(buffInfo["Infantry3DefenseBuff"]);
+                proto.buffInfo.Infantry3NegativeDefenseBuff = (byte)Convert.ToDouble(buffInfo["Infantry3NegativeDefenseBuff"]);
+                proto.buffInfo.Infantry3AttackBuff = (ushort)Convert.ToDouble(buffInfo["Infantry3AttackBuff"]);
+                proto.buffInfo.Infantry4HealBuff = (byte)Convert.ToDouble(buffInfo["Infantry4HealBuff"]);
+                proto.buffInfo.Infantry4HeatCoolBuff = (ushort)Convert.ToDouble(buffInfo["Infantry4HeatCoolBuff"]);
+                proto.buffInfo.Infantry4DefenseBuff = (byte)Convert.ToDouble(buffInfo["Infantry4DefenseBuff"]);
+                proto.buffInfo.Infantry4NegativeDefenseBuff = (byte)Convert.ToDouble(buffInfo["Infantry4NegativeDefenseBuff"]);
+                proto.buffInfo.Infantry4AttackBuff = (ushort)Convert.ToDouble(buffInfo["Infantry4AttackBuff"]);
+                proto.buffInfo.SentryHealBuff = (byte)Convert.ToDouble(buffInfo["SentryHealBuff"]);
+                proto.buffInfo.SentryHeatCoolBuff = (ushort)Convert.ToDouble(buffInfo["SentryHeatCoolBuff"]);
+                proto.buffInfo.SentryDefenseBuff = (byte)Convert.ToDouble(buffInfo["SentryDefenseBuff"]);
+                proto.buffInfo.SentryNegativeDefenseBuff = (byte)Convert.ToDouble(buffInfo["SentryNegativeDefenseBuff"]);
+                proto.buffInfo.SentryAttackBuff = (ushort)Convert.ToDouble(buffInfo["SentryAttackBuff"]);
+                proto.buffInfo.SentryCurrentFormType = (byte)Convert.ToDouble(buffInfo["SentryCurrentFormType"]);
+                    LuaTable secretKeyInfo = (LuaTable)body["secretKeyInfo"];
                     // secretKeyInfo must be a table inside body, and SecretKeyASCII a table inside
                     // it. If either is missing, the indexing below throws.
-                    LuaTable SecretKeyASCII0_59 = (LuaTable)secretKeyInfo0_58["SecretKeyASCII"];
-                    for(int i = 1; i <= struct0_50.secretKeyInfo.dataLen; i++) {struct0_50.secretKeyInfo.SecretKeyASCII.Add((byte)Convert.ToDouble(SecretKeyASCII0_59[i]));}   
-            ByteBuffer readBuffer50 = new ByteBuffer();
-            struct0_50.Pack(readBuffer50);
-            return readBuffer50;
+                    LuaTable secretKeyASCII = (LuaTable)secretKeyInfo["SecretKeyASCII"];
+                    for(int i = 1; i <= proto.secretKeyInfo.dataLen; i++) {proto.secretKeyInfo.SecretKeyASCII.Add((byte)Convert.ToDouble(secretKeyASCII[i]));}   
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022AttackDetectInfo)
         {
-             S1BattleProto2022AttackDetectInfo struct0_51 = new S1BattleProto2022AttackDetectInfo();
-                struct0_51.attacker = (byte)Convert.ToDouble(body["attacker"]); 
-                struct0_51.beAttacker = (byte)Convert.ToDouble(body["beAttacker"]); 
-                struct0_51.beHitType = (byte)Convert.ToDouble(body["beHitType"]); 
-                struct0_51.beHitX = (float)Convert.ToDouble(body["beHitX"]); 
-                struct0_51.beHitY = (float)Convert.ToDouble(body["beHitY"]); 
-                struct0_51.shootX = (float)Convert.ToDouble(body["shootX"]); 
-                struct0_51.shootY = (float)Convert.ToDouble(body["shootY"]); 
-                struct0_51.shootYaw = (float)Convert.ToDouble(body["shootYaw"]); 
-                struct0_51.shootPitch = (float)Convert.ToDouble(body["shootPitch"]); 
-                struct0_51.shootStartSpeed = (float)Convert.ToDouble(body["shootStartSpeed"]); 
+             S1BattleProto2022AttackDetectInfo proto = new S1BattleProto2022AttackDetectInfo();
+                proto.attacker = (byte)Convert.ToDouble(body["attacker"]); 
+                proto.beAttacker = (byte)Convert.ToDouble(body["beAttacker"]); 
+                proto.beHitType = (byte)Convert.ToDouble(body["beHitType"]); 
+                proto.beHitX = (float)Convert.ToDouble(body["beHitX"]); 
+                proto.beHitY = (float)Convert.ToDouble(body["beHitY"]); 
+                proto.shootX = (float)Convert.ToDouble(body["shootX"]); 
+                proto.shootY = (float)Convert.ToDouble(body["shootY"]); 
+                proto.shootYaw = (float)Convert.ToDouble(body["shootYaw"]); 
+                proto.shootPitch = (float)Convert.ToDouble(body["shootPitch"]); 
+                proto.shootStartSpeed = (float)Convert.ToDouble(body["shootStartSpeed"]); 
                 // timeGapBetweenShootAndBeHit is an int; fractional values are truncated toward
                 // zero.
-                struct0_51.timeGapBetweenShootAndBeHit = (int)Convert.ToDouble(body["timeGapBetweenShootAndBeHit"]); 
-                struct0_51.attackerShiftAngle = (float)Convert.ToDouble(body["attackerShiftAngle"]); 
-                struct0_51.distanceBetweenSectorBorderAndRobot = (float)Convert.ToDouble(body["distanceBetweenSectorBorderAndRobot"]); 
-                struct0_51.bulletYawDistance = (float)Convert.ToDouble(body["bulletYawDistance"]); 
-                struct0_51.bulletFlyDistance = (float)Convert.ToDouble(body["bulletFlyDistance"]); 
-                struct0_51.robotDistance = (float)Convert.ToDouble(body["robotDistance"]); 
-                struct0_51.sectorShiftAngleStandard = (float)Convert.ToDouble(body["sectorShiftAngleStandard"]); 
-                struct0_51.sectorShiftdistanceStandard = (float)Convert.ToDouble(body["sectorShiftdistanceStandard"]); 
-                struct0_51.bulletYawDistanceStandard = (float)Convert.ToDouble(body["bulletYawDistanceStandard"]); 
-                struct0_51.detectResultType = (byte)Convert.ToDouble(body["detectResultType"]); 
-                struct0_51.beHit42MMCnt = (int)Convert.ToDouble(body["beHit42MMCnt"]); 
-                struct0_51.beHit17MMCnt = (int)Convert.ToDouble(body["beHit17MMCnt"]); 
-            ByteBuffer readBuffer51 = new ByteBuffer();
-            struct0_51.Pack(readBuffer51);
-            return readBuffer51;
+                proto.timeGapBetweenShootAndBeHit = (int)Convert.ToDouble(body["timeGapBetweenShootAndBeHit"]); 
+                proto.attackerShiftAngle = (float)Convert.ToDouble(body["attackerShiftAngle"]); 
+                proto.distanceBetweenSectorBorderAndRobot = (float)Convert.ToDouble(body["distanceBetweenSectorBorderAndRobot"]); 
+                proto.bulletYawDistance = (float)Convert.ToDouble(body["bulletYawDistance"]); 
+                proto.bulletFlyDistance = (float)Convert.ToDouble(body["bulletFlyDistance"]); 
+                proto.robotDistance = (float)Convert.ToDouble(body["robotDistance"]); 
+                proto.sectorShiftAngleStandard = (float)Convert.ToDouble(body["sectorShiftAngleStandard"]); 
+                proto.sectorShiftdistanceStandard = (float)Convert.ToDouble(body["sectorShiftdistanceStandard"]); 
+                proto.bulletYawDistanceStandard = (float)Convert.ToDouble(body["bulletYawDistanceStandard"]); 
+                proto.detectResultType = (byte)Convert.ToDouble(body["detectResultType"]); 
+                proto.beHit42MMCnt = (int)Convert.ToDouble(body["beHit42MMCnt"]); 
+                proto.beHit17MMCnt = (int)Convert.ToDouble(body["beHit17MMCnt"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2023ClientSubProcessStatus)
         {
-             S1BattleProto2023ClientSubProcessStatus struct0_52 = new S1BattleProto2023ClientSubProcessStatus();
-                struct0_52.clientid = (byte)Convert.ToDouble(body["clientid"]); 
-                struct0_52.daemon = (byte)Convert.ToDouble(body["daemon"]); 
-                struct0_52.RCRestartCount = (byte)Convert.ToDouble(body["RCRestartCount"]); 
-                struct0_52.RYRestartCount = (byte)Convert.ToDouble(body["RYRestartCount"]); 
-                struct0_52.VideoRestartCount = (byte)Convert.ToDouble(body["VideoRestartCount"]); 
-                struct0_52.MarkerRestartCount = (byte)Convert.ToDouble(body["MarkerRestartCount"]); 
-                struct0_52.RCStatus = (byte)Convert.ToDouble(body["RCStatus"]); 
-                struct0_52.YCStatus = (byte)Convert.ToDouble(body["YCStatus"]); 
-                struct0_52.VideoStatus = (byte)Convert.ToDouble(body["VideoStatus"]); 
-                struct0_52.MarkerStatus = (byte)Convert.ToDouble(body["MarkerStatus"]); 
-            ByteBuffer readBuffer52 = new ByteBuffer();
-            struct0_52.Pack(readBuffer52);
-            return readBuffer52;
+             S1BattleProto2023ClientSubProcessStatus proto = new S1BattleProto2023ClientSubProcessStatus();
+                proto.clientid = (byte)Convert.ToDouble(body["clientid"]); 
+                proto.daemon = (byte)Convert.ToDouble(body["daemon"]); 
+                proto.RCRestartCount = (byte)Convert.ToDouble(body["RCRestartCount"]); 
+                proto.RYRestartCount = (byte)Convert.ToDouble(body["RYRestartCount"]); 
+                proto.VideoRestartCount = (byte)Convert.ToDouble(body["VideoRestartCount"]); 
+                proto.MarkerRestartCount = (byte)Convert.ToDouble(body["MarkerRestartCount"]); 
+                proto.RCStatus = (byte)Convert.ToDouble(body["RCStatus"]); 
+                proto.YCStatus = (byte)Convert.ToDouble(body["YCStatus"]); 
+                proto.VideoStatus = (byte)Convert.ToDouble(body["VideoStatus"]); 
+                proto.MarkerStatus = (byte)Convert.ToDouble(body["MarkerStatus"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022TechCoreSetLightEffect)
         {
-             S1BattleProto2022TechCoreSetLightEffect struct0_53 = new S1BattleProto2022TechCoreSetLightEffect();
-                    LuaTable LightCtrls0_60 = (LuaTable)body["LightCtrls"];
+             S1BattleProto2022TechCoreSetLightEffect proto = new S1BattleProto2022TechCoreSetLightEffect();
+                    LuaTable lightCtrls = (LuaTable)body["LightCtrls"];
                 // Each value must be a table describing one light control. A non-table entry
                 // throws InvalidCastException.
-                foreach (LuaTable idx in LightCtrls0_60.Values)
+                foreach (LuaTable item in lightCtrls.Values)
                 {
                     // Each light entry is built completely before it is added, so the list never
                     // holds a half-filled element.
-                    S1BattleProto2022TechCoreLightEffect struct1_0 = new S1BattleProto2022TechCoreLightEffect();
-                        struct1_0.Effect = (byte)Convert.ToDouble(idx["Effect"]); 
-                        struct1_0.Penrod = (ushort)Convert.ToDouble(idx["Penrod"]); 
-                        struct1_0.TargetAngel = (short)Convert.ToDouble(idx["TargetAngel"]); 
-                        struct1_0.FlowShiftTimeMs = (ushort)Convert.ToDouble(idx["FlowShiftTimeMs"]); 
-                        struct1_0.BreathTimeMs = (ushort)Convert.ToDouble(idx["BreathTimeMs"]); 
+                    S1BattleProto2022TechCoreLightEffect lightCtrl = new S1BattleProto2022TechCoreLightEffect();
+                        lightCtrl.Effect = (byte)Convert.ToDouble(item["Effect"]); 
+                        lightCtrl.Penrod = (ushort)Convert.ToDouble(item["Penrod"]); 
+                        lightCtrl.TargetAngel = (short)Convert.ToDouble(item["TargetAngel"]); 
+                        lightCtrl.FlowShiftTimeMs = (ushort)Convert.ToDouble(item["FlowShiftTimeMs"]); 
+                        lightCtrl.BreathTimeMs = (ushort)Convert.ToDouble(item["BreathTimeMs"]); 
                             // Color must be a nested table in every entry, or the lookups below
                             // throw.
-                            LuaTable Color1_0 = (LuaTable)idx["Color"];
+                            LuaTable color = (LuaTable)item["Color"];
                         // A new colour object for each entry, so no two light controls share one.
-                        struct1_0.Color = new S1BattleProto2022_LedColor();
-                        struct1_0.Color.R = (byte)Convert.ToDouble(Color1_0["R"]); 
-                        struct1_0.Color.G = (byte)Convert.ToDouble(Color1_0["G"]); 
-                        struct1_0.Color.B = (byte)Convert.ToDouble(Color1_0["B"]); 
+                        lightCtrl.Color = new S1BattleProto2022_LedColor();
+                        lightCtrl.Color.R = (byte)Convert.ToDouble(color["R"]); 
+                        lightCtrl.Color.G = (byte)Convert.ToDouble(color["G"]); 
+                        lightCtrl.Color.B = (byte)Convert.ToDouble(color["B"]); 
                     // Appended in Values enumeration order, which sets each effect's position in
                     // the packed list.
-                    struct0_53.LightCtrls.Add(struct1_0);
+                    proto.LightCtrls.Add(lightCtrl);
                 }
-                struct0_53.ModuleType = (byte)Convert.ToDouble(body["ModuleType"]); 
-                struct0_53.ModuleID = (byte)Convert.ToDouble(body["ModuleID"]); 
-            ByteBuffer readBuffer53 = new ByteBuffer();
-            struct0_53.Pack(readBuffer53);
-            return readBuffer53;
+                proto.ModuleType = (byte)Convert.ToDouble(body["ModuleType"]); 
+                proto.ModuleID = (byte)Convert.ToDouble(body["ModuleID"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientTeamExtraInfo)
         {
-             S1BattleProto2022ClientTeamExtraInfo struct0_54 = new S1BattleProto2022ClientTeamExtraInfo();
-                struct0_54.robotLevelLimit = (byte)Convert.ToDouble(body["robotLevelLimit"]); 
+             S1BattleProto2022ClientTeamExtraInfo proto = new S1BattleProto2022ClientTeamExtraInfo();
+                proto.robotLevelLimit = (byte)Convert.ToDouble(body["robotLevelLimit"]); 
                 // teamCoinsIncreaseRate is a signed short, so a negative rate keeps its sign.
-                struct0_54.teamCoinsIncreaseRate = (short)Convert.ToDouble(body["teamCoinsIncreaseRate"]); 
-                struct0_54.teamId = (byte)Convert.ToDouble(body["teamId"]); 
-                struct0_54.teamRebuildOutpostChanceLeft = (byte)Convert.ToDouble(body["teamRebuildOutpostChanceLeft"]); 
-                struct0_54.teamRebuildOutpostChanceSum = (byte)Convert.ToDouble(body["teamRebuildOutpostChanceSum"]); 
-                struct0_54.rebuildProgressMaxInTeam = (ushort)Convert.ToDouble(body["rebuildProgressMaxInTeam"]); 
-                struct0_54.rebuildProgressThredsholder = (ushort)Convert.ToDouble(body["rebuildProgressThredsholder"]); 
-                struct0_54.outpostBeenRebuilt = (byte)Convert.ToDouble(body["outpostBeenRebuilt"]); 
+                proto.teamCoinsIncreaseRate = (short)Convert.ToDouble(body["teamCoinsIncreaseRate"]); 
+                proto.teamId = (byte)Convert.ToDouble(body["teamId"]); 
+                proto.teamRebuildOutpostChanceLeft = (byte)Convert.ToDouble(body["teamRebuildOutpostChanceLeft"]); 
+                proto.teamRebuildOutpostChanceSum = (byte)Convert.ToDouble(body["teamRebuildOutpostChanceSum"]); 
+                proto.rebuildProgressMaxInTeam = (ushort)Convert.ToDouble(body["rebuildProgressMaxInTeam"]); 
+                proto.rebuildProgressThredsholder = (ushort)Convert.ToDouble(body["rebuildProgressThredsholder"]); 
+                proto.outpostBeenRebuilt = (byte)Convert.ToDouble(body["outpostBeenRebuilt"]); 
                 // teamDamage is a uint, exact through double for any whole value up to 4294967295.
-                struct0_54.teamDamage = (uint)Convert.ToDouble(body["teamDamage"]); 
-                struct0_54.maxExchangeLevel = (byte)Convert.ToDouble(body["maxExchangeLevel"]); 
-            ByteBuffer readBuffer54 = new ByteBuffer();
-            struct0_54.Pack(readBuffer54);
-            return readBuffer54;
+                proto.teamDamage = (uint)Convert.ToDouble(body["teamDamage"]); 
+                proto.maxExchangeLevel = (byte)Convert.ToDouble(body["maxExchangeLevel"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022ClientRadarRadioStateNotify)
         {
-             S1BattleProto2022ClientRadarRadioStateNotify struct0_55 = new S1BattleProto2022ClientRadarRadioStateNotify();
-                struct0_55.interference_level = (byte)Convert.ToDouble(body["interference_level"]); 
-                struct0_55.push_on_off = (byte)Convert.ToDouble(body["push_on_off"]); 
-                struct0_55.status = (byte)Convert.ToDouble(body["status"]); 
-                struct0_55.error_code = (byte)Convert.ToDouble(body["error_code"]); 
+             S1BattleProto2022ClientRadarRadioStateNotify proto = new S1BattleProto2022ClientRadarRadioStateNotify();
+                proto.interference_level = (byte)Convert.ToDouble(body["interference_level"]); 
+                proto.push_on_off = (byte)Convert.ToDouble(body["push_on_off"]); 
+                proto.status = (byte)Convert.ToDouble(body["status"]); 
+                proto.error_code = (byte)Convert.ToDouble(body["error_code"]); 
                 // This is a direct cast rather than Convert.ToString. secret_key must be a Lua
                 // string or absent: an absent key leaves null, and a number throws
                 // InvalidCastException.
-                struct0_55.secret_key = (string)body["secret_key"]; 
-                struct0_55.robot_id = (byte)Convert.ToDouble(body["robot_id"]); 
-                struct0_55.is_online = (byte)Convert.ToDouble(body["is_online"]); 
-                struct0_55.ioctrl_offline = (byte)Convert.ToDouble(body["ioctrl_offline"]); 
-                struct0_55.secret_source = (byte)Convert.ToDouble(body["secret_source"]); 
-            ByteBuffer readBuffer55 = new ByteBuffer();
-            struct0_55.Pack(readBuffer55);
-            return readBuffer55;
+                proto.secret_key = (string)body["secret_key"]; 
+                proto.robot_id = (byte)Convert.ToDouble(body["robot_id"]); 
+                proto.is_online = (byte)Convert.ToDouble(body["is_online"]); 
+                proto.ioctrl_offline = (byte)Convert.ToDouble(body["ioctrl_offline"]); 
+                proto.secret_source = (byte)Convert.ToDouble(body["secret_source"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         if (protoID == (int)enumS1BattleProtoID.ID_S1BattleProto2022CustomClientRadarMarkPositionInfo)
         {
-             S1BattleProto2022CustomClientRadarMarkPositionInfo struct0_56 = new S1BattleProto2022CustomClientRadarMarkPositionInfo();
-                struct0_56.HeroPosX = (ushort)Convert.ToDouble(body["HeroPosX"]); 
-                struct0_56.HeroPosY = (ushort)Convert.ToDouble(body["HeroPosY"]); 
-                struct0_56.HeroPosMarkState = (byte)Convert.ToDouble(body["HeroPosMarkState"]); 
-                struct0_56.EngineerPosX = (ushort)Convert.ToDouble(body["EngineerPosX"]); 
-                struct0_56.EngineerPosY = (ushort)Convert.ToDouble(body["EngineerPosY"]); 
-                struct0_56.EngineerPosMarkState = (byte)Convert.ToDouble(body["EngineerPosMarkState"]); 
-                struct0_56.Infan3PosX = (ushort)Convert.ToDouble(body["Infan3PosX"]); 
-                struct0_56.Infan3PosY = (ushort)Convert.ToDouble(body["Infan3PosY"]); 
-                struct0_56.Infan3PosMarkState = (byte)Convert.ToDouble(body["Infan3PosMarkState"]); 
-                struct0_56.Infan4PosX = (ushort)Convert.ToDouble(body["Infan4PosX"]); 
-                struct0_56.Infan4PosY = (ushort)Convert.ToDouble(body["Infan4PosY"]); 
-                struct0_56.Infan4PosMarkState = (byte)Convert.ToDouble(body["Infan4PosMarkState"]); 
-                struct0_56.UavPosX = (ushort)Convert.ToDouble(body["UavPosX"]); 
-                struct0_56.UavPosY = (ushort)Convert.ToDouble(body["UavPosY"]); 
-                struct0_56.UavPosMarkState = (byte)Convert.ToDouble(body["UavPosMarkState"]); 
-                struct0_56.SentryPosX = (ushort)Convert.ToDouble(body["SentryPosX"]); 
-                struct0_56.SentryPosY = (ushort)Convert.ToDouble(body["SentryPosY"]); 
-                struct0_56.SentryPosMarkState = (byte)Convert.ToDouble(body["SentryPosMarkState"]); 
-                struct0_56.FriendHeroPosX = (ushort)Convert.ToDouble(body["FriendHeroPosX"]); 
-                struct0_56.FriendHeroPosY = (ushort)Convert.ToDouble(body["FriendHeroPosY"]); 
-                struct0_56.FriendHeroPosMarkState = (byte)Convert.ToDouble(body["FriendHeroPosMarkState"]); 
-                struct0_56.FriendEngineerPosX = (ushort)Convert.ToDouble(body["FriendEngineerPosX"]); 
-                struct0_56.FriendEngineerPosY = (ushort)Convert.ToDouble(body["FriendEngineerPosY"]); 
-                struct0_56.FriendEngineerPosMarkState = (byte)Convert.ToDouble(body["FriendEngineerPosMarkState"]); 
-                struct0_56.FriendInfan3PosX = (ushort)Convert.ToDouble(body["FriendInfan3PosX"]); 
-                struct0_56.FriendInfan3PosY = (ushort)Convert.ToDouble(body["FriendInfan3PosY"]); 
-                struct0_56.FriendInfan3PosMarkState = (byte)Convert.ToDouble(body["FriendInfan3PosMarkState"]); 
-                struct0_56.FriendInfan4PosX = (ushort)Convert.ToDouble(body["FriendInfan4PosX"]); 
-                struct0_56.FriendInfan4PosY = (ushort)Convert.ToDouble(body["FriendInfan4PosY"]); 
-                struct0_56.FriendInfan4PosMarkState = (byte)Convert.ToDouble(body["FriendInfan4PosMarkState"]); 
-                struct0_56.FriendUavPosX = (ushort)Convert.ToDouble(body["FriendUavPosX"]); 
-                struct0_56.FriendUavPosY = (ushort)Convert.ToDouble(body["FriendUavPosY"]); 
-                struct0_56.FriendUavPosMarkState = (byte)Convert.ToDouble(body["FriendUavPosMarkState"]); 
-                struct0_56.FriendSentryPosX = (ushort)Convert.ToDouble(body["FriendSentryPosX"]); 
-                struct0_56.FriendSentryPosY = (ushort)Convert.ToDouble(body["FriendSentryPosY"]); 
-                struct0_56.FriendSentryPosMarkState = (byte)Convert.ToDouble(body["FriendSentryPosMarkState"]); 
-            ByteBuffer readBuffer56 = new ByteBuffer();
-            struct0_56.Pack(readBuffer56);
-            return readBuffer56;
+             S1BattleProto2022CustomClientRadarMarkPositionInfo proto = new S1BattleProto2022CustomClientRadarMarkPositionInfo();
+                proto.HeroPosX = (ushort)Convert.ToDouble(body["HeroPosX"]); 
+                proto.HeroPosY = (ushort)Convert.ToDouble(body["HeroPosY"]); 
+                proto.HeroPosMarkState = (byte)Convert.ToDouble(body["HeroPosMarkState"]); 
+                proto.EngineerPosX = (ushort)Convert.ToDouble(body["EngineerPosX"]); 
+                proto.EngineerPosY = (ushort)Convert.ToDouble(body["EngineerPosY"]); 
+                proto.EngineerPosMarkState = (byte)Convert.ToDouble(body["EngineerPosMarkState"]); 
+                proto.Infan3PosX = (ushort)Convert.ToDouble(body["Infan3PosX"]); 
+                proto.Infan3PosY = (ushort)Convert.ToDouble(body["Infan3PosY"]); 
+                proto.Infan3PosMarkState = (byte)Convert.ToDouble(body["Infan3PosMarkState"]); 
+                proto.Infan4PosX = (ushort)Convert.ToDouble(body["Infan4PosX"]); 
+                proto.Infan4PosY = (ushort)Convert.ToDouble(body["Infan4PosY"]); 
+                proto.Infan4PosMarkState = (byte)Convert.ToDouble(body["Infan4PosMarkState"]); 
+                proto.UavPosX = (ushort)Convert.ToDouble(body["UavPosX"]); 
+                proto.UavPosY = (ushort)Convert.ToDouble(body["UavPosY"]); 
+                proto.UavPosMarkState = (byte)Convert.ToDouble(body["UavPosMarkState"]); 
+                proto.SentryPosX = (ushort)Convert.ToDouble(body["SentryPosX"]); 
+                proto.SentryPosY = (ushort)Convert.ToDouble(body["SentryPosY"]); 
+                proto.SentryPosMarkState = (byte)Convert.ToDouble(body["SentryPosMarkState"]); 
+                proto.FriendHeroPosX = (ushort)Convert.ToDouble(body["FriendHeroPosX"]); 
+                proto.FriendHeroPosY = (ushort)Convert.ToDouble(body["FriendHeroPosY"]); 
+                proto.FriendHeroPosMarkState = (byte)Convert.ToDouble(body["FriendHeroPosMarkState"]); 
+                proto.FriendEngineerPosX = (ushort)Convert.ToDouble(body["FriendEngineerPosX"]); 
+                proto.FriendEngineerPosY = (ushort)Convert.ToDouble(body["FriendEngineerPosY"]); 
+                proto.FriendEngineerPosMarkState = (byte)Convert.ToDouble(body["FriendEngineerPosMarkState"]); 
+                proto.FriendInfan3PosX = (ushort)Convert.ToDouble(body["FriendInfan3PosX"]); 
+                proto.FriendInfan3PosY = (ushort)Convert.ToDouble(body["FriendInfan3PosY"]); 
+                proto.FriendInfan3PosMarkState = (byte)Convert.ToDouble(body["FriendInfan3PosMarkState"]); 
+                proto.FriendInfan4PosX = (ushort)Convert.ToDouble(body["FriendInfan4PosX"]); 
+                proto.FriendInfan4PosY = (ushort)Convert.ToDouble(body["FriendInfan4PosY"]); 
+                proto.FriendInfan4PosMarkState = (byte)Convert.ToDouble(body["FriendInfan4PosMarkState"]); 
+                proto.FriendUavPosX = (ushort)Convert.ToDouble(body["FriendUavPosX"]); 
+                proto.FriendUavPosY = (ushort)Convert.ToDouble(body["FriendUavPosY"]); 
+                proto.FriendUavPosMarkState = (byte)Convert.ToDouble(body["FriendUavPosMarkState"]); 
+                proto.FriendSentryPosX = (ushort)Convert.ToDouble(body["FriendSentryPosX"]); 
+                proto.FriendSentryPosY = (ushort)Convert.ToDouble(body["FriendSentryPosY"]); 
+                proto.FriendSentryPosMarkState = (byte)Convert.ToDouble(body["FriendSentryPosMarkState"]); 
+            ByteBuffer buffer = new ByteBuffer();
+            proto.Pack(buffer);
+            return buffer;
         }
         // An unknown ID gives null, not an empty buffer, so callers must check the result before
         // using it.
