@@ -8,7 +8,7 @@ using System.Threading;
 using Xunit;
 
 /// <summary>
-/// The jobs through the real program: the started game service (TestServer.Game, run on the
+/// The server's jobs through the real program: the started game service (TestServer.Game, run on the
 /// test thread), a GateService on free ports of 127.0.0.1 on its own thread, and TCP clients.
 /// </summary>
 [Collection("Services")]

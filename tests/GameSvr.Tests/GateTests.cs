@@ -152,7 +152,7 @@ public class GateTests : IDisposable
             Assert.Equal(new byte[] { 4, 5, 6 }, Assert.IsType<byte[]>(ev.s0cbody));
             Assert.Null(ev.s1cheader);
 
-            // LoginClientReq's body is a ClientLoginReq once that type is in the build (issue 4).
+            // LoginClientReq's body is a ClientLoginReq.
             ev = Next<ToGameSvr_RecvProtoEvent>();
             Assert.Equal(S0ProtoDef.LoginClientReq, ((ProtoClientHeader)ev.s0cheader).protoid);
             Type login = typeof(GateService).Assembly.GetType("ClientLoginReq") ?? typeof(byte[]);

@@ -6,7 +6,7 @@ using NLua;
 using Xunit;
 
 /// <summary>
-/// The host-bound room jobs of the started program against the stand-ins in stubs/ (issue 8), with
+/// The host-bound room jobs of the started program against the stand-ins in stubs/, with
 /// the console log captured and the room script swapped for one that records its events.
 /// </summary>
 public class HostStandInTests : CoreTestBase
